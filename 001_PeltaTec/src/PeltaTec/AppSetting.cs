@@ -495,12 +495,12 @@ namespace PeltaTec
 			{
 				return dllName;
 			}
-			dllName = "Magick.NET-Q8-AnyCPU.DLL";
+			dllName = "Magick.NET-Q8-AnyCPU.dll";
 			if (!File.Exists(ap + "\\" + dllName))
 			{
 				return dllName;
 			}
-			dllName = "itextsharp.dll";
+			dllName = "iTextSharp.LGPLv2.Core.dll";
 			if (!File.Exists(ap + "\\" + dllName))
 			{
 				return dllName;

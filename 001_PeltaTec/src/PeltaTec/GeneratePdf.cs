@@ -95,7 +95,7 @@ namespace PeltaTec
             doc.AddAuthor("Sylalix Inc.");
             doc.AddCreator("PeltaTec");
             PdfWriter pdfWriter = PdfWriter.GetInstance(doc, new FileStream(outputPath, FileMode.Create));
-            pdfWriter.SetPdfVersion(PdfWriter.PDF_VERSION_1_5); //PDVバージョンの設定
+            pdfWriter.SetPdfVersion(PdfWriter.PdfVersion15); //PDVバージョンの設定
             pdfWriter.CompressionLevel = PdfStream.BEST_COMPRESSION; // PDF出力時のデータ圧縮率を設定：最良
 
             doc.Open();
@@ -238,7 +238,7 @@ namespace PeltaTec
             doc.AddAuthor("Sylalix Inc.");
             doc.AddCreator("PeltaTec");
             PdfWriter pdfWriter = PdfWriter.GetInstance(doc, new FileStream(outputPath, FileMode.Create));
-            pdfWriter.SetPdfVersion(PdfWriter.PDF_VERSION_1_5); //PDVバージョンの設定
+            pdfWriter.SetPdfVersion(PdfWriter.PdfVersion15); //PDVバージョンの設定
             pdfWriter.CompressionLevel = PdfStream.BEST_COMPRESSION; // PDF出力時のデータ圧縮率を設定：最良
 
             doc.Open();
@@ -439,7 +439,7 @@ namespace PeltaTec
             doc.AddAuthor("Sylalix Inc.");
             doc.AddCreator("PeltaTec");
             PdfWriter pdfWriter = PdfWriter.GetInstance(doc, new FileStream(outputPath, FileMode.Create));
-            pdfWriter.SetPdfVersion(PdfWriter.PDF_VERSION_1_5); //PDVバージョンの設定
+            pdfWriter.SetPdfVersion(PdfWriter.PdfVersion15); //PDVバージョンの設定
             pdfWriter.CompressionLevel = PdfStream.BEST_COMPRESSION; // PDF出力時のデータ圧縮率を設定：最良
 
             doc.Open();
@@ -572,20 +572,20 @@ namespace PeltaTec
                 // as sRGB.
                 if (img.ColorSpace.ToString() == "sRGB")
                 {
-                    img.AddProfile(ColorProfile.SRGB);
+                    img.SetProfile(ColorProfiles.SRGB);
                 }
                 else if (img.ColorSpace.ToString() == "CMYK")
                 {
-                    img.AddProfile(ColorProfile.USWebCoatedSWOP);
+                    img.SetProfile(ColorProfiles.USWebCoatedSWOP);
                 }
                 else if (img.ColorSpace.ToString() == "Gray")
                 {
-                    img.AddProfile(ColorProfile.SRGB);
+                    img.SetProfile(ColorProfiles.SRGB);
                 }
                 // Applying the K-removal profile after the base profile converts the pixels. The
                 // profile is then stripped below, so the written file holds the converted data
                 // without it.
-                img.AddProfile(new ColorProfile(m_WorkingDir + "\\" + "RemoveK250.icc"));
+                img.SetProfile(new ColorProfile(m_WorkingDir + "\\" + "RemoveK250.icc"));
 
                 //K版を削除したら、そのプロファイルは削除する。
                 if (img.GetColorProfile() != null)
@@ -620,7 +620,7 @@ namespace PeltaTec
 
             PdfContentByte cb = pdfWriter.DirectContent;
             // This fill colour is the one the masked dot image is painted with.
-            cb.SetCMYKColorFill(0, 0, 0, 255);
+            cb.SetCmykColorFill(0, 0, 0, 255);
 
             if (bgImage != null)
             {
@@ -634,7 +634,7 @@ namespace PeltaTec
 
                 // The image's own ICC tag is dropped, so the PDF does not carry the colour profile
                 // that was used only while the K channel was being removed.
-                bgImage.TagICC = null;
+                bgImage.TagIcc = null;
                 // The location is given in millimetres from the lower-left corner of the page and
                 // becomes whole points. For example, 10 mm gives 28.35, which rounds to 28.
                 double width = location.X * 72 / 25.4;

@@ -179,7 +179,7 @@ namespace PeltaTec
             // Changing Value redraws the preview and keeps the text box and m_pageNo in step. The
             // designer value of 1 fires this before the images load, so the handler must not run
             // before the collection exists.
-            picBox_ImportPdf.Image = m_MagickImageCollection[pageNo].ToBitmap();
+            picBox_ImportPdf.Image = new Bitmap(new MemoryStream(m_MagickImageCollection[pageNo].ToByteArray(MagickFormat.Bmp)));
             mTxtBox_ImportPdf.Text = (pageNo + 1).ToString();
             m_pageNo = pageNo;
         }
@@ -322,7 +322,7 @@ namespace PeltaTec
                 {
                     if (listViewItem.Checked)
                     {
-                        magickReadSettings.FrameIndex = i;
+                        magickReadSettings.FrameIndex = (uint)i;
 
                         using (MagickImage magickImage = new MagickImage(m_import, magickReadSettings))
                         {

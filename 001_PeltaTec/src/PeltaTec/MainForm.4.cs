@@ -259,7 +259,7 @@ namespace PeltaTec
             m_popMenu.ShowImageMargin = false;
             this.ContextMenuStrip = m_popMenu;
 
-            string strLogDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Gridmark Inc\PeltaTec\Log.log";
+            string strLogDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\Sylalix Inc\PeltaTec\Log.log";
             m_log = new SuLog(strLogDir);
 
             //툴 팁 텍스트
@@ -781,8 +781,8 @@ namespace PeltaTec
             switch (status)
             {
                 //プロジェクトデータ
-                case (int)ProjectManager.Status.EDIT_MODE:
-                case (int)ProjectManager.Status.PREVIEW_MODE:
+                case PRJ_STATUS_EDIT:
+                case PRJ_STATUS_PREVIEW:
                     // Any loaded project enables everything, in both edit and preview mode.
                     AllCtrlEnable(true);
                     PanelScratch.Visible = true;
@@ -790,7 +790,7 @@ namespace PeltaTec
                     break;
                 
                 //プロジェクト未登録
-                case (int)ProjectManager.Status.NONE:
+                case PRJ_STATUS_NULL:
                 default:
                     // With no project everything is disabled, then the few items usable without a
                     // project are turned back on.

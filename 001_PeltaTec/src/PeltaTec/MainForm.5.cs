@@ -152,7 +152,7 @@ namespace PeltaTec
 					CodeType codeType = ( CodeType )Program.G_appSetting.CodeTypeCol[ i ];
 					if( codeType.Enable )
 					{
-						CmbCCodeType.Items.Add( new SuCombBoxItem( codeType.Value, codeType.Name, codeType.Default ) );
+						CmbCCodeType.Items.Add( new SuCombBoxItem( codeType.Value, codeType.Name, codeType.Default, 0, "" ) );
 						if( codeType.Default == 1 && select == 0 )
 						{
 	                        if( codeType.Enable )

@@ -321,7 +321,7 @@ namespace PeltaTec
         private void CmbProducts_SelectedIndexChanged(object sender, EventArgs e)
         {
             TalmeRia.SuCombBoxItem cbi = (TalmeRia.SuCombBoxItem)CmbProducts.SelectedItem;
-            TalmeRia.Product prd = Program.G_appSetting.GetProduct((int)cbi.ID);
+            Product prd = Program.G_appSetting.GetProduct((int)cbi.ID);
             if (prd == null)
             {
                 return;
@@ -342,7 +342,7 @@ namespace PeltaTec
             // Truth value to relative value
             // Find product
             TalmeRia.SuCombBoxItem cbi = (TalmeRia.SuCombBoxItem)CmbProducts.SelectedItem;
-            TalmeRia.Product prd = Program.G_appSetting.GetProduct((int)cbi.ID);
+            Product prd = Program.G_appSetting.GetProduct((int)cbi.ID);
             if (prd == null)
             {
                 return;
@@ -489,7 +489,7 @@ namespace PeltaTec
 
                 // Product
                 TalmeRia.SuCombBoxItem cbi = (TalmeRia.SuCombBoxItem)CmbProducts.SelectedItem;
-                TalmeRia.Product prd = Program.G_appSetting.GetProduct((int)cbi.ID);
+                Product prd = Program.G_appSetting.GetProduct((int)cbi.ID);
                 // If the selected item maps to no product, ProductNo and BookCode keep their
                 // earlier values.
                 if (prd != null)

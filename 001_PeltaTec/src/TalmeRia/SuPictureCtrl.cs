@@ -361,7 +361,7 @@ namespace TalmeRia
             m_clipDotcode = -1;
             m_clipCodeType = -1;
             m_basePath = AppDomain.CurrentDomain.BaseDirectory;
-            m_menuPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\Gridmark Inc\PeltaTec\";
+            m_menuPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\Sylalix Inc\PeltaTec\";
             m_popMenu = new ContextMenuStrip();
             m_popMenu.ShowImageMargin = false;
             ContextMenuStrip = m_popMenu;
@@ -2288,11 +2288,11 @@ namespace TalmeRia
             // Gets file by language setting
             if (Program.G_appSetting.Language == 0)
             {
-                m_menuPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\Gridmark Inc\PeltaTec\" + MENU_INI_EN;
+                m_menuPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\Sylalix Inc\PeltaTec\" + MENU_INI_EN;
             }
             else
             {
-                m_menuPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\Gridmark Inc\PeltaTec\" + MENU_INI_JP;
+                m_menuPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + @"\Sylalix Inc\PeltaTec\" + MENU_INI_JP;
             }
         }
         /// <summary>

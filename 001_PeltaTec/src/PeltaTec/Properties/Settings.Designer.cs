@@ -11,5 +11,23 @@ namespace PeltaTec.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string ENCRYPTION_KEY {
+            get {
+                return ((string)(this["ENCRYPTION_KEY"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("localhost")]
+        public string NTP_SERVER {
+            get {
+                return ((string)(this["NTP_SERVER"]));
+            }
+        }
     }
 }
