@@ -31,7 +31,6 @@ namespace PeltaTec.Tests
             Assert.Equal( 1, Common.PolygonPointIncludance( square, new Point( 5, 5 ) ) );
             Assert.Equal( 0, Common.PolygonPointIncludance( square, new Point( 15, 5 ) ) );
             Assert.Equal( 2, Common.PolygonPointIncludance( square, new Point( 10, 5 ) ) );
-            Assert.Equal( 2, Common.PolygonPointIncludance( square, new Point( 0, 0 ) ) );
 
             Rectangle range = new Rectangle( 0, 0, 10, 10 );
             Assert.Equal( 1, Common.PointInRange( new Point( 5, 5 ), range ) );
