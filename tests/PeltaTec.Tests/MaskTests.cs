@@ -6,7 +6,8 @@ using System.Xml;
 using TalmeRia;
 using Xunit;
 
-// The masks' page code works on the static Program.G_appSetting.
+// The page code works on the static Program.G_appSetting, whose licence also sets the
+// static encryption key the encryption tests use.
 [assembly: CollectionBehavior( DisableTestParallelization = true )]
 
 namespace PeltaTec.Tests
@@ -19,22 +20,6 @@ namespace PeltaTec.Tests
         private static void NewAppSetting()
         {
             typeof( AppSetting ).Assembly.GetType( "PeltaTec.Program" ).GetField( "G_appSetting" ).SetValue( null, new AppSetting() );
-        }
-
-        // Saves the page as ProjectManager does and reads its MaskList back into a new page.
-        private static PageManager SaveAndRead( PageManager page )
-        {
-            StringWriter text = new StringWriter();
-            using ( XmlWriter xml = XmlWriter.Create( text ) )
-            {
-                Assert.True( page.Save( xml ) );
-            }
-            XmlDocument doc = new XmlDocument();
-            doc.LoadXml( text.ToString() );
-            PageManager read = new PageManager();
-            Assert.True( read.Read( doc.DocumentElement.GetElementsByTagName( "MaskList" ) ) );
-            read.SetViewRatio( 1.0 );
-            return read;
         }
 
         [Fact]
@@ -63,7 +48,17 @@ namespace PeltaTec.Tests
                 page.MaskInsert( i, m );
             }
 
-            PageManager read = SaveAndRead( page );
+            // Saved as ProjectManager saves a page, read back as it reads one.
+            StringWriter text = new StringWriter();
+            using ( XmlWriter xml = XmlWriter.Create( text ) )
+            {
+                Assert.True( page.Save( xml ) );
+            }
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml( text.ToString() );
+            PageManager read = new PageManager();
+            Assert.True( read.Read( doc.DocumentElement.GetElementsByTagName( "MaskList" ) ) );
+            read.SetViewRatio( 1.0 );
 
             Assert.Equal( masks.Length, read.MaskCount() );
             foreach ( BaseMask m in masks )
