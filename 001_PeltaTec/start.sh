@@ -7,9 +7,8 @@ set -euo pipefail
 here="$(cd "$(dirname "$0")" && pwd)"
 exe="${1:-$here/bin/Debug/net48/PeltaTec.exe}"
 dest="$HOME/Sylalix Inc/PeltaTec"
-cd "$here/data"
-find . -type f | while read -r f; do
-    [ -e "$dest/$f" ] || install -D -m 644 "$f" "$dest/$f"
+(cd "$here/data" && find . -type f) | while read -r f; do
+    [ -e "$dest/$f" ] || install -D -m 644 "$here/data/$f" "$dest/$f"
 done
 export MONO_IOMAP=all
 if [ -z "${DISPLAY:-}" ]; then
