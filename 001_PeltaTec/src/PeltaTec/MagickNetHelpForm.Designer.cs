@@ -23,7 +23,7 @@ namespace PeltaTec
             // 
             this.LblVersion.Location = new System.Drawing.Point(12, 12);
             this.LblVersion.Name = "LblVersion";
-            this.LblVersion.Size = new System.Drawing.Size(320, 40);
+            this.LblVersion.Size = new System.Drawing.Size(320, 36);
             this.LblVersion.TabIndex = 0;
             // 
             // BtnOk

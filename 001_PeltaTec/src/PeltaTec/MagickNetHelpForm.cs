@@ -7,7 +7,8 @@ namespace PeltaTec
 {
     /// <summary>
     /// "About Magick.NET" box of the TIFF generation dialog: the name and version of the
-    /// Magick.NET library in use and of the ImageMagick it wraps.
+    /// Magick.NET library in use. MagickNET.Version is read from the managed assembly, so the
+    /// box does not load the native ImageMagick library.
     /// </summary>
     public partial class MagickNetHelpForm : SuToolExForm
     {
@@ -17,7 +18,7 @@ namespace PeltaTec
         {
             InitializeComponent();
             Init( TITLE );
-            LblVersion.Text = MagickNET.Version + Environment.NewLine + MagickNET.ImageMagickVersion;
+            LblVersion.Text = MagickNET.Version;
         }
 
         private void MagickNetHelpForm_Load( object sender, EventArgs e )
