@@ -13,7 +13,7 @@ namespace PeltaTec.Tests
     {
         private static void Type( Form dlg, string name, string text )
         {
-            Control box = dlg.Controls.Find( name, true ).Single();
+            Control box = dlg.Controls.Find( name, false ).Single();
             box.Focus();
             box.Text = text;
         }
@@ -22,7 +22,7 @@ namespace PeltaTec.Tests
         // timer, which ticks inside the message box's own loop.
         private static DialogResult PressOk( Form dlg )
         {
-            Button ok = (Button)dlg.Controls.Find( "BtnOk", true ).Single();
+            Button ok = (Button)dlg.Controls.Find( "BtnOk", false ).Single();
             using ( Timer timer = new Timer { Interval = 100 } )
             {
                 timer.Tick += ( s, e ) => Application.OpenForms.Cast<Form>().FirstOrDefault( f => f != dlg )?.Close();
@@ -82,7 +82,7 @@ namespace PeltaTec.Tests
             {
                 Type( dlg, "NbMaskID", "7" );
                 Type( dlg, "TxtMaskName", "Door" );
-                ( (ComboBox)dlg.Controls.Find( "CmbCodeType", true ).Single() ).SelectedIndex = 1;
+                ( (ComboBox)dlg.Controls.Find( "CmbCodeType", false ).Single() ).SelectedIndex = 1;
                 Type( dlg, "NbDotcode", "123" );
                 Assert.Equal( DialogResult.OK, PressOk( dlg ) );
                 Assert.Equal( 7, dlg.MaskID );
@@ -98,7 +98,7 @@ namespace PeltaTec.Tests
             using ( _MaskParam dlg = ShowMaskParam() )
             {
                 Type( dlg, "NbMaskID", "5" );
-                ( (ComboBox)dlg.Controls.Find( "CmbCodeType", true ).Single() ).SelectedIndex = 1;
+                ( (ComboBox)dlg.Controls.Find( "CmbCodeType", false ).Single() ).SelectedIndex = 1;
                 Assert.Equal( DialogResult.None, PressOk( dlg ) );
             }
             using ( _MaskParam dlg = ShowMaskParam() )
