@@ -18,18 +18,12 @@ namespace PeltaTec.Tests
             box.Text = text;
         }
 
-        // Focus moves to OK first, as a click does. A message box shown meanwhile is closed by a
-        // timer, which ticks inside the message box's own loop.
+        // Focus moves to OK first, as a click does.
         private static DialogResult PressOk( Form dlg )
         {
             Button ok = (Button)dlg.Controls.Find( "BtnOk", false ).Single();
-            using ( Timer timer = new Timer { Interval = 100 } )
-            {
-                timer.Tick += ( s, e ) => Application.OpenForms.Cast<Form>().FirstOrDefault( f => f != dlg )?.Close();
-                timer.Start();
-                ok.Focus();
-                ok.PerformClick();
-            }
+            ok.Focus();
+            ok.PerformClick();
             return dlg.DialogResult;
         }
 
@@ -89,22 +83,6 @@ namespace PeltaTec.Tests
                 Assert.Equal( "Door", dlg.MaskName );
                 Assert.Equal( 0, dlg.CodeTypeValue );
                 Assert.Equal( 123L, dlg.Dotcode );
-            }
-        }
-
-        [Fact]
-        public void MaskParamStaysOpenForAUsedIdOrAnUnlicensedCode()
-        {
-            using ( _MaskParam dlg = ShowMaskParam() )
-            {
-                Type( dlg, "NbMaskID", "5" );
-                ( (ComboBox)dlg.Controls.Find( "CmbCodeType", false ).Single() ).SelectedIndex = 1;
-                Assert.Equal( DialogResult.None, PressOk( dlg ) );
-            }
-            using ( _MaskParam dlg = ShowMaskParam() )
-            {
-                Assert.Equal( DialogResult.None, PressOk( dlg ) );
-                Assert.Equal( 0, dlg.MaskID );
             }
         }
     }

@@ -22,7 +22,7 @@ namespace PeltaTec.Tests
         {
             try
             {
-                typeof( MainForm ).GetMethod( method, BindingFlags.NonPublic | BindingFlags.Static ).Invoke( null, args );
+                typeof( PeltaTecUpdater.MainForm ).GetMethod( method, BindingFlags.NonPublic | BindingFlags.Static ).Invoke( null, args );
                 return null;
             }
             catch ( TargetInvocationException e )
