@@ -6,7 +6,6 @@ using Xunit;
 namespace PeltaTec.Tests
 {
     /// <summary>Tools > Contents out. Needs a display (xvfb-run).</summary>
-    [Collection( AppFolder.Name )]
     public class ContentsOutFormTests
     {
         // Settings with product 1 as _Product.ini's "1 = 1,G-Talk,1/1/0/0,1,1,wav,," and
@@ -60,8 +59,8 @@ namespace PeltaTec.Tests
                     Assert.True( dlg.Setting( Project( root, 2 ) ) );
                     dlg.Show();
                     string outDir = Path.Combine( root, "out" );
-                    AppFolder.Find<TextBox>( dlg, "TxtOutPath" ).Text = outDir;
-                    Assert.Equal( DialogResult.OK, AppFolder.Press( dlg, "BtnOut" ) );
+                    ProgramHarness.Find<TextBox>( dlg, "TxtOutPath" ).Text = outDir;
+                    Assert.Equal( DialogResult.OK, ProgramHarness.Press( dlg, "BtnOut" ) );
 
                     Assert.Equal( new[] { "1,130,s0.wav", "1,131,s1.wav" }, File.ReadAllLines( Path.Combine( outDir, "book.csv" ) ) );
                     // D + pattern code + book (130 / 128), then DS + serial (130 % 128).

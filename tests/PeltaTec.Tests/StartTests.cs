@@ -37,7 +37,7 @@ namespace PeltaTec.Tests
 
         private static string[] RunStart( string missingInHome, string missingBesideExe )
         {
-            string output = AppDomain.CurrentDomain.BaseDirectory;
+            string output = Path.GetDirectoryName( typeof( StartTests ).Assembly.Location );
             string root = Path.Combine( Path.GetTempPath(), "StartTests_" + Guid.NewGuid().ToString( "N" ) );
             string home = Path.Combine( root, "home" ), exeDir = Path.Combine( root, "exe" ), docs = Path.Combine( home, "Sylalix Inc", "PeltaTec" );
             try
