@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TalmeRia;
+using Xunit;
+using static PeltaTec.Tests.ProgramHarness;
+
+namespace PeltaTec.Tests
+{
+    /// <summary>
+    /// The project, page and page image jobs, started from the main window's menu items and
+    /// buttons as a user does, with the trial licence. The dialogs the job opens (the trial
+    /// notice, NewPrjForm, the file dialogs, message boxes) are answered in turn by Answer.
+    /// </summary>
+    public class ProjectJobTests
+    {
+        private static T Field<T>( MainForm main, string name )
+        {
+            return (T)typeof( MainForm ).GetField( name, BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( main );
+        }
+
+        private static void Click( MainForm main, string name )
+        {
+            object item = Field<object>( main, name );
+            if ( item is Button button )
+            {
+                button.PerformClick();
+            }
+            else
+            {
+                ( (ToolStripItem)item ).PerformClick();
+            }
+        }
+
+        /// <summary>Runs a job; each window it opens goes, in turn, to the next step.</summary>
+        private static void Answer( Action job, params Action<Form>[] steps )
+        {
+            HashSet<Form> seen = new HashSet<Form>( Application.OpenForms.Cast<Form>() );
+            int next = 0;
+            string fail = null, log = "";
+            DateTime end = DateTime.Now.AddSeconds( 30 );
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += ( s, e ) =>
+            {
+                foreach ( Form f in Application.OpenForms.Cast<Form>().Where( f => f.Visible && !seen.Contains( f ) ).ToList() )
+                {
+                    seen.Add( f );
+                    string what = f.GetType().Name + " '" + f.Text + "' " + f.GetType().GetField( "msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance )?.GetValue( f );
+                    log += what + "; ";
+                    Action<Form> step = next < steps.Length ? steps[next++] : x => throw new Exception( "unexpected" );
+                    // Run after the tick, so that a window the step opens is seen by later ticks.
+                    f.BeginInvoke( (Action)( () =>
+                    {
+                        try
+                        {
+                            step( f );
+                        }
+                        catch ( Exception x )
+                        {
+                            fail = fail ?? ( x.Message + ": " + what );
+                            f.Close();
+                        }
+                    } ) );
+                }
+                if ( DateTime.Now > end )
+                {
+                    fail = fail ?? "timeout";
+                    seen.Where( f => f.Visible && f.Modal ).ToList().ForEach( f => f.Close() );
+                }
+            };
+            timer.Start();
+            try
+            {
+                job();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            Assert.True( fail == null && steps.Length == next, fail + " " + log );
+        }
+
+        private static Action<Form> Reply( DialogResult result )
+        {
+            return f => f.DialogResult = result;
+        }
+
+        /// <summary>Types the path into the file dialog's name box and presses Open / Save.</summary>
+        private static Action<Form> Pick( string path )
+        {
+            return f =>
+            {
+                Func<Control, IEnumerable<Control>> all = null;
+                all = c => c.Controls.Cast<Control>().SelectMany( k => new[] { k }.Concat( all( k ) ) );
+                all( f ).OfType<ComboBox>().Single( c => c.GetType() == typeof( ComboBox ) && c.DropDownStyle == ComboBoxStyle.DropDown ).Text = path;
+                ( (Button)f.AcceptButton ).PerformClick();
+            };
+        }
+
+        private static string Folder( string name )
+        {
+            string dir = Path.Combine( UserFolder, "jobs", name );
+            if ( Directory.Exists( dir ) )
+            {
+                Directory.Delete( dir, true );
+            }
+            Directory.CreateDirectory( dir );
+            return dir;
+        }
+
+        private static MainForm NewProject( string name, string dir )
+        {
+            MainForm main = StartMainWindow();
+            // The trial licence lists no product and no code range; New project asks for both.
+            Program.G_appSetting.UserLicense.Products.Add( "1", true );
+            Program.G_appSetting.UserLicense.FreeDotcodeLics.Add( "1", new DotcodeLicense { ID = 1, Min = 0, Max = 1000, TruthMin = 0, TruthMax = 1000 } );
+            Answer( () => Click( main, "MenuNewProject" ),
+                Reply( DialogResult.OK ),       // the trial notice
+                f =>
+                {
+                    Find<TextBox>( f, "TxtPrjName" ).Text = name;
+                    Find<TextBox>( f, "TxtPrjLocation" ).Text = dir;
+                    Find<ComboBox>( f, "CmbPageSize" ).SelectedIndex = 1;   // A3
+                    Find<RadioButton>( f, "RbLandscape" ).Checked = true;
+                    Press( f, "BtnNewPrjOk" );
+                } );
+            return main;
+        }
+
+        private static void Quit( MainForm main )
+        {
+            Program.G_appSetting.IsEdit = false;
+            main.Close();
+            main.Dispose();
+        }
+
+        [Fact]
+        public void NewProjectOpensWithItsFirstPageAndIsSaved()
+        {
+            string dir = Folder( "new" );
+            MainForm main = NewProject( "Book", dir );
+            try
+            {
+                ProjectManager prj = main.ProjectMan;
+                Assert.Equal( new object[] { "Book", dir, 1, 420.0, 297.0, 2 }, new object[] { prj.Name, prj.Path, prj.GetPageNum(), prj.GetPageMan().PageWmm, prj.GetPageMan().PageHmm, prj.PageDirection } );
+                Assert.Equal( "Page1", Field<ListView>( main, "LstPage" ).Items[0].SubItems[1].Text );
+                Assert.True( File.Exists( Path.Combine( dir, "Book", "Book.GMA" ) ) );
+                Assert.True( Directory.Exists( Path.Combine( dir, "Book", "img" ) ) );
+                Assert.Contains( "-Book-", main.Text );
+            }
+            finally
+            {
+                Quit( main );
+            }
+        }
+    }
+}
