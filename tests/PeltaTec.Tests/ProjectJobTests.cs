@@ -26,9 +26,10 @@ namespace PeltaTec.Tests
         private static void Click( MainForm main, string name )
         {
             object item = Field<object>( main, name );
-            if ( item is Button button )
+            if ( item is Button )
             {
-                button.PerformClick();
+                // as a click on it, also while its docked panel is hidden
+                typeof( Control ).GetMethod( "OnClick", BindingFlags.NonPublic | BindingFlags.Instance ).Invoke( item, new object[] { EventArgs.Empty } );
             }
             else
             {
@@ -101,6 +102,13 @@ namespace PeltaTec.Tests
             };
         }
 
+        private class Near : IEqualityComparer<int>
+        {
+            // The mask is kept in mm in the file: read back, a pixel may round off by one.
+            public bool Equals( int a, int b ) => Math.Abs( a - b ) <= 1;
+            public int GetHashCode( int a ) => 0;
+        }
+
         private static string Folder( string name )
         {
             string dir = Path.Combine( UserFolder, "jobs", name );
@@ -151,6 +159,37 @@ namespace PeltaTec.Tests
                 Assert.True( File.Exists( Path.Combine( dir, "Book", "Book.GMA" ) ) );
                 Assert.True( Directory.Exists( Path.Combine( dir, "Book", "img" ) ) );
                 Assert.Contains( "-Book-", main.Text );
+            }
+            finally
+            {
+                Quit( main );
+            }
+        }
+
+        [Fact]
+        public void SavedClosedAndOpenedProjectHasItsPagesAndMasks()
+        {
+            string dir = Folder( "open" );
+            MainForm main = NewProject( "Book", dir );
+            try
+            {
+                Click( main, "BtnPageAdd" );
+                Program.G_appSetting.NextMaskID = 7;
+                main.ProjectMan.GetPageMan( 1 ).MaskAdd( new EllipseMask( 10, 20, 100, 80, 1.0 ), 130, 1 );
+                Click( main, "MenuSave" );
+                Click( main, "MenuClose" );
+                Assert.Equal( 0, main.ProjectMan.GetPageNum() );
+                Answer( () => Click( main, "MenuOpen" ), Pick( Path.Combine( dir, "Book", "Book.GMA" ) ) );
+                ProjectManager prj = main.ProjectMan;
+                Assert.Equal( new object[] { "Book", dir, 2, 0, 1, 420.0 }, new object[] { prj.Name, prj.Path, prj.GetPageNum(), prj.GetPageMan( 0 ).MaskCount(), prj.GetPageMan( 1 ).MaskCount(), prj.GetPageMan( 1 ).PageWmm } );
+                Rectangle b = prj.GetPageMan( 1 ).GetMask( 7 ).Bounds;
+                Assert.Equal( new[] { 10, 20, 100, 80 }, new[] { b.X, b.Y, b.Width, b.Height }, new Near() );
+                Assert.Equal( 2, Field<ListView>( main, "LstPage" ).Items.Count );
+
+                // Save As writes the project again in a folder of the new name and opens it.
+                Answer( () => Click( main, "MenuSaveAs" ), Pick( Path.Combine( dir, "Copy.GMA" ) ) );
+                Assert.Equal( new object[] { "Copy", 2, 1 }, new object[] { main.ProjectMan.Name, main.ProjectMan.GetPageNum(), main.ProjectMan.GetPageMan( 1 ).MaskCount() } );
+                Assert.True( File.Exists( Path.Combine( dir, "Copy", "Copy.GMA" ) ) );
             }
             finally
             {
