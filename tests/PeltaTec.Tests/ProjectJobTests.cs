@@ -196,5 +196,103 @@ namespace PeltaTec.Tests
                 Quit( main );
             }
         }
+
+        [Fact]
+        public void ProjectPropertySetsThePaperOfEveryPage()
+        {
+            MainForm main = NewProject( "Book", Folder( "property" ) );
+            try
+            {
+                Click( main, "BtnPageAdd" );
+                Answer( () => Click( main, "MenuProperty" ), f =>
+                {
+                    Assert.True( Find<TextBox>( f, "TxtPrjName" ).ReadOnly );
+                    Find<ComboBox>( f, "CmbPageSize" ).SelectedIndex = 0;   // A4
+                    Find<RadioButton>( f, "RbPortrait" ).Checked = true;
+                    Press( f, "BtnNewPrjOk" );
+                } );
+                Assert.All( new[] { 0, 1 }.Select( i => main.ProjectMan.GetPageMan( i ) ), p => Assert.Equal( new[] { 210.0, 297.0 }, new[] { p.PageWmm, p.PageHmm } ) );
+            }
+            finally
+            {
+                Quit( main );
+            }
+        }
+
+        [Fact]
+        public void PagesAreAddedRenamedAndDeletedWithTheList()
+        {
+            MainForm main = NewProject( "Book", Folder( "pages" ) );
+            try
+            {
+                ListView list = Field<ListView>( main, "LstPage" );
+                // Window > the page list
+                ToolStripItem item = Field<ToolStripMenuItem>( main, "MenuWindow" ).DropDownItems.Cast<ToolStripItem>().Single( i => i.Tag is TalmeRia.Docking.FloatBox box && box.DockState.Container.Contains( list ) );
+                typeof( MainForm ).GetMethod( "item_MouseUp", BindingFlags.NonPublic | BindingFlags.Instance ).Invoke( main, new object[] { item, null } );
+                Click( main, "BtnPageAdd" );
+                Click( main, "BtnPageAdd" );
+                Assert.Equal( new[] { "Page1", "Page2", "Page3" }, list.Items.Cast<ListViewItem>().Select( i => i.SubItems[1].Text ) );
+
+                list.Items[1].Selected = true;
+                Answer( () => Click( main, "BtnPageListEdit" ), f =>
+                {
+                    Find<TextBox>( f, "TxtPageName" ).Text = "Cover";
+                    Press( f, "BtnOK" );
+                } );
+                Assert.Equal( "Cover", main.ProjectMan.GetPageMan( 1 ).PageName );
+                Assert.Equal( "Cover", list.Items[1].SubItems[1].Text );
+
+                list.Items[0].Selected = true;
+                Answer( () => Click( main, "BtnPageDel" ), Reply( DialogResult.Yes ) );
+                Assert.Equal( new[] { "Cover", "Page3" }, list.Items.Cast<ListViewItem>().Select( i => i.SubItems[1].Text ) );
+                Assert.Equal( new[] { 1, 2 }, new[] { main.ProjectMan.GetPageMan( 0 ).PageNo, main.ProjectMan.GetPageMan( 1 ).PageNo } );
+            }
+            finally
+            {
+                Quit( main );
+            }
+        }
+
+        [Fact]
+        public void ImportedImageBecomesThePageImage()
+        {
+            string dir = Folder( "image" );
+            string bmp = Path.Combine( dir, "scan.bmp" );
+            using ( Bitmap b = new Bitmap( 80, 60 ) )
+            {
+                b.Save( bmp, System.Drawing.Imaging.ImageFormat.Bmp );
+            }
+            MainForm main = NewProject( "Book", dir );
+            try
+            {
+                Answer( () => Click( main, "MenuImportImage" ), Pick( bmp ) );
+                PageManager page = main.ProjectMan.GetPageMan( 0 );
+                Assert.Equal( "scan.bmp", page.RoughSketch );
+                Assert.NotNull( page.RoughImage );
+                Assert.True( File.Exists( Path.Combine( dir, "Book", "img", "scan.bmp" ) ) );
+            }
+            finally
+            {
+                Quit( main );
+            }
+        }
+
+        [Fact]
+        public void ViewRatioScalesTheArtboardAndTheWindowPlaceIsKept()
+        {
+            MainForm main = NewProject( "Book", Folder( "view" ) );
+            Control board = Field<Control>( main, "SuPageCtrl" );
+            int width = board.Width;
+            Field<ToolStripComboBox>( main, "CmbViewRatio" ).SelectedIndex = 2;  // 200%
+            Assert.InRange( board.Width, width * 2 - 2, width * 2 + 2 );
+
+            main.SetBounds( 30, 40, 900, 700 );
+            Quit( main );
+            string ini = File.ReadAllText( Path.Combine( UserFolder, "local", "local.ini" ) );
+            Assert.Contains( "SizeWidth = 900", ini );
+            main = StartMainWindow();
+            Assert.Equal( new Size( 900, 700 ), main.Size );
+            Quit( main );
+        }
     }
 }

@@ -229,6 +229,8 @@ namespace PeltaTec
             }
             //*******************************************************************************
             
+            // The checked name is the page's new name, which DisplayPageProperty reads back.
+            m_pageMan.PageName = TxtPageName.Text;
 
             //ラフイメージのロック状態を、pageManagerにセットして、ロック状態を後のページ複写作成時に渡す様にする
             if (ChkLockRoughSketch.Checked)
