@@ -1,0 +1,402 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TalmeRia;
+using Xunit;
+
+namespace PeltaTec.Tests
+{
+    /// <summary>
+    /// Drawing and editing masks from the main window: toolbox buttons, the artboard's mouse
+    /// handlers, its context menu (_MenuEn.ini), the keys and the transform panel.
+    /// </summary>
+    public class MaskEditJobTests
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        private static object Call( object o, string method, params object[] args )
+        {
+            return o.GetType().GetMethods( Any ).Single( m => m.Name == method && m.GetParameters().Length == args.Length ).Invoke( o, args );
+        }
+
+        /// <summary>
+        /// The main window with a new project open, set up as NewProject does once its dialog is
+        /// confirmed (the trial notice before it is a MessageBox, which a test cannot close).
+        /// </summary>
+        private static MainForm Open( out SuPictureCtrl ctrl, out PageManager page )
+        {
+            MainForm form = ProgramHarness.StartMainWindow();
+            ProjectManager prj = form.ProjectMan;
+            prj.Name = "book";
+            prj.Path = Path.Combine( ProgramHarness.UserFolder, "prj" );
+            prj.PageWmm = 210;
+            prj.PageHmm = 297;
+            prj.ProductNo = Program.G_appSetting.DefaultProduct();
+            Call( form, "SetCtrlEnable", 1 );
+            Call( form, "SetMode", 1 );
+            Call( form, "SetModeOnProduct", prj.ProductNo );
+            prj.SetTargetPage( prj.PageAdd() );
+            page = prj.GetPageMan();
+            Assert.True( (bool)Call( form, "SetPage", page, page.PageWmm, page.PageHmm, 1.0, "" ) );
+            Program.G_appSetting.NextMaskID = Program.G_appSetting.StartMaskID;
+            Program.G_appSetting.NextCodeType = 1;
+            Program.G_appSetting.NextDotcode = Program.G_appSetting.StartDotcode;
+            prj.GetNextMaskID( false );
+            prj.GetNextDotcode( false );
+            ctrl = (SuPictureCtrl)form.Controls.Find( "SuPageCtrl", true ).Single();
+            ProgramHarness.Press( form, "BtnSelect" );
+            return form;
+        }
+
+        private static void Mouse( SuPictureCtrl ctrl, string what, Point p, MouseButtons button = MouseButtons.Left )
+        {
+            typeof( SuPictureCtrl ).GetMethod( "OnMouse" + what, Any ).Invoke( ctrl, new object[] { new MouseEventArgs( button, 1, p.X, p.Y, 0 ) } );
+        }
+
+        private static void Drag( SuPictureCtrl ctrl, Point from, Point to )
+        {
+            Mouse( ctrl, "Down", from );
+            Mouse( ctrl, "Move", to );
+            Mouse( ctrl, "Up", to );
+        }
+
+        private static void Clicks( SuPictureCtrl ctrl, params Point[] points )
+        {
+            foreach ( Point p in points )
+            {
+                Mouse( ctrl, "Down", p );
+                Mouse( ctrl, "Up", p );
+            }
+        }
+
+
+        private static void Key( MainForm form, Keys keys )
+        {
+            Call( form, "MainForm_KeyDown", form, new KeyEventArgs( keys ) );
+        }
+
+        /// <summary>Right-clicks the artboard and clicks the context menu item at path.</summary>
+        private static void Menu( SuPictureCtrl ctrl, params string[] path )
+        {
+            Mouse( ctrl, "Down", Point.Empty, MouseButtons.Right );
+            Mouse( ctrl, "Up", Point.Empty, MouseButtons.Right );
+            ContextMenuStrip menu = (ContextMenuStrip)typeof( SuPictureCtrl ).GetField( "m_popMenu", Any ).GetValue( ctrl );
+            ToolStripItemCollection items = menu.Items;
+            ToolStripMenuItem item = null;
+            foreach ( string text in path )
+            {
+                item = items.OfType<ToolStripMenuItem>().Single( i => i.Text == text );
+                items = item.DropDownItems;
+            }
+            menu.Close();
+            Assert.True( item.Enabled );
+            item.PerformClick();
+        }
+
+        /// <summary>Fills and confirms the next dialog of type T once it is shown.</summary>
+        private static void OnDialog<T>( Action<T> fill ) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += ( s, e ) =>
+            {
+                T dlg = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if ( dlg != null && dlg.Visible )
+                {
+                    timer.Dispose();
+                    fill( dlg );
+                }
+            };
+            timer.Start();
+        }
+
+        private static int DrawRect( MainForm form, SuPictureCtrl ctrl, PageManager page, int x, int y, int w, int h )
+        {
+            ProgramHarness.Press( form, "BtnRect" );
+            Drag( ctrl, new Point( x, y ), new Point( x + w, y + h ) );
+            ProgramHarness.Press( form, "BtnSelect" );
+            return page.GetMaskFromIndex( page.MaskCount() - 1 ).ID;
+        }
+
+        private static int[] Selected( PageManager page )
+        {
+            return Enumerable.Range( 0, page.SelectList.Count ).Select( i => (int)page.SelectList[i] ).OrderBy( id => id ).ToArray();
+        }
+
+        private static Rectangle Bounds( PageManager page, int id )
+        {
+            return page.GetMask( id ).Bounds;
+        }
+
+        [Fact]
+        public void RectangleAndEllipseToolsDrawMasksByDragging()
+        {
+            using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
+            {
+                ProgramHarness.Press( form, "BtnRect" );
+                Drag( ctrl, new Point( 120, 90 ), new Point( 20, 30 ) );
+                ProgramHarness.Press( form, "BtnEllipse" );
+                Drag( ctrl, new Point( 200, 200 ), new Point( 260, 240 ) );
+
+                Assert.Equal( 2, page.MaskCount() );
+                PolygonMask rect = (PolygonMask)page.GetMaskFromIndex( 0 );
+                Assert.Equal( new[] { new Point( 20, 30 ), new Point( 120, 30 ), new Point( 120, 90 ), new Point( 20, 90 ) }, rect.Points );
+                Assert.Equal( new Rectangle( 200, 200, 60, 40 ), page.GetMaskFromIndex( 1 ).Bounds );
+                Assert.Equal( BaseMask.DrawTypeDef.ELLIPSE, page.GetMaskFromIndex( 1 ).DrawType );
+            }
+        }
+
+        [Fact]
+        public void PolygonToolDrawsByClicksAndCtrlZTakesBackTheLastPoint()
+        {
+            using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
+            {
+                ProgramHarness.Press( form, "BtnPolygon" );
+                Clicks( ctrl, new Point( 10, 10 ), new Point( 100, 10 ), new Point( 300, 300 ) );
+                Key( form, Keys.Z | Keys.Control );
+                Clicks( ctrl, new Point( 100, 100 ), new Point( 10, 100 ), new Point( 12, 13 ) );
+
+                Assert.Equal( 1, page.MaskCount() );
+                Assert.Equal( new[] { new Point( 10, 10 ), new Point( 100, 10 ), new Point( 100, 100 ), new Point( 10, 100 ) },
+                              ( (PolygonMask)page.GetMaskFromIndex( 0 ) ).Points );
+            }
+        }
+
+        [Fact]
+        public void PenToolDrawsABezierFromClicksAndDraggedHandles()
+        {
+            using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
+            {
+                ProgramHarness.Press( form, "BtnPen" );
+                Clicks( ctrl, new Point( 50, 50 ) );
+                Drag( ctrl, new Point( 150, 50 ), new Point( 170, 60 ) );
+                Clicks( ctrl, new Point( 100, 150 ), new Point( 52, 51 ) );
+
+                Assert.Equal( 1, page.MaskCount() );
+                Assert.Equal( new[] { new Point( 50, 50 ), new Point( 51, 50 ), new Point( 130, 40 ), new Point( 150, 50 ), new Point( 170, 60 ),
+                                      new Point( 99, 150 ), new Point( 100, 150 ), new Point( 101, 150 ), new Point( 49, 50 ) },
+                              ( (BezieCurveMask)page.GetMaskFromIndex( 0 ) ).Points );
+            }
+        }
+
+        [Fact]
+        public void CurveToolDrawsASplineThroughTheClickedPoints()
+        {
+            using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
+            {
+                Point[] clicks = { new Point( 50, 50 ), new Point( 150, 50 ), new Point( 150, 150 ), new Point( 50, 150 ) };
+                ProgramHarness.Press( form, "BtnCurveture" );
+                Clicks( ctrl, clicks );
+                Clicks( ctrl, new Point( 53, 52 ) );
+
+                Assert.Equal( 1, page.MaskCount() );
+                var points = ( (BezieCurveMask)page.GetMaskFromIndex( 0 ) ).Points;
+                Assert.Equal( clicks, Enumerable.Range( 0, 4 ).Select( i => points[i * 3] ) );
+            }
+        }
+
+        [Fact]
+        public void SelectPicksMasksAndDirectSelectMovesAnAnchor()
+        {
+            using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
+            {
+                int a = DrawRect( form, ctrl, page, 20, 30, 100, 60 );
+                int b = DrawRect( form, ctrl, page, 200, 30, 50, 50 );
+
+                Clicks( ctrl, new Point( 60, 60 ) );
+                Assert.Equal( new[] { a }, Selected( page ) );
+                Assert.Equal( "20", ProgramHarness.Find<TextBox>( form, "TextX" ).Text );
+                Drag( ctrl, new Point( 10, 10 ), new Point( 230, 60 ) );  // the band touches both
+                Assert.Equal( new[] { a, b }, Selected( page ) );
+
+                ProgramHarness.Press( form, "BtnDirectSelect" );
+                Clicks( ctrl, new Point( 60, 60 ), new Point( 120, 90 ) );
+                Drag( ctrl, new Point( 120, 90 ), new Point( 140, 110 ) );
+                Assert.Equal( new[] { new Point( 20, 30 ), new Point( 120, 30 ), new Point( 140, 110 ), new Point( 20, 90 ) },
+                              ( (PolygonMask)page.GetMask( a ) ).Points );
+            }
+        }
+
+        [Fact]
+        public void MouseMovesAndScalesTheSelection()
+        {
+            using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
+            {
+                int a = DrawRect( form, ctrl, page, 20, 30, 100, 60 );
+                Clicks( ctrl, new Point( 60, 60 ) );
+                Drag( ctrl, new Point( 60, 60 ), new Point( 90, 80 ) );
+                Assert.Equal( new Rectangle( 50, 50, 100, 60 ), Bounds( page, a ) );
+
+                Rectangle range = page.SelectRange;
+                Drag( ctrl, new Point( range.Right, range.Bottom ), new Point( range.Right + 100, range.Bottom + 60 ) );
+                Assert.Equal( new Rectangle( 50, 50, 200, 120 ), Bounds( page, a ) );
+            }
+        }
+
+        [Fact]
+        public void MoveAndScaleDialogsFromTheContextMenu()
+        {
+            using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
+            {
+                int a = DrawRect( form, ctrl, page, 20, 30, 100, 60 );
+                Clicks( ctrl, new Point( 60, 60 ) );
+
+                OnDialog<_MoveTool>( dlg =>
+                {
+                    ProgramHarness.Find<SuNumberBox>( dlg, "NbOffX" ).SetValue( 15 );
+                    ProgramHarness.Find<SuNumberBox>( dlg, "NbOffY" ).SetValue( -10 );
+                    ProgramHarness.Press( dlg, "BtnOk" );
+                } );
+                Menu( ctrl, "Move..." );
+                Assert.Equal( new Rectangle( 35, 40, 100, 60 ), Bounds( page, a ) );
+
+                OnDialog<_ScaleTool>( dlg =>
+                {
+                    ProgramHarness.Find<SuNumberBox>( dlg, "NbScaleW" ).SetValue( 150 );
+                    ProgramHarness.Find<SuNumberBox>( dlg, "NbScaleH" ).SetValue( 50 );
+                    ProgramHarness.Press( dlg, "BtnOk" );
+                } );
+                Menu( ctrl, "Scale..." );
+                Assert.Equal( new Rectangle( 35, 40, 150, 30 ), Bounds( page, a ) );
+            }
+        }
+
+        [Fact]
+        public void CutCopyPasteAndDeleteKeys()
+        {
+            using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
+            {
+                int a = DrawRect( form, ctrl, page, 20, 30, 100, 60 );
+                Clicks( ctrl, new Point( 60, 60 ) );
+                Key( form, Keys.C | Keys.Control );
+                Key( form, Keys.V | Keys.Control );
+                Assert.Equal( 2, page.MaskCount() );
+                BaseMask pasted = page.GetMaskFromIndex( 1 );
+                Assert.NotEqual( a, pasted.ID );
+                Assert.Equal( new Rectangle( 40, 50, 100, 60 ), pasted.Bounds );
+
+                Assert.Equal( new[] { a }, Selected( page ) );
+                Key( form, Keys.X | Keys.Control );
+                Assert.Equal( 1, page.MaskCount() );
+                Key( form, Keys.V | Keys.Control );
+                Assert.Equal( new Rectangle( 40, 50, 100, 60 ), page.GetMaskFromIndex( 1 ).Bounds );
+
+                Clicks( ctrl, new Point( 50, 60 ) );
+                Key( form, Keys.Delete );
+                Assert.Equal( 1, page.MaskCount() );
+            }
+        }
+
+        [Fact]
+        public void ZOrderFromTheContextMenu()
+        {
+            using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
+            {
+                int[] ids = { DrawRect( form, ctrl, page, 20, 30, 100, 60 ), DrawRect( form, ctrl, page, 40, 50, 100, 60 ), DrawRect( form, ctrl, page, 60, 70, 100, 60 ) };
+                Func<int[]> order = () => Enumerable.Range( 0, page.MaskCount() ).Select( i => page.GetMaskFromIndex( i ).ID ).ToArray();
+
+                Clicks( ctrl, new Point( 25, 35 ) );
+                Menu( ctrl, "Order", "Bring to front" );
+                Assert.Equal( new[] { ids[1], ids[2], ids[0] }, order() );
+                Menu( ctrl, "Order", "Send backward" );
+                Assert.Equal( new[] { ids[1], ids[0], ids[2] }, order() );
+                Menu( ctrl, "Order", "Send to back" );
+                Assert.Equal( ids, order() );
+                Menu( ctrl, "Order", "Bring forward" );
+                Assert.Equal( new[] { ids[1], ids[0], ids[2] }, order() );
+            }
+        }
+
+        [Fact]
+        public void LockedMasksStayAndHiddenMasksAreNotDrawn()
+        {
+            using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
+            {
+                int a = DrawRect( form, ctrl, page, 20, 30, 100, 60 );
+                int b = DrawRect( form, ctrl, page, 200, 30, 50, 50 );
+                Func<Color> middleOfB = () =>
+                {
+                    Clicks( ctrl, new Point( 400, 400 ) );
+                    using ( Bitmap shot = new Bitmap( ctrl.Width, ctrl.Height ) )
+                    {
+                        ctrl.DrawToBitmap( shot, new Rectangle( Point.Empty, shot.Size ) );
+                        return shot.GetPixel( 225, 55 );
+                    }
+                };
+                Assert.NotEqual( Color.White.ToArgb(), middleOfB().ToArgb() );
+
+                foreach ( var set in new[] { Tuple.Create( new Point( 60, 60 ), "ChkLockMask" ), Tuple.Create( new Point( 220, 50 ), "ChkNoDisp" ) } )
+                {
+                    Clicks( ctrl, set.Item1 );
+                    Menu( ctrl, "Properties" );
+                    ProgramHarness.Find<CheckBox>( form, set.Item2 ).Checked = true;
+                    ProgramHarness.Press( form, "BtnSaveMask" );
+                }
+                Assert.True( page.GetMask( a ).Lock );
+                Assert.True( page.GetMask( b ).NoDisp );
+                Assert.Equal( Color.White.ToArgb(), middleOfB().ToArgb() );
+
+                Clicks( ctrl, new Point( 60, 60 ) );
+                Drag( ctrl, new Point( 60, 60 ), new Point( 90, 80 ) );
+                Key( form, Keys.Delete );
+                Assert.Equal( new Rectangle( 20, 30, 100, 60 ), Bounds( page, a ) );
+                Assert.Equal( 2, page.MaskCount() );
+            }
+        }
+
+        [Fact]
+        public void AlignButtonsAndDistributeMenu()
+        {
+            using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
+            {
+                int[] ids = { DrawRect( form, ctrl, page, 20, 30, 40, 40 ), DrawRect( form, ctrl, page, 100, 60, 40, 40 ), DrawRect( form, ctrl, page, 300, 45, 40, 40 ) };
+                Drag( ctrl, new Point( 30, 5 ), new Point( 320, 65 ) );
+
+                Call( form, "lLabelAllign_LinkClicked", form, null );
+                ProgramHarness.Press( form, "btnAlign0" );
+                Assert.All( ids, id => Assert.Equal( 30, Bounds( page, id ).Top ) );
+                Menu( ctrl, "Distribute", "Left" );
+                Assert.Equal( new[] { 20, 160, 300 }, ids.Select( id => Bounds( page, id ).Left ) );
+            }
+        }
+
+        [Fact]
+        public void TransformPanelMovesAndResizesTheSelection()
+        {
+            using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
+            {
+                int a = DrawRect( form, ctrl, page, 20, 30, 100, 60 );
+                Clicks( ctrl, new Point( 60, 60 ) );
+                foreach ( var typed in new[] { Tuple.Create( "TextX", "200" ), Tuple.Create( "TextY", "40+10" ), Tuple.Create( "TextW", "50" ), Tuple.Create( "TextH", "120" ) } )
+                {
+                    TextBox box = ProgramHarness.Find<TextBox>( form, typed.Item1 );
+                    box.Text = typed.Item2;
+                    box.Modified = true;
+                    Call( form, typed.Item1 + "_Leave", box, EventArgs.Empty );
+                }
+                Assert.Equal( new Rectangle( 200, 50, 50, 120 ), Bounds( page, a ) );
+            }
+        }
+
+        [Fact]
+        public void CurveIsConvertedToAPolygonThroughItsDialog()
+        {
+            using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
+            {
+                ProgramHarness.Press( form, "BtnCurveture" );
+                Clicks( ctrl, new Point( 50, 50 ), new Point( 150, 50 ), new Point( 150, 150 ), new Point( 50, 150 ), new Point( 52, 52 ) );
+                ProgramHarness.Press( form, "BtnSelect" );
+                BaseMask curve = page.GetMaskFromIndex( 0 );
+                Clicks( ctrl, new Point( 100, 100 ) );
+
+                OnDialog<ConvertCurveToPolygonForm>( dlg => ProgramHarness.Press( dlg, "btn_ok" ) );
+                Menu( ctrl, "Convert to polygon" );
+                PolygonMask polygon = Assert.IsType<PolygonMask>( page.GetMaskFromIndex( 0 ) );
+                Assert.Equal( new object[] { curve.ID, curve.Name, curve.DotCode }, new object[] { polygon.ID, polygon.Name, polygon.DotCode } );
+                Assert.True( polygon.Points.Count > 8 );
+            }
+        }
+    }
+}
