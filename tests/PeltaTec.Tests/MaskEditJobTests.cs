@@ -398,5 +398,27 @@ namespace PeltaTec.Tests
                 Assert.True( polygon.Points.Count > 8 );
             }
         }
+
+        [Fact]
+        public void OrderMenuMovesTheSelectedMaskAfterAMaskIsDeletedOrCut()
+        {
+            using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
+            {
+                int[] ids = { DrawRect( form, ctrl, page, 20, 30, 100, 60 ), DrawRect( form, ctrl, page, 40, 50, 100, 60 ), DrawRect( form, ctrl, page, 60, 70, 100, 60 ) };
+                Func<int[]> order = () => Enumerable.Range( 0, page.MaskCount() ).Select( i => page.GetMaskFromIndex( i ).ID ).ToArray();
+                Clicks( ctrl, new Point( 25, 35 ) );
+                Key( form, Keys.Delete );
+                int d = DrawRect( form, ctrl, page, 80, 90, 100, 60 );
+                Clicks( ctrl, new Point( 150, 75 ) );      // the third mask only
+                Menu( ctrl, "Order", "Send to back" );
+                Assert.Equal( new[] { ids[2], ids[1], d }, order() );
+
+                Clicks( ctrl, new Point( 45, 55 ) );
+                Key( form, Keys.X | Keys.Control );
+                Clicks( ctrl, new Point( 170, 140 ) );
+                Menu( ctrl, "Order", "Send backward" );
+                Assert.Equal( new[] { d, ids[2] }, order() );
+            }
+        }
     }
 }

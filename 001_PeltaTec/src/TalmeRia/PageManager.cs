@@ -791,6 +791,9 @@ namespace TalmeRia
 				}
 
 				MaskRemoveAt(index);
+				// The Z orders are renumbered to the list positions again: the order menu and the
+				// next MaskAdd take a mask's ZOrder as its index.
+				MaskZOrderToArray();
 				Program.G_appSetting.IsEdit = true;
 			}
 			catch
