@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using TalmeRia;
 using Xunit;
+using static PeltaTec.Tests.ProgramHarness;
 
 namespace PeltaTec.Tests
 {
@@ -17,10 +18,7 @@ namespace PeltaTec.Tests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        private static object Call( object o, string method, params object[] args )
-        {
-            return o.GetType().GetMethods( Any ).Single( m => m.Name == method && m.GetParameters().Length == args.Length ).Invoke( o, args );
-        }
+        private static object Call( object o, string method, params object[] args ) => o.GetType().GetMethods( Any ).Single( m => m.Name == method && m.GetParameters().Length == args.Length ).Invoke( o, args );
 
         /// <summary>
         /// The main window with a new project open, set up as NewProject does once its dialog is
@@ -28,10 +26,10 @@ namespace PeltaTec.Tests
         /// </summary>
         private static MainForm Open( out SuPictureCtrl ctrl, out PageManager page )
         {
-            MainForm form = ProgramHarness.StartMainWindow();
+            MainForm form = StartMainWindow();
             ProjectManager prj = form.ProjectMan;
             prj.Name = "book";
-            prj.Path = Path.Combine( ProgramHarness.UserFolder, "prj" );
+            prj.Path = Path.Combine( UserFolder, "prj" );
             prj.PageWmm = 210;
             prj.PageHmm = 297;
             prj.ProductNo = Program.G_appSetting.DefaultProduct();
@@ -47,14 +45,14 @@ namespace PeltaTec.Tests
             prj.GetNextMaskID( false );
             prj.GetNextDotcode( false );
             ctrl = (SuPictureCtrl)form.Controls.Find( "SuPageCtrl", true ).Single();
-            ProgramHarness.Press( form, "BtnSelect" );
+            Press( form, "BtnSelect" );
             return form;
         }
 
-        private static void Mouse( SuPictureCtrl ctrl, string what, Point p, MouseButtons button = MouseButtons.Left )
-        {
+        private static Point P( int x, int y ) => new Point( x, y );
+
+        private static void Mouse( SuPictureCtrl ctrl, string what, Point p, MouseButtons button = MouseButtons.Left ) =>
             typeof( SuPictureCtrl ).GetMethod( "OnMouse" + what, Any ).Invoke( ctrl, new object[] { new MouseEventArgs( button, 1, p.X, p.Y, 0 ) } );
-        }
 
         private static void Drag( SuPictureCtrl ctrl, Point from, Point to )
         {
@@ -72,11 +70,8 @@ namespace PeltaTec.Tests
             }
         }
 
-
-        private static void Key( MainForm form, Keys keys )
-        {
+        private static void Key( MainForm form, Keys keys ) =>
             Call( form, "MainForm_KeyDown", form, new KeyEventArgs( keys ) );
-        }
 
         /// <summary>Right-clicks the artboard and clicks the context menu item at path.</summary>
         private static void Menu( SuPictureCtrl ctrl, params string[] path )
@@ -114,86 +109,61 @@ namespace PeltaTec.Tests
 
         private static int DrawRect( MainForm form, SuPictureCtrl ctrl, PageManager page, int x, int y, int w, int h )
         {
-            ProgramHarness.Press( form, "BtnRect" );
+            Press( form, "BtnRect" );
             Drag( ctrl, new Point( x, y ), new Point( x + w, y + h ) );
-            ProgramHarness.Press( form, "BtnSelect" );
+            Press( form, "BtnSelect" );
             return page.GetMaskFromIndex( page.MaskCount() - 1 ).ID;
         }
 
-        private static int[] Selected( PageManager page )
-        {
-            return Enumerable.Range( 0, page.SelectList.Count ).Select( i => (int)page.SelectList[i] ).OrderBy( id => id ).ToArray();
-        }
+        private static int[] Selected( PageManager page ) => Enumerable.Range( 0, page.SelectList.Count ).Select( i => (int)page.SelectList[i] ).OrderBy( id => id ).ToArray();
 
-        private static Rectangle Bounds( PageManager page, int id )
-        {
-            return page.GetMask( id ).Bounds;
-        }
+        private static int[] Order( PageManager page ) => Enumerable.Range( 0, page.MaskCount() ).Select( i => page.GetMaskFromIndex( i ).ID ).ToArray();
+
+        private static Rectangle Bounds( PageManager page, int id ) => page.GetMask( id ).Bounds;
 
         [Fact]
-        public void RectangleAndEllipseToolsDrawMasksByDragging()
+        public void ToolboxToolsDrawEachKindOfMask()
         {
             using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
             {
-                ProgramHarness.Press( form, "BtnRect" );
-                Drag( ctrl, new Point( 120, 90 ), new Point( 20, 30 ) );
-                ProgramHarness.Press( form, "BtnEllipse" );
-                Drag( ctrl, new Point( 200, 200 ), new Point( 260, 240 ) );
+                Press( form, "BtnRect" );
+                Drag( ctrl, P( 120, 90 ), P( 20, 30 ) );
+                Press( form, "BtnEllipse" );
+                Drag( ctrl, P( 200, 30 ), P( 260, 70 ) );
+                Press( form, "BtnPolygon" );
+                Clicks( ctrl, P( 300, 30 ), P( 400, 30 ), P( 350, 90 ), P( 302, 31 ) );
+                Press( form, "BtnPen" );                 // a click, a dragged handle, a click, closed on the first
+                Clicks( ctrl, P( 50, 150 ) );
+                Drag( ctrl, P( 150, 150 ), P( 170, 160 ) );
+                Clicks( ctrl, P( 100, 250 ), P( 52, 151 ) );
+                Point[] spline = { P( 250, 150 ), P( 350, 150 ), P( 350, 250 ), P( 250, 250 ) };
+                Press( form, "BtnCurveture" );
+                Clicks( ctrl, spline );
+                Clicks( ctrl, P( 253, 152 ) );
 
-                Assert.Equal( 2, page.MaskCount() );
-                PolygonMask rect = (PolygonMask)page.GetMaskFromIndex( 0 );
-                Assert.Equal( new[] { new Point( 20, 30 ), new Point( 120, 30 ), new Point( 120, 90 ), new Point( 20, 90 ) }, rect.Points );
-                Assert.Equal( new Rectangle( 200, 200, 60, 40 ), page.GetMaskFromIndex( 1 ).Bounds );
-                Assert.Equal( BaseMask.DrawTypeDef.ELLIPSE, page.GetMaskFromIndex( 1 ).DrawType );
+                Assert.Equal( 5, page.MaskCount() );
+                Assert.Equal( new[] { P( 20, 30 ), P( 120, 30 ), P( 120, 90 ), P( 20, 90 ) }, ( (PolygonMask)page.GetMaskFromIndex( 0 ) ).Points );
+                Assert.Equal( new Rectangle( 200, 30, 60, 40 ), Assert.IsType<EllipseMask>( page.GetMaskFromIndex( 1 ) ).Bounds );
+                Assert.Equal( new[] { P( 300, 30 ), P( 400, 30 ), P( 350, 90 ) }, ( (PolygonMask)page.GetMaskFromIndex( 2 ) ).Points );
+                Assert.Equal( new[] { P( 50, 150 ), P( 51, 150 ), P( 130, 140 ), P( 150, 150 ), P( 170, 160 ),
+                                      P( 99, 250 ), P( 100, 250 ), P( 101, 250 ), P( 49, 150 ) },
+                              ( (BezieCurveMask)page.GetMaskFromIndex( 3 ) ).Points );
+                var curve = ( (BezieCurveMask)page.GetMaskFromIndex( 4 ) ).Points;   // a spline kept as a Bezier through the clicks
+                Assert.Equal( spline, Enumerable.Range( 0, 4 ).Select( i => curve[i * 3] ) );
             }
         }
 
         [Fact]
-        public void PolygonToolDrawsByClicksAndCtrlZTakesBackTheLastPoint()
+        public void CtrlZTakesBackTheLastPointOfAPolygonBeingDrawn()
         {
             using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
             {
-                ProgramHarness.Press( form, "BtnPolygon" );
-                Clicks( ctrl, new Point( 10, 10 ), new Point( 100, 10 ), new Point( 300, 300 ) );
+                Press( form, "BtnPolygon" );
+                Clicks( ctrl, P( 10, 10 ), P( 100, 10 ), P( 300, 300 ) );
                 Key( form, Keys.Z | Keys.Control );
-                Clicks( ctrl, new Point( 100, 100 ), new Point( 10, 100 ), new Point( 12, 13 ) );
-
-                Assert.Equal( 1, page.MaskCount() );
-                Assert.Equal( new[] { new Point( 10, 10 ), new Point( 100, 10 ), new Point( 100, 100 ), new Point( 10, 100 ) },
+                Clicks( ctrl, P( 100, 100 ), P( 10, 100 ), P( 12, 13 ) );
+                Assert.Equal( new[] { P( 10, 10 ), P( 100, 10 ), P( 100, 100 ), P( 10, 100 ) },
                               ( (PolygonMask)page.GetMaskFromIndex( 0 ) ).Points );
-            }
-        }
-
-        [Fact]
-        public void PenToolDrawsABezierFromClicksAndDraggedHandles()
-        {
-            using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
-            {
-                ProgramHarness.Press( form, "BtnPen" );
-                Clicks( ctrl, new Point( 50, 50 ) );
-                Drag( ctrl, new Point( 150, 50 ), new Point( 170, 60 ) );
-                Clicks( ctrl, new Point( 100, 150 ), new Point( 52, 51 ) );
-
-                Assert.Equal( 1, page.MaskCount() );
-                Assert.Equal( new[] { new Point( 50, 50 ), new Point( 51, 50 ), new Point( 130, 40 ), new Point( 150, 50 ), new Point( 170, 60 ),
-                                      new Point( 99, 150 ), new Point( 100, 150 ), new Point( 101, 150 ), new Point( 49, 50 ) },
-                              ( (BezieCurveMask)page.GetMaskFromIndex( 0 ) ).Points );
-            }
-        }
-
-        [Fact]
-        public void CurveToolDrawsASplineThroughTheClickedPoints()
-        {
-            using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
-            {
-                Point[] clicks = { new Point( 50, 50 ), new Point( 150, 50 ), new Point( 150, 150 ), new Point( 50, 150 ) };
-                ProgramHarness.Press( form, "BtnCurveture" );
-                Clicks( ctrl, clicks );
-                Clicks( ctrl, new Point( 53, 52 ) );
-
-                Assert.Equal( 1, page.MaskCount() );
-                var points = ( (BezieCurveMask)page.GetMaskFromIndex( 0 ) ).Points;
-                Assert.Equal( clicks, Enumerable.Range( 0, 4 ).Select( i => points[i * 3] ) );
             }
         }
 
@@ -205,16 +175,16 @@ namespace PeltaTec.Tests
                 int a = DrawRect( form, ctrl, page, 20, 30, 100, 60 );
                 int b = DrawRect( form, ctrl, page, 200, 30, 50, 50 );
 
-                Clicks( ctrl, new Point( 60, 60 ) );
-                Assert.Equal( new[] { a }, Selected( page ) );
-                Assert.Equal( "20", ProgramHarness.Find<TextBox>( form, "TextX" ).Text );
-                Drag( ctrl, new Point( 10, 10 ), new Point( 230, 60 ) );  // the band touches both
+                Clicks( ctrl, P( 60, 60 ) );
+                Assert.Equal( new[] { Program.G_appSetting.StartMaskID }, Selected( page ) );   // the first mask, ID 0 would read as none
+                Assert.Equal( "20", Find<TextBox>( form, "TextX" ).Text );
+                Drag( ctrl, P( 10, 10 ), P( 230, 60 ) );  // the band touches both
                 Assert.Equal( new[] { a, b }, Selected( page ) );
 
-                ProgramHarness.Press( form, "BtnDirectSelect" );
-                Clicks( ctrl, new Point( 60, 60 ), new Point( 120, 90 ) );
-                Drag( ctrl, new Point( 120, 90 ), new Point( 140, 110 ) );
-                Assert.Equal( new[] { new Point( 20, 30 ), new Point( 120, 30 ), new Point( 140, 110 ), new Point( 20, 90 ) },
+                Press( form, "BtnDirectSelect" );
+                Clicks( ctrl, P( 60, 60 ), P( 120, 90 ) );
+                Drag( ctrl, P( 120, 90 ), P( 140, 110 ) );
+                Assert.Equal( new[] { P( 20, 30 ), P( 120, 30 ), P( 140, 110 ), P( 20, 90 ) },
                               ( (PolygonMask)page.GetMask( a ) ).Points );
             }
         }
@@ -225,8 +195,8 @@ namespace PeltaTec.Tests
             using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
             {
                 int a = DrawRect( form, ctrl, page, 20, 30, 100, 60 );
-                Clicks( ctrl, new Point( 60, 60 ) );
-                Drag( ctrl, new Point( 60, 60 ), new Point( 90, 80 ) );
+                Clicks( ctrl, P( 60, 60 ) );
+                Drag( ctrl, P( 60, 60 ), P( 90, 80 ) );
                 Assert.Equal( new Rectangle( 50, 50, 100, 60 ), Bounds( page, a ) );
 
                 Rectangle range = page.SelectRange;
@@ -241,22 +211,22 @@ namespace PeltaTec.Tests
             using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
             {
                 int a = DrawRect( form, ctrl, page, 20, 30, 100, 60 );
-                Clicks( ctrl, new Point( 60, 60 ) );
+                Clicks( ctrl, P( 60, 60 ) );
 
                 OnDialog<_MoveTool>( dlg =>
                 {
-                    ProgramHarness.Find<SuNumberBox>( dlg, "NbOffX" ).SetValue( 15 );
-                    ProgramHarness.Find<SuNumberBox>( dlg, "NbOffY" ).SetValue( -10 );
-                    ProgramHarness.Press( dlg, "BtnOk" );
+                    Find<SuNumberBox>( dlg, "NbOffX" ).SetValue( 15 );
+                    Find<SuNumberBox>( dlg, "NbOffY" ).SetValue( -10 );     // up is positive
+                    Press( dlg, "BtnOk" );
                 } );
                 Menu( ctrl, "Move..." );
                 Assert.Equal( new Rectangle( 35, 40, 100, 60 ), Bounds( page, a ) );
 
                 OnDialog<_ScaleTool>( dlg =>
                 {
-                    ProgramHarness.Find<SuNumberBox>( dlg, "NbScaleW" ).SetValue( 150 );
-                    ProgramHarness.Find<SuNumberBox>( dlg, "NbScaleH" ).SetValue( 50 );
-                    ProgramHarness.Press( dlg, "BtnOk" );
+                    Find<SuNumberBox>( dlg, "NbScaleW" ).SetValue( 150 );
+                    Find<SuNumberBox>( dlg, "NbScaleH" ).SetValue( 50 );
+                    Press( dlg, "BtnOk" );
                 } );
                 Menu( ctrl, "Scale..." );
                 Assert.Equal( new Rectangle( 35, 40, 150, 30 ), Bounds( page, a ) );
@@ -269,7 +239,7 @@ namespace PeltaTec.Tests
             using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
             {
                 int a = DrawRect( form, ctrl, page, 20, 30, 100, 60 );
-                Clicks( ctrl, new Point( 60, 60 ) );
+                Clicks( ctrl, P( 60, 60 ) );
                 Key( form, Keys.C | Keys.Control );
                 Key( form, Keys.V | Keys.Control );
                 Assert.Equal( 2, page.MaskCount() );
@@ -283,7 +253,7 @@ namespace PeltaTec.Tests
                 Key( form, Keys.V | Keys.Control );
                 Assert.Equal( new Rectangle( 40, 50, 100, 60 ), page.GetMaskFromIndex( 1 ).Bounds );
 
-                Clicks( ctrl, new Point( 50, 60 ) );
+                Clicks( ctrl, P( 50, 60 ) );
                 Key( form, Keys.Delete );
                 Assert.Equal( 1, page.MaskCount() );
             }
@@ -295,17 +265,16 @@ namespace PeltaTec.Tests
             using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
             {
                 int[] ids = { DrawRect( form, ctrl, page, 20, 30, 100, 60 ), DrawRect( form, ctrl, page, 40, 50, 100, 60 ), DrawRect( form, ctrl, page, 60, 70, 100, 60 ) };
-                Func<int[]> order = () => Enumerable.Range( 0, page.MaskCount() ).Select( i => page.GetMaskFromIndex( i ).ID ).ToArray();
 
-                Clicks( ctrl, new Point( 25, 35 ) );
+                Clicks( ctrl, P( 25, 35 ) );
                 Menu( ctrl, "Order", "Bring to front" );
-                Assert.Equal( new[] { ids[1], ids[2], ids[0] }, order() );
+                Assert.Equal( new[] { ids[1], ids[2], ids[0] }, Order( page ) );
                 Menu( ctrl, "Order", "Send backward" );
-                Assert.Equal( new[] { ids[1], ids[0], ids[2] }, order() );
+                Assert.Equal( new[] { ids[1], ids[0], ids[2] }, Order( page ) );
                 Menu( ctrl, "Order", "Send to back" );
-                Assert.Equal( ids, order() );
+                Assert.Equal( ids, Order( page ) );
                 Menu( ctrl, "Order", "Bring forward" );
-                Assert.Equal( new[] { ids[1], ids[0], ids[2] }, order() );
+                Assert.Equal( new[] { ids[1], ids[0], ids[2] }, Order( page ) );
             }
         }
 
@@ -318,7 +287,7 @@ namespace PeltaTec.Tests
                 int b = DrawRect( form, ctrl, page, 200, 30, 50, 50 );
                 Func<Color> middleOfB = () =>
                 {
-                    Clicks( ctrl, new Point( 400, 400 ) );
+                    Clicks( ctrl, P( 400, 400 ) );
                     using ( Bitmap shot = new Bitmap( ctrl.Width, ctrl.Height ) )
                     {
                         ctrl.DrawToBitmap( shot, new Rectangle( Point.Empty, shot.Size ) );
@@ -327,19 +296,19 @@ namespace PeltaTec.Tests
                 };
                 Assert.NotEqual( Color.White.ToArgb(), middleOfB().ToArgb() );
 
-                foreach ( var set in new[] { Tuple.Create( new Point( 60, 60 ), "ChkLockMask" ), Tuple.Create( new Point( 220, 50 ), "ChkNoDisp" ) } )
+                foreach ( var set in new[] { Tuple.Create( P( 60, 60 ), "ChkLockMask" ), Tuple.Create( P( 220, 50 ), "ChkNoDisp" ) } )
                 {
                     Clicks( ctrl, set.Item1 );
                     Menu( ctrl, "Properties" );
-                    ProgramHarness.Find<CheckBox>( form, set.Item2 ).Checked = true;
-                    ProgramHarness.Press( form, "BtnSaveMask" );
+                    Find<CheckBox>( form, set.Item2 ).Checked = true;
+                    Press( form, "BtnSaveMask" );
                 }
                 Assert.True( page.GetMask( a ).Lock );
                 Assert.True( page.GetMask( b ).NoDisp );
                 Assert.Equal( Color.White.ToArgb(), middleOfB().ToArgb() );
 
-                Clicks( ctrl, new Point( 60, 60 ) );
-                Drag( ctrl, new Point( 60, 60 ), new Point( 90, 80 ) );
+                Clicks( ctrl, P( 60, 60 ) );
+                Drag( ctrl, P( 60, 60 ), P( 90, 80 ) );
                 Key( form, Keys.Delete );
                 Assert.Equal( new Rectangle( 20, 30, 100, 60 ), Bounds( page, a ) );
                 Assert.Equal( 2, page.MaskCount() );
@@ -352,10 +321,10 @@ namespace PeltaTec.Tests
             using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
             {
                 int[] ids = { DrawRect( form, ctrl, page, 20, 30, 40, 40 ), DrawRect( form, ctrl, page, 100, 60, 40, 40 ), DrawRect( form, ctrl, page, 300, 45, 40, 40 ) };
-                Drag( ctrl, new Point( 30, 5 ), new Point( 320, 65 ) );
+                Drag( ctrl, P( 30, 5 ), P( 320, 65 ) );
 
                 Call( form, "lLabelAllign_LinkClicked", form, null );
-                ProgramHarness.Press( form, "btnAlign0" );
+                Press( form, "btnAlign0" );
                 Assert.All( ids, id => Assert.Equal( 30, Bounds( page, id ).Top ) );
                 Menu( ctrl, "Distribute", "Left" );
                 Assert.Equal( new[] { 20, 160, 300 }, ids.Select( id => Bounds( page, id ).Left ) );
@@ -368,10 +337,10 @@ namespace PeltaTec.Tests
             using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
             {
                 int a = DrawRect( form, ctrl, page, 20, 30, 100, 60 );
-                Clicks( ctrl, new Point( 60, 60 ) );
+                Clicks( ctrl, P( 60, 60 ) );
                 foreach ( var typed in new[] { Tuple.Create( "TextX", "200" ), Tuple.Create( "TextY", "40+10" ), Tuple.Create( "TextW", "50" ), Tuple.Create( "TextH", "120" ) } )
                 {
-                    TextBox box = ProgramHarness.Find<TextBox>( form, typed.Item1 );
+                    TextBox box = Find<TextBox>( form, typed.Item1 );
                     box.Text = typed.Item2;
                     box.Modified = true;
                     Call( form, typed.Item1 + "_Leave", box, EventArgs.Empty );
@@ -385,13 +354,13 @@ namespace PeltaTec.Tests
         {
             using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
             {
-                ProgramHarness.Press( form, "BtnCurveture" );
-                Clicks( ctrl, new Point( 50, 50 ), new Point( 150, 50 ), new Point( 150, 150 ), new Point( 50, 150 ), new Point( 52, 52 ) );
-                ProgramHarness.Press( form, "BtnSelect" );
+                Press( form, "BtnCurveture" );
+                Clicks( ctrl, P( 50, 50 ), P( 150, 50 ), P( 150, 150 ), P( 50, 150 ), P( 52, 52 ) );
+                Press( form, "BtnSelect" );
                 BaseMask curve = page.GetMaskFromIndex( 0 );
-                Clicks( ctrl, new Point( 100, 100 ) );
+                Clicks( ctrl, P( 100, 100 ) );
 
-                OnDialog<ConvertCurveToPolygonForm>( dlg => ProgramHarness.Press( dlg, "btn_ok" ) );
+                OnDialog<ConvertCurveToPolygonForm>( dlg => Press( dlg, "btn_ok" ) );
                 Menu( ctrl, "Convert to polygon" );
                 PolygonMask polygon = Assert.IsType<PolygonMask>( page.GetMaskFromIndex( 0 ) );
                 Assert.Equal( new object[] { curve.ID, curve.Name, curve.DotCode }, new object[] { polygon.ID, polygon.Name, polygon.DotCode } );
@@ -405,19 +374,18 @@ namespace PeltaTec.Tests
             using ( MainForm form = Open( out SuPictureCtrl ctrl, out PageManager page ) )
             {
                 int[] ids = { DrawRect( form, ctrl, page, 20, 30, 100, 60 ), DrawRect( form, ctrl, page, 40, 50, 100, 60 ), DrawRect( form, ctrl, page, 60, 70, 100, 60 ) };
-                Func<int[]> order = () => Enumerable.Range( 0, page.MaskCount() ).Select( i => page.GetMaskFromIndex( i ).ID ).ToArray();
-                Clicks( ctrl, new Point( 25, 35 ) );
+                Clicks( ctrl, P( 25, 35 ) );
                 Key( form, Keys.Delete );
                 int d = DrawRect( form, ctrl, page, 80, 90, 100, 60 );
-                Clicks( ctrl, new Point( 150, 75 ) );      // the third mask only
+                Clicks( ctrl, P( 150, 75 ) );      // the third mask only
                 Menu( ctrl, "Order", "Send to back" );
-                Assert.Equal( new[] { ids[2], ids[1], d }, order() );
+                Assert.Equal( new[] { ids[2], ids[1], d }, Order( page ) );
 
-                Clicks( ctrl, new Point( 45, 55 ) );
+                Clicks( ctrl, P( 45, 55 ) );
                 Key( form, Keys.X | Keys.Control );
-                Clicks( ctrl, new Point( 170, 140 ) );
+                Clicks( ctrl, P( 170, 140 ) );
                 Menu( ctrl, "Order", "Send backward" );
-                Assert.Equal( new[] { d, ids[2] }, order() );
+                Assert.Equal( new[] { d, ids[2] }, Order( page ) );
             }
         }
     }
