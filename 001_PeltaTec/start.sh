@@ -11,6 +11,7 @@ dest="$HOME/Sylalix Inc/PeltaTec"
     [ -e "$dest/$f" ] || install -D -m 644 "$here/data/$f" "$dest/$f"
 done
 export MONO_IOMAP=all
+export LD_PRELOAD="$(dirname "$exe")/libMagickLoad.so"
 if [ -z "${DISPLAY:-}" ]; then
     exec xvfb-run -a mono "$exe"
 fi

@@ -179,7 +179,7 @@ namespace PeltaTec
             // Changing Value redraws the preview and keeps the text box and m_pageNo in step. The
             // designer value of 1 fires this before the images load, so the handler must not run
             // before the collection exists.
-            picBox_ImportPdf.Image = new Bitmap(new MemoryStream(m_MagickImageCollection[pageNo].ToByteArray(MagickFormat.Bmp)));
+            picBox_ImportPdf.Image = new Bitmap(new MemoryStream(m_MagickImageCollection[pageNo].ToByteArray(MagickFormat.Bmp3)));
             mTxtBox_ImportPdf.Text = (pageNo + 1).ToString();
             m_pageNo = pageNo;
         }

@@ -1,0 +1,36 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ImageMagick;
+using Xunit;
+
+namespace PeltaTec.Tests
+{
+    /// <summary>
+    /// Magick.NET's native library after System.Drawing in one Mono process, as in the program:
+    /// the test host must run with LD_PRELOAD set to libMagickLoad.so (see 001_PeltaTec/MagickLoad.c),
+    /// with Ghostscript and a display (xvfb-run).
+    /// </summary>
+    public class ImportPdfTests
+    {
+        [Fact]
+        public void ImportPdfFormListsAndPreviewsThePages()
+        {
+            string dir = Path.Combine( Path.GetTempPath(), Path.GetRandomFileName() );
+            Directory.CreateDirectory( dir );
+            string pdf = Path.Combine( dir, "two.pdf" );
+            using ( ImportPdfForm dlg = new ImportPdfForm( pdf, dir, 0, true ) )
+            {
+                using ( MagickImageCollection pages = new MagickImageCollection() )
+                {
+                    pages.Add( new MagickImage( MagickColors.White, 60, 80 ) );
+                    pages.Add( new MagickImage( MagickColors.Red, 60, 80 ) );
+                    pages.Write( pdf );
+                }
+                dlg.Show();
+                Assert.Equal( 2, ( (ListView)dlg.Controls.Find( "lView_ImportPdf", true ).Single() ).Items.Count );
+                Assert.NotNull( ( (PictureBox)dlg.Controls.Find( "picBox_ImportPdf", true ).Single() ).Image );
+            }
+        }
+    }
+}
