@@ -23,8 +23,8 @@ namespace PeltaTec
 					MenuEditMode.Checked = true;
 					MenuPreview.Checked = false;
 					BtnEditMode.Enabled = false;
-					MenuPreview.Enabled = false;
-					BtnPreviewMode.Enabled = false;
+					MenuPreview.Enabled = true;
+					BtnPreviewMode.Enabled = true;
 					this.SuPageCtrl.ChangeMode( SuPictureCtrl.ModeType.EDIT );
 					this.ReadOnlyPanelControl( false, false );
 					this.EnablePanelMaskInfo();

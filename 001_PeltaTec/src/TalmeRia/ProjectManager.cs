@@ -510,13 +510,13 @@ namespace TalmeRia
                     m_path = System.IO.Path.GetDirectoryName(filename);
                     // The project file must sit in a folder with the same name as the project, for
                     // example C:\Work\BookA\BookA.GMA. Otherwise loading stops and returns false.
-                    if (m_name != m_path.Substring(m_path.LastIndexOf("\\") + 1))
+                    if (m_name != m_path.Substring(m_path.LastIndexOfAny(new[] { '\\', '/' }) + 1))
                     {
                         ret = false;
                         return ret;
                     }
                     // フォルダ名を除去する
-                    m_path = m_path.Substring(0, m_path.LastIndexOf("\\"));
+                    m_path = m_path.Substring(0, m_path.LastIndexOfAny(new[] { '\\', '/' }));
 
                     // TIFF格納場所(参照用)
                     m_tiffLocation = //

@@ -1,0 +1,223 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TalmeRia;
+using Xunit;
+
+namespace PeltaTec.Tests
+{
+    /// <summary>Mask information, contents link, mask list and preview from the main window. Needs a display.</summary>
+    public class MaskInfoJobTests
+    {
+        static object Call( object o, string name, params object[] args )
+        {
+            foreach ( MethodInfo m in o.GetType().GetMethods( BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public ) )
+                if ( m.Name == name && m.GetParameters().Length == args.Length )
+                    try { return m.Invoke( o, args ); } catch ( ArgumentException ) { }
+            throw new MissingMethodException( name );
+        }
+
+        static T Get<T>( object o, string name )
+        {
+            return (T)o.GetType().GetField( name, BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( o );
+        }
+
+        // What NewProject does after its dialog (its trial notice is a message box), for project "book" under root.
+        static MainForm NewProject( string root, int product )
+        {
+            MainForm form = ProgramHarness.StartMainWindow();
+            ProjectManager prj = form.ProjectMan;
+            prj.Name = "book"; prj.Path = root; prj.ProductNo = product; prj.PageWmm = 100; prj.PageHmm = 100;
+            Call( form, "SetCtrlEnable", 1 ); Call( form, "SetMode", 1 ); Call( form, "SetModeOnProduct", product );
+            prj.SetTargetPage( prj.PageAdd() );
+            PageManager pm = prj.GetPageMan();
+            pm.PrjName = prj.Name; pm.PrjPath = prj.Path; pm.PrjImageDir = prj.PrjImageDir; pm.PrjSoundDir = prj.PrjSoundDir;
+            Call( form, "SetPage", pm, 100.0, 100.0, 1.0, "" );
+            AppSetting app = Program.G_appSetting;
+            app.NextMaskID = app.StartMaskID; app.NextCodeType = 1; app.NextDotcode = app.StartDotcode;
+            Assert.False( prj.GetNextMaskID( false ) || prj.GetNextDotcode( false ) );
+            Directory.CreateDirectory( Path.Combine( root, "book", prj.PrjSoundDir ) );
+            return form;
+        }
+
+        static void ShowPanel( MainForm form, string panel )
+        {
+            Get<TalmeRia.Docking.DockManager>( form, "dockMan" ).Show( Get<Panel>( form, panel ) );
+        }
+
+        // A press and release on the artboard, as the mouse gives them.
+        static void Drag( MainForm form, int x0, int y0, int x1, int y1 )
+        {
+            SuPictureCtrl art = Get<SuPictureCtrl>( form, "SuPageCtrl" );
+            Call( art, "OnMouseDown", new MouseEventArgs( MouseButtons.Left, 1, x0, y0, 0 ) );
+            Call( art, "OnMouseMove", new MouseEventArgs( MouseButtons.Left, 0, x1, y1, 0 ) );
+            Call( art, "OnMouseUp", new MouseEventArgs( MouseButtons.Left, 1, x1, y1, 0 ) );
+        }
+
+        [Fact]
+        public void NewMasksTakeTheNextIdAndCodeAndTheInfoPanelCancelsOrSaves()
+        {
+            string root = Path.Combine( Path.GetTempPath(), Path.GetRandomFileName() );
+            MainForm form = NewProject( root, 1 );
+            try
+            {
+                // A licence range of Active codes, so that auto increment has codes to step through.
+                Program.G_appSetting.UserLicense.FreeDotcodeLics.Add( "1", new DotcodeLicense { ID = 1, Min = 0, Max = 1000, TruthMin = 0, TruthMax = 1000 } );
+                Get<Button>( form, "BtnRect" ).PerformClick();
+                Drag( form, 10, 10, 40, 40 );
+                Drag( form, 60, 60, 90, 90 );
+                // Auto assign off: the mask parameter dialog gives the third mask its ID and code.
+                Program.G_appSetting.AutoAssign = false;
+                Timer t = new Timer { Interval = 100 };
+                t.Tick += ( s, e ) =>
+                {
+                    foreach ( Form f in Application.OpenForms )
+                        if ( f is _MaskParam p )
+                        {
+                            t.Stop();
+                            ProgramHarness.Find<SuNumberBox>( p, "NbMaskID" ).SetValue( 20 );
+                            ProgramHarness.Find<SuNumberBox>( p, "NbDotcode" ).SetValue( 300 );
+                            ProgramHarness.Press( p, "BtnOk" );
+                            return;
+                        }
+                };
+                t.Start();
+                Drag( form, 10, 60, 40, 90 );
+                PageManager pm = form.ProjectMan.GetPageMan();
+                Assert.Equal( new[] { "0:0", "1:1", "20:300" }, Enumerable.Range( 0, pm.MaskCount() ).Select( i => pm.GetMaskFromIndex( i ).ID + ":" + pm.GetMaskFromIndex( i ).DotCode ).ToArray() );
+
+                ShowPanel( form, "PanelMaskInfo" );
+                Get<Button>( form, "BtnSelect" ).PerformClick();
+                Drag( form, 70, 70, 70, 70 );
+                TextBox name = Get<TextBox>( form, "TxtMaskName" );
+                Assert.Equal( "Mask_1", name.Text );
+                name.Text = "typed";
+                Get<Button>( form, "BtnMaskInfoCancel" ).PerformClick();
+                Assert.Equal( "Mask_1", name.Text );
+                Get<SuNumberBox>( form, "NbMaskID" ).SetValue( 7 );
+                name.Text = "seven";
+                Get<Button>( form, "BtnSaveMask" ).PerformClick();
+                Assert.Equal( "seven", pm.GetMask( 7 ).Name );
+                Assert.Equal( 1L, pm.GetMask( 7 ).DotCode );
+            }
+            finally
+            {
+                form.Dispose();
+                if ( Directory.Exists( root ) ) Directory.Delete( root, true );
+            }
+        }
+
+        [Fact]
+        public void MaskListSortsByColumnAndFindsByDotCodeOrId()
+        {
+            string root = Path.Combine( Path.GetTempPath(), Path.GetRandomFileName() );
+            MainForm form = NewProject( root, 1 );
+            try
+            {
+                Program.G_appSetting.UserLicense.FreeDotcodeLics.Add( "1", new DotcodeLicense { ID = 1, Min = 0, Max = 1000, TruthMin = 0, TruthMax = 1000 } );
+                Program.G_appSetting.NextDotcode = 5;
+                Get<Button>( form, "BtnRect" ).PerformClick();
+                Drag( form, 10, 10, 40, 40 );
+                Program.G_appSetting.NextMaskID = 10;
+                Drag( form, 60, 60, 90, 90 );
+                Program.G_appSetting.NextMaskID = 2;
+                Drag( form, 10, 60, 40, 90 );
+                ShowPanel( form, "PanelMaskList" );
+                ListView list = Get<ListView>( form, "LstMaskList" );
+                Func<string[]> rows = () => list.Items.Cast<ListViewItem>().Select( i => i.SubItems[1].Text + ":" + i.SubItems[3].Text ).ToArray();
+                Assert.Equal( new[] { "0:5", "10:6", "2:7" }, rows() );
+                Call( form, "LstMaskList_ColumnClick", list, new ColumnClickEventArgs( 1 ) );
+                Assert.Equal( new[] { "0:5", "2:7", "10:6" }, rows() );
+
+                Get<RadioButton>( form, "RbSeachDot" ).Checked = true;
+                Get<TextBox>( form, "TxtSearch" ).Text = "6";
+                Get<Button>( form, "BtnSearch" ).PerformClick();
+                Assert.Equal( new[] { "10:6" }, rows() );
+                Get<RadioButton>( form, "RbSeachMaskId" ).Checked = true;
+                Get<TextBox>( form, "TxtSearch" ).Text = "2";
+                Get<Button>( form, "BtnSearch" ).PerformClick();
+                Assert.Equal( new[] { "2:7" }, rows() );
+            }
+            finally
+            {
+                form.Dispose();
+                if ( Directory.Exists( root ) ) Directory.Delete( root, true );
+            }
+        }
+
+        [Fact]
+        public void ContentsLinkIsSavedWithTheMask()
+        {
+            string root = Path.Combine( Path.GetTempPath(), Path.GetRandomFileName() );
+            ProgramHarness.StartSettings();
+            Program.G_appSetting.ProductCol.Add( "4", new Product { ID = 4, Name = "PTP" } );
+            MainForm form = NewProject( root, 4 );
+            try
+            {
+                Get<Button>( form, "BtnRect" ).PerformClick();
+                Drag( form, 10, 10, 40, 40 );
+                Drag( form, 60, 60, 90, 90 );
+                ShowPanel( form, "PanelContentsLink" );
+                Get<Button>( form, "BtnSelect" ).PerformClick();
+                Drag( form, 70, 70, 70, 70 );
+                Get<TextBox>( form, "TxtExecFile" ).Text = "movie.mp4";
+                Get<ListView>( form, "LstSubFile" ).Items.Add( "sub.txt" );
+                Get<TextBox>( form, "TxtCMaskName" ).Text = "linked";
+                Get<Button>( form, "BtnContentsLinkSave" ).PerformClick();
+
+                // Saved with the project and read back.
+                Assert.True( form.ProjectMan.SaveProject() );
+                ProjectManager read = new ProjectManager();
+                Assert.True( read.ReadProject( Path.Combine( root, "book", "book.GMA" ) ) );
+                BaseMask m = read.GetPageMan( 0 ).GetMask( 1 );
+                Assert.Equal( "linked", m.Name );
+                Assert.Equal( "movie.mp4", m.PtpExecFile );
+                Assert.Equal( "sub.txt", m.PtpSubFile[0] );
+            }
+            finally
+            {
+                form.Dispose();
+                if ( Directory.Exists( root ) ) Directory.Delete( root, true );
+            }
+        }
+
+        [Fact]
+        public void PreviewModeIsReachedAndTheMaskContentsPlay()
+        {
+            string root = Path.Combine( Path.GetTempPath(), Path.GetRandomFileName() );
+            MainForm form = NewProject( root, 1 );
+            try
+            {
+                Get<Button>( form, "BtnRect" ).PerformClick();
+                Drag( form, 10, 10, 40, 40 );
+                Drag( form, 60, 60, 90, 90 );
+                Get<Button>( form, "BtnPreviewMode" ).PerformClick();
+                Assert.Equal( MainForm.PRJ_STATUS_PREVIEW, form.ProjectMan.Status );
+                Assert.Equal( SuPictureCtrl.ModeType.VIEW, Get<SuPictureCtrl>( form, "SuPageCtrl" ).Mode );
+                Get<Button>( form, "BtnEditMode" ).PerformClick();
+                Assert.Equal( MainForm.PRJ_STATUS_EDIT, form.ProjectMan.Status );
+
+                // The linked sound is a harmless script: Play hands its path in the project to Process.Start.
+                string marker = Path.Combine( root, "played" );
+                string script = Path.Combine( root, "book", form.ProjectMan.PrjSoundDir, "play.sh" );
+                File.WriteAllText( script, "#!/bin/sh\ntouch '" + marker + "'\n" );
+                System.Diagnostics.Process.Start( "chmod", "+x '" + script + "'" ).WaitForExit();
+                ShowPanel( form, "PanelMaskInfo" );
+                Get<Button>( form, "BtnSelect" ).PerformClick();
+                Drag( form, 70, 70, 70, 70 );
+                ListView contents = Get<ListView>( form, "LstContents" );
+                contents.Items.Add( new ListViewItem( new[] { "1", "play.sh" } ) ).Selected = true;
+                Get<Button>( form, "BtnMaskInfoPlay" ).PerformClick();
+                for ( int i = 0; i < 50 && !File.Exists( marker ); i++ ) System.Threading.Thread.Sleep( 100 );
+                Assert.True( File.Exists( marker ) );
+            }
+            finally
+            {
+                form.Dispose();
+                if ( Directory.Exists( root ) ) Directory.Delete( root, true );
+            }
+        }
+    }
+}
