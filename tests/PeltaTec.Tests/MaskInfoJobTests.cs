@@ -96,11 +96,26 @@ namespace PeltaTec.Tests
                 name.Text = "typed";
                 Get<Button>( form, "BtnMaskInfoCancel" ).PerformClick();
                 Assert.Equal( "Mask_1", name.Text );
+                // Contents taken over from code 0 through the selection popup, then the mask saved as ID 7.
+                DotcodeManager codes = form.ProjectMan.DotcodeMan;
+                DotCodeData code0 = codes.GetDotcode( new DotCodeData( 1, 0 ).GetKey() );
+                code0.PrjPath = root; code0.PrjName = "book"; code0.PrjSoundDir = form.ProjectMan.PrjSoundDir;
+                File.WriteAllText( Path.Combine( root, "book", form.ProjectMan.PrjSoundDir, "a.wav" ), "RIFF" );
+                Assert.True( code0.AddData( 1, "a.wav" ) );
+                Get<Button>( form, "BtnMaskInfoRefe" ).PerformClick();
+                ToolStripDropDown popup = Get<ToolStripDropDown>( form, "m_popup" );
+                SelectContentsForm select = (SelectContentsForm)( (ToolStripControlHost)popup.Items[0] ).Control;
+                ListBox rows = ProgramHarness.Find<ListBox>( select, "LstSelectContents" );
+                rows.SelectedIndex = 0;
+                ProgramHarness.Press( select, "BtnOk" );
+                // Mono repaints the owner-drawn rows while the form is taken from its owner on disposal.
+                rows.DrawMode = DrawMode.Normal;
                 Get<SuNumberBox>( form, "NbMaskID" ).SetValue( 7 );
                 name.Text = "seven";
                 Get<Button>( form, "BtnSaveMask" ).PerformClick();
                 Assert.Equal( "seven", pm.GetMask( 7 ).Name );
                 Assert.Equal( 1L, pm.GetMask( 7 ).DotCode );
+                Assert.Equal( "a.wav", codes.GetDotcode( new DotCodeData( 1, 1 ).GetKey() ).Data["1"] );
             }
             finally
             {

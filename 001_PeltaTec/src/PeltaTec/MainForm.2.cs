@@ -267,7 +267,7 @@ namespace PeltaTec
             //ポップアップメニューの閉じられる直前のイベントハンドラを設定
             m_popup.Closing += new ToolStripDropDownClosingEventHandler(m_popup_Closing);
             //SelectContentsFormをホストするToolStripControlHost
-            ToolStripControlHost host = new ToolStripControlHost(new SelectContentsForm(this, LabelEventFlg) { TopLevel = false });
+            ToolStripControlHost host = new ToolStripControlHost(new SelectContentsForm(this, LabelEventFlg) { TopLevel = false, Visible = true });
 
             host.Margin = Padding.Empty;
             host.Padding = Padding.Empty;
