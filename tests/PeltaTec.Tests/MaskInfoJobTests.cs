@@ -86,16 +86,16 @@ namespace PeltaTec.Tests
                 t.Start();
                 Drag( form, 10, 60, 40, 90 );
                 PageManager pm = form.ProjectMan.GetPageMan();
-                Assert.Equal( new[] { "0:0", "1:1", "20:300" }, Enumerable.Range( 0, pm.MaskCount() ).Select( i => pm.GetMaskFromIndex( i ).ID + ":" + pm.GetMaskFromIndex( i ).DotCode ).ToArray() );
+                Assert.Equal( new[] { "1:0", "2:1", "20:300" }, Enumerable.Range( 0, pm.MaskCount() ).Select( i => pm.GetMaskFromIndex( i ).ID + ":" + pm.GetMaskFromIndex( i ).DotCode ).ToArray() );
 
                 ShowPanel( form, "PanelMaskInfo" );
                 Get<Button>( form, "BtnSelect" ).PerformClick();
                 Drag( form, 70, 70, 70, 70 );
                 TextBox name = Get<TextBox>( form, "TxtMaskName" );
-                Assert.Equal( "Mask_1", name.Text );
+                Assert.Equal( "Mask_2", name.Text );
                 name.Text = "typed";
                 Get<Button>( form, "BtnMaskInfoCancel" ).PerformClick();
-                Assert.Equal( "Mask_1", name.Text );
+                Assert.Equal( "Mask_2", name.Text );
                 // Contents taken over from code 0 through the selection popup, then the mask saved as ID 7.
                 DotcodeManager codes = form.ProjectMan.DotcodeMan;
                 DotCodeData code0 = codes.GetDotcode( new DotCodeData( 1, 0 ).GetKey() );
@@ -142,9 +142,9 @@ namespace PeltaTec.Tests
                 ShowPanel( form, "PanelMaskList" );
                 ListView list = Get<ListView>( form, "LstMaskList" );
                 Func<string[]> rows = () => list.Items.Cast<ListViewItem>().Select( i => i.SubItems[1].Text + ":" + i.SubItems[3].Text ).ToArray();
-                Assert.Equal( new[] { "0:5", "10:6", "2:7" }, rows() );
+                Assert.Equal( new[] { "1:5", "10:6", "2:7" }, rows() );
                 Call( form, "LstMaskList_ColumnClick", list, new ColumnClickEventArgs( 1 ) );
-                Assert.Equal( new[] { "0:5", "2:7", "10:6" }, rows() );
+                Assert.Equal( new[] { "1:5", "2:7", "10:6" }, rows() );
 
                 Get<RadioButton>( form, "RbSeachDot" ).Checked = true;
                 Get<TextBox>( form, "TxtSearch" ).Text = "6";
@@ -186,7 +186,7 @@ namespace PeltaTec.Tests
                 Assert.True( form.ProjectMan.SaveProject() );
                 ProjectManager read = new ProjectManager();
                 Assert.True( read.ReadProject( Path.Combine( root, "book", "book.GMA" ) ) );
-                BaseMask m = read.GetPageMan( 0 ).GetMask( 1 );
+                BaseMask m = read.GetPageMan( 0 ).GetMask( 2 );
                 Assert.Equal( "linked", m.Name );
                 Assert.Equal( "movie.mp4", m.PtpExecFile );
                 Assert.Equal( "sub.txt", m.PtpSubFile[0] );
