@@ -549,7 +549,9 @@ namespace PeltaTec
                 string colorSpace = string.Empty;
                 int extpos = 0;
 
-                MagickImage img = new MagickImage(bgPath);
+                // ImageMagick opens and writes files in native code, where Mono's MONO_IOMAP does
+                // not turn the backslashes of these paths into the system's separator.
+                MagickImage img = new MagickImage(bgPath.Replace('\\', Path.DirectorySeparatorChar));
                 colorSpace = img.ColorSpace.ToString();
                 // Only these three colour spaces are handled. Anything else returns 2, and the
                 // caller then leaves the page without a background.
@@ -601,7 +603,7 @@ namespace PeltaTec
                 string removedPath = bgPath.Substring(0, extpos) + "_" + "removedK" + ".tiff";
                 extpos = removedPath.LastIndexOf("\\");
                 removedPath = m_WorkingDir + "\\" + removedPath.Substring(extpos + 1);
-                img.Write(removedPath);
+                img.Write(removedPath.Replace('\\', Path.DirectorySeparatorChar));
                 img.Dispose();
                 // On success the ref argument is replaced with the converted file, and only that
                 // file is embedded.

@@ -181,11 +181,13 @@ namespace PeltaTec
 
         private void CmbExtensionTiff_SelectedValueChanged(object sender, EventArgs e)
         {
-            if (CmbExtensionTiff.SelectedItem.ToString() == ".pdf")
+            // Mono also raises this while CmbTargetTiff_SelectedIndexChanged removes the selected
+            // entry, with no item selected; the name is rebuilt when it selects index 0.
+            if (CmbExtensionTiff.SelectedItem?.ToString() == ".pdf")
             {
                 TxtTiffName.Text = Program.G_appSetting.CreateFileName(1, TxtFileFormat.Text, 1);
             }
-            else if (CmbExtensionTiff.SelectedItem.ToString() == ".tiff")
+            else if (CmbExtensionTiff.SelectedItem?.ToString() == ".tiff")
             {
                 TxtTiffName.Text = Program.G_appSetting.CreateFileName(1, TxtFileFormat.Text, 0);
             }

@@ -109,6 +109,10 @@ namespace PeltaTec
             // Clears IsEvent while the images are generated. Failures are only written to the log
             // and never shown to the user.
             Program.G_appSetting.IsEvent = false;
+            // System.Drawing reads and writes files in native code, where Mono's MONO_IOMAP does not
+            // turn the backslashes of these paths into the system's separator.
+            baseTiff = baseTiff.Replace('\\', Path.DirectorySeparatorChar);
+            output = output.Replace('\\', Path.DirectorySeparatorChar);
 
             try
             {
@@ -120,9 +124,10 @@ namespace PeltaTec
                     hResolution = baseImage.HorizontalResolution;
                     vResolution = baseImage.VerticalResolution;
 
-                    // This writes the 16bpp TIFF output holding only the page outline. The
-                    // rough-sketch JPEG below is a separate, extra output.
-                    using (Bitmap img = new Bitmap(baseImage.Width, baseImage.Height, PixelFormat.Format16bppRgb555))
+                    // This writes the 24bpp TIFF output holding only the page outline (Mono's
+                    // System.Drawing cannot draw on 16bpp). The rough-sketch JPEG below is a
+                    // separate, extra output.
+                    using (Bitmap img = new Bitmap(baseImage.Width, baseImage.Height, PixelFormat.Format24bppRgb))
                     {
                         img.SetResolution(hResolution, vResolution);
                         using (Graphics g = Graphics.FromImage(img))
@@ -158,7 +163,7 @@ namespace PeltaTec
                     Graphics g_rough = Graphics.FromImage(img_rough);
                     g_rough.FillRectangle(Brushes.White, 0, 0, img_rough.Width, img_rough.Height);
 
-                    baseTiff = projectMan.Path + "\\" + projectMan.Name + "\\img\\" + pm.RoughSketch;
+                    baseTiff = Path.Combine(projectMan.Path, projectMan.Name, "img", pm.RoughSketch);
                     if (File.Exists(baseTiff))
                     {
                         Bitmap img2 = new Bitmap(baseTiff);

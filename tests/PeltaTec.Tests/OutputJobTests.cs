@@ -1,0 +1,181 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TalmeRia;
+using Xunit;
+
+namespace PeltaTec.Tests
+{
+    /// <summary>Dot codes, Tools > Generate, Print and Dot checker from the main window. Needs a display (xvfb-run).</summary>
+    public class OutputJobTests
+    {
+        // The main window with a product licence (as a 4x4 licence file for product 1 and active codes 0-1000
+        // fills License) and, in its project "book" under root, pages of 50 x 40 mm, each with one mask.
+        private static MainForm Start( string root, int pages )
+        {
+            MainForm main = ProgramHarness.StartMainWindow();
+            License lic = Program.G_appSetting.UserLicense;
+            lic.Version = License.VERSION_PRODUCT;
+            lic.BlockType = "4x4";
+            lic.FreecodePattern = AppSetting.PATTERNCODE_DEFAULT;
+            lic.Products.Add( "1", true );
+            lic.FreeDotcodeLics.Add( "1", new DotcodeLicense { ID = 1, Min = 0, Max = 1000, TruthMin = 0, TruthMax = 1000 } );
+            // as NewProject does with NewPrjForm's project
+            ProjectManager prj = main.ProjectMan;
+            prj.Name = "book";
+            prj.Path = root;
+            prj.ProductNo = 1;
+            prj.PageWmm = 50;
+            prj.PageHmm = 40;
+            Call( main, "SetCtrlEnable", 1 );
+            Call( main, "SetMode", 1 );
+            Call( main, "SetModeOnProduct", 1 );
+            for ( int i = 0; i < pages; i++ )
+            {
+                prj.PageAdd();
+                Program.G_appSetting.NextMaskID = i;
+                prj.GetPageMan( i ).MaskAdd( new EllipseMask( 10, 10, 100, 100, 1.0 ), 130 + i, 1 );
+            }
+            prj.SetTargetPage( 0 );
+            Call( main, "DisplayPageInfo" );
+            Directory.CreateDirectory( Path.Combine( root, "book" ) );
+            Assert.True( main.MakeTempDir() );
+            return main;
+        }
+
+        // Runs fill on the first open form of type T once it is shown (a modal dialog blocks the caller).
+        private static void WhenShown<T>( Action<T> fill ) where T : Form
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += ( s, e ) =>
+            {
+                T dlg = Application.OpenForms.OfType<T>().FirstOrDefault( f => f.Visible );
+                if ( dlg == null ) return;
+                timer.Stop();
+                timer.Dispose();
+                fill( dlg );
+            };
+            timer.Start();
+        }
+
+        private static object Call( object o, string method, params object[] args )
+        {
+            return o.GetType().GetMethods( BindingFlags.Instance | BindingFlags.NonPublic ).Single( m => m.Name == method && m.GetParameters().Length == args.Length ).Invoke( o, args );
+        }
+
+        private static T Field<T>( object o, string name )
+        {
+            return (T)o.GetType().GetField( name, BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( o );
+        }
+
+        private static void Click( MainForm main, string item )
+        {
+            Field<ToolStripMenuItem>( main, item ).PerformClick();
+        }
+
+        // Tools > Generate with the dialog's target (0 dots, 1 dots and background image, 2 outline) and extension;
+        // returns the text the progress panel ends with.
+        private static string Generate( MainForm main, string outDir, int target, string extension )
+        {
+            Directory.CreateDirectory( outDir );
+            WhenShown<GenerateTiffForm>( dlg =>
+            {
+                ProgramHarness.Find<ComboBox>( dlg, "CmbTargetTiff" ).SelectedIndex = target;
+                ComboBox ext = ProgramHarness.Find<ComboBox>( dlg, "CmbExtensionTiff" );
+                ext.SelectedIndex = ext.Items.IndexOf( extension );
+                ProgramHarness.Find<TextBox>( dlg, "TxtTiffLocation" ).Text = outDir;
+                ProgramHarness.Press( dlg, "BtnGenerateTiffOK" );
+            } );
+            Click( main, "MenuGenerateTiff" );
+            ProgressBar bar = Field<ProgressBar>( main, "ProgressProgress" );
+            for ( DateTime end = DateTime.Now.AddSeconds( 60 ); bar.Value != 100 && DateTime.Now < end; ) Application.DoEvents();
+            return Field<Label>( main, "LabelProgressText" ).Text;
+        }
+
+        // Runs job on the main window of a project under a fresh folder, then closes both.
+        private static void WithProject( int pages, Action<MainForm, string> job )
+        {
+            string root = Path.Combine( Path.GetTempPath(), Path.GetRandomFileName() );
+            MainForm main = Start( root, pages );
+            try
+            {
+                job( main, root );
+            }
+            finally
+            {
+                main.Dispose();
+                if ( Directory.Exists( root ) ) Directory.Delete( root, true );
+            }
+        }
+
+        // A page image (bg.jpg, 200 x 100 px at 100 dpi) put on each page, as the page property dialog does.
+        private static void PutPageImage( MainForm main, string root )
+        {
+            Directory.CreateDirectory( Path.Combine( root, "book", ProjectManager.PRJ_IMAGE_DIR ) );
+            using ( Bitmap bmp = new Bitmap( 200, 100 ) )
+            {
+                bmp.SetResolution( 100, 100 );
+                using ( Graphics g = Graphics.FromImage( bmp ) ) g.Clear( Color.SkyBlue );
+                bmp.Save( Path.Combine( root, "book", ProjectManager.PRJ_IMAGE_DIR, "bg.jpg" ), System.Drawing.Imaging.ImageFormat.Jpeg );
+            }
+            // Mono writes no density: JFIF units 1 (dpi) and 100 x 100
+            byte[] jpeg = File.ReadAllBytes( Path.Combine( root, "book", ProjectManager.PRJ_IMAGE_DIR, "bg.jpg" ) );
+            jpeg[13] = 1; jpeg[15] = 100; jpeg[17] = 100;
+            File.WriteAllBytes( Path.Combine( root, "book", ProjectManager.PRJ_IMAGE_DIR, "bg.jpg" ), jpeg );
+            for ( int i = 0; i < main.ProjectMan.GetPageNum(); i++ ) Assert.True( (bool)Call( main, "SetPageRough", main.ProjectMan.GetPageMan( i ), "bg.jpg" ) );
+        }
+
+        [Fact]
+        public void GenerateWritesATiffPerPageAtThePageSizeAndDpi()
+        {
+            WithProject( 2, ( main, root ) =>
+            {
+                string outDir = Path.Combine( root, "out" );
+                Assert.Equal( PeltaTec.Properties.Resources.MSG_GENERATE_COMPLATE, Generate( main, outDir, 0, ".tiff" ) );
+                foreach ( string name in new[] { "Page001.tiff", "Page002.tiff" } )
+                {
+                    using ( Image tiff = Image.FromFile( Path.Combine( outDir, name ) ) )
+                    {
+                        Assert.Equal( new Size( 1181, 945 ), tiff.Size ); // 50 x 40 mm at 600 dpi
+                        Assert.Equal( 600f, tiff.HorizontalResolution );
+                    }
+                }
+            } );
+        }
+
+        [Fact]
+        public void GenerateWritesAPdfOfTheDotsOnThePageImages()
+        {
+            WithProject( 2, ( main, root ) =>
+            {
+                PutPageImage( main, root );
+                string outDir = Path.Combine( root, "out" );
+                Assert.Equal( PeltaTec.Properties.Resources.MSG_GENERATE_COMPLATE, Generate( main, outDir, 1, ".pdf" ) );
+                iTextSharp.text.pdf.PdfReader pdf = new iTextSharp.text.pdf.PdfReader( Path.Combine( outDir, "Page001.pdf" ) );
+                Assert.Equal( 2, pdf.NumberOfPages );
+                // each page: the dots, and the page image without its K once Magick.NET's native library
+                // loads beside System.Drawing (branch magick; until then RemoveK fails and the page has no image)
+                bool magick = true;
+                try { new ImageMagick.MagickImage().Dispose(); }
+                catch ( TypeInitializationException ) { magick = false; }
+                Assert.Equal( magick ? 2 : 1, pdf.GetPageN( 2 ).GetAsDict( iTextSharp.text.pdf.PdfName.Resources ).GetAsDict( iTextSharp.text.pdf.PdfName.Xobject ).Size );
+            } );
+        }
+
+        [Fact]
+        public void GenerateWritesThePageOutlineAndItsImage()
+        {
+            WithProject( 1, ( main, root ) =>
+            {
+                PutPageImage( main, root );
+                string outDir = Path.Combine( root, "out" );
+                Assert.Equal( PeltaTec.Properties.Resources.MSG_GENERATE_COMPLATE, Generate( main, outDir, 2, ".tiff" ) );
+                using ( Image outline = Image.FromFile( Path.Combine( outDir, "Page001.tiff" ) ) ) Assert.Equal( new Size( 1181, 945 ), outline.Size );
+                using ( Image jpeg = Image.FromFile( Path.Combine( outDir, "Page001.jpg" ) ) ) Assert.Equal( new Size( 1181, 945 ), jpeg.Size );
+            } );
+        }
+    }
+}
