@@ -14,7 +14,7 @@ namespace PeltaTec.Tests
     {
         // The main window with a product licence (as a 4x4 licence file for product 1 and active codes 0-1000
         // fills License) and, in its project "book" under root, pages of 50 x 40 mm, each with one mask.
-        private static MainForm Start( string root, int pages )
+        private static MainForm Start( string root, int pages, int product )
         {
             MainForm main = ProgramHarness.StartMainWindow();
             License lic = Program.G_appSetting.UserLicense;
@@ -23,16 +23,22 @@ namespace PeltaTec.Tests
             lic.FreecodePattern = AppSetting.PATTERNCODE_DEFAULT;
             lic.Products.Add( "1", true );
             lic.FreeDotcodeLics.Add( "1", new DotcodeLicense { ID = 1, Min = 0, Max = 1000, TruthMin = 0, TruthMax = 1000 } );
+            if ( Program.G_appSetting.GetProduct( product ) == null ) // a product the shipped _Product.ini lacks
+            {
+                Product other = new Product { ID = product, Name = "P" + product };
+                other.CodeTypeEnable[1] = true;
+                Program.G_appSetting.ProductCol.Add( product.ToString(), other );
+            }
             // as NewProject does with NewPrjForm's project
             ProjectManager prj = main.ProjectMan;
             prj.Name = "book";
             prj.Path = root;
-            prj.ProductNo = 1;
+            prj.ProductNo = product;
             prj.PageWmm = 50;
             prj.PageHmm = 40;
             Call( main, "SetCtrlEnable", 1 );
             Call( main, "SetMode", 1 );
-            Call( main, "SetModeOnProduct", 1 );
+            Call( main, "SetModeOnProduct", product );
             for ( int i = 0; i < pages; i++ )
             {
                 prj.PageAdd();
@@ -96,10 +102,10 @@ namespace PeltaTec.Tests
         }
 
         // Runs job on the main window of a project under a fresh folder, then closes both.
-        private static void WithProject( int pages, Action<MainForm, string> job )
+        private static void WithProject( int pages, Action<MainForm, string> job, int product = 1 )
         {
             string root = Path.Combine( Path.GetTempPath(), Path.GetRandomFileName() );
-            MainForm main = Start( root, pages );
+            MainForm main = Start( root, pages, product );
             try
             {
                 job( main, root );
@@ -175,6 +181,86 @@ namespace PeltaTec.Tests
                 Assert.Equal( PeltaTec.Properties.Resources.MSG_GENERATE_COMPLATE, Generate( main, outDir, 2, ".tiff" ) );
                 using ( Image outline = Image.FromFile( Path.Combine( outDir, "Page001.tiff" ) ) ) Assert.Equal( new Size( 1181, 945 ), outline.Size );
                 using ( Image jpeg = Image.FromFile( Path.Combine( outDir, "Page001.jpg" ) ) ) Assert.Equal( new Size( 1181, 945 ), jpeg.Size );
+            } );
+        }
+    
+        [Fact]
+        public void ADotCodeAddedToTheListAndEditedCarriesItsMasksAlong()
+        {
+            WithProject( 1, ( main, root ) =>
+            {
+                WhenShown<DotcodeForm>( dlg =>
+                {
+                    ProgramHarness.Find<SuNumberBox>( dlg, "NbDD" ).SetValue( 130 );
+                    ProgramHarness.Press( dlg, "BtnOk" );
+                } );
+                Field<TalmeRia.Docking.DockManager>( main, "dockMan" ).Show( Field<Panel>( main, "PanelDotList" ) ); // Window > dot code list
+                Call( main, "BtnDotListAdd_Click", null, EventArgs.Empty );
+                ListView list = Field<ListView>( main, "LstDotcode" );
+                Assert.Single( list.Items );
+                list.Items[0].Selected = true;
+                WhenShown<DotcodeForm>( dlg =>
+                {
+                    ProgramHarness.Find<SuNumberBox>( dlg, "NbDD" ).SetValue( 140 );
+                    ProgramHarness.Press( dlg, "BtnOk" );
+                } );
+                Call( main, "BtnDotcodeEditList_Click", null, EventArgs.Empty );
+                Assert.Equal( 140, main.ProjectMan.DotcodeMan.GetDotcode( 0 ).DotCode );
+                Assert.Equal( 140, main.ProjectMan.GetPageMan( 0 ).GetMaskFromIndex( 0 ).DotCode );
+            } );
+        }
+
+        [Fact]
+        public void ThePageTakesTheBackgroundDotCode()
+        {
+            WithProject( 1, ( main, root ) =>
+            {
+                WhenShown<BackDotcodeForm>( dlg =>
+                {
+                    ProgramHarness.Find<ComboBox>( dlg, "CmbCodeType" ).SelectedIndex = 1; // Active
+                    ProgramHarness.Find<SuNumberBox>( dlg, "NbDotcode" ).SetValue( 500 );
+                    ProgramHarness.Press( dlg, "BtnOk" );
+                } );
+                Click( main, "MenuBackgroundDot" );
+                Assert.Equal( 1, main.ProjectMan.GetPageMan( 0 ).BackCodeType );
+                Assert.Equal( 500, main.ProjectMan.GetPageMan( 0 ).BackDotcode );
+            }, 4 ); // a product 4 project: its pages have a background dot code
+        }
+
+        [Fact]
+        public void TheConversionPanelTurnsAbsoluteCodesIntoRelativeOnesAndBack()
+        {
+            WithProject( 1, ( main, root ) =>
+            {
+                // the licence's active codes 5000-6000 are the relative codes 0-1000
+                License lic = Program.G_appSetting.UserLicense;
+                lic.FreeDotcodeLics.Clear();
+                lic.FreeDotcodeLics.Add( "1", new DotcodeLicense { ID = 1, Min = 0, Max = 1000, TruthMin = 5000, TruthMax = 6000 } );
+                SuNumberBox absolute = Field<SuNumberBox>( main, "NboxAbsolute" ), relative = Field<SuNumberBox>( main, "NboxRelative" );
+                absolute.SetValue( 5007 );
+                Call( main, "NboxAbsolute_KeyPress", absolute, new KeyPressEventArgs( '\r' ) );
+                Assert.Equal( 7, relative.Value );
+                relative.SetValue( 9 );
+                Call( main, "NboxRelative_KeyPress", relative, new KeyPressEventArgs( '\r' ) );
+                Assert.Equal( 5009, absolute.Value );
+            } );
+        }
+
+        [Fact]
+        public void PrintCopiesTheChosenFileIntoThePrintFolderOfItsDpi()
+        {
+            WithProject( 1, ( main, root ) =>
+            {
+                string file = Path.Combine( root, "p.tiff" );
+                File.WriteAllText( file, "tiff" );
+                WhenShown<PrintOutForm>( dlg =>
+                {
+                    ProgramHarness.Find<TextBox>( dlg, "Txtbox_File_Print" ).Text = file;
+                    ProgramHarness.Find<RadioButton>( dlg, "rBtn2_Print" ).Checked = true;
+                    ProgramHarness.Press( dlg, "Btn_Ok_Print" );
+                } );
+                Click( main, "MenuPrint" );
+                Assert.Equal( "tiff", File.ReadAllText( Path.Combine( ProgramHarness.UserFolder, "print", "800dpi", "p.tiff" ) ) );
             } );
         }
     }
