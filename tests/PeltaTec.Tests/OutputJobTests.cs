@@ -263,5 +263,35 @@ namespace PeltaTec.Tests
                 Assert.Equal( "tiff", File.ReadAllText( Path.Combine( ProgramHarness.UserFolder, "print", "800dpi", "p.tiff" ) ) );
             } );
         }
+    
+        [Fact]
+        public void TheNewProjectsSeveralDotCodesAreSetInTheirDialog()
+        {
+            WithProject( 1, ( main, root ) =>
+            {
+                License lic = Program.G_appSetting.UserLicense; // a licence for several dot codes
+                lic.MultiTurnRight = "1111111111111111";
+                lic.MultiTable = "0000000000000000";
+                lic.MultipleDotcode = true;
+                using ( NewPrjForm prj = new NewPrjForm() ) // as File > New opens it, with a new project
+                {
+                    prj.EventOn();
+                    prj.SetDataFromProject( new ProjectManager { ProductNo = Program.G_appSetting.DefaultProduct() }, true );
+                    prj.Show();
+                    WhenShown<MultipleDotForm>( dlg =>
+                    {
+                        ProgramHarness.Find<CheckBox>( dlg, "cBoxMulti" ).Checked = true;
+                        Call( dlg, "picBoxMulti2_Click", null, EventArgs.Empty ); // the second cell: ink B, three quarter turns
+                        ProgramHarness.Find<RadioButton>( dlg, "rBtnMultiB" ).Checked = true;
+                        ProgramHarness.Find<RadioButton>( dlg, "rBtnMulti3" ).Checked = true;
+                        ProgramHarness.Press( dlg, "btnOkMulti" );
+                    } );
+                    ProgramHarness.Press( prj, "BtnNewPrjMulti" );
+                    Assert.True( ProgramHarness.Find<CheckBox>( prj, "CboxPrjMulti" ).Checked );
+                    Assert.Equal( "0100000000000000", ProgramHarness.Find<TextBox>( prj, "TxtPrjMulti1" ).Text ); // ink per cell
+                    Assert.Equal( "1311111111111111", ProgramHarness.Find<TextBox>( prj, "TxtPrjMulti2" ).Text ); // turns per cell
+                }
+            } );
+        }
     }
 }
