@@ -294,5 +294,34 @@ namespace PeltaTec.Tests
             Assert.Equal( new Size( 900, 700 ), main.Size );
             Quit( main );
         }
+
+        [Fact]
+        public void TwoPagePdfImportsAsTwoPageImages()
+        {
+            string dir = Folder( "pdf" );
+            string pdf = Path.Combine( dir, "two.pdf" );
+            using ( ImageMagick.MagickImageCollection pages = new ImageMagick.MagickImageCollection() )
+            {
+                pages.Add( new ImageMagick.MagickImage( ImageMagick.MagickColors.White, 60, 80 ) );
+                pages.Add( new ImageMagick.MagickImage( ImageMagick.MagickColors.Red, 60, 80 ) );
+                pages.Write( pdf );
+            }
+            MainForm main = NewProject( "Book", dir );
+            try
+            {
+                Answer( () => Click( main, "MenuImportImage" ), Pick( pdf ), f =>
+                {
+                    Find<ListView>( f, "lView_ImportPdf" ).Items.Cast<ListViewItem>().ToList().ForEach( i => i.Checked = true );
+                    Press( f, "btn_ImportPdf_Ok" );
+                } );
+                ProjectManager prj = main.ProjectMan;
+                Assert.Equal( new[] { "two_1.jpg", "two_2.jpg" }, new[] { prj.GetPageMan( 0 ).RoughSketch, prj.GetPageMan( 1 ).RoughSketch } );
+                Assert.True( new[] { "two_1.jpg", "two_2.pdf" }.All( n => File.Exists( Path.Combine( dir, "Book", "img", n ) ) ) );
+            }
+            finally
+            {
+                Quit( main );
+            }
+        }
     }
 }

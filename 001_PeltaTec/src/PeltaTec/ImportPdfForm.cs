@@ -343,7 +343,9 @@ namespace PeltaTec
                                 directoryInfo.Create();
                             }
 
-                            magickImage.Write(outPath + ".jpg");
+                            // Magick.NET writes in native code, where Mono's MONO_IOMAP does not turn the
+                            // backslashes of the project path into the system's separator.
+                            magickImage.Write((outPath + ".jpg").Replace('\\', Path.DirectorySeparatorChar));
 
                             GeneratePdf gp = new GeneratePdf(null);
                             gp.ConvertToPdf(m_import, i, outPath + ".pdf");
