@@ -179,7 +179,13 @@ namespace PeltaTec.Tests
                 Click( main, "MenuSave" );
                 Click( main, "MenuClose" );
                 Assert.Equal( 0, main.ProjectMan.GetPageNum() );
-                Answer( () => Click( main, "MenuOpen" ), Pick( Path.Combine( dir, "Book", "Book.GMA" ) ) );
+                Program.G_appSetting.PrjLocationDef = Path.Combine( dir, "Book" );
+                Answer( () => Click( main, "MenuOpen" ), f =>
+                {
+                    // the dialog lists the project file, which is written as .GMA
+                    Assert.Contains( "Book.GMA", f.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select( i => i.Text ) );
+                    Pick( Path.Combine( dir, "Book", "Book.GMA" ) )( f );
+                } );
                 ProjectManager prj = main.ProjectMan;
                 Assert.Equal( new object[] { "Book", dir, 2, 0, 1, 420.0 }, new object[] { prj.Name, prj.Path, prj.GetPageNum(), prj.GetPageMan( 0 ).MaskCount(), prj.GetPageMan( 1 ).MaskCount(), prj.GetPageMan( 1 ).PageWmm } );
                 Rectangle b = prj.GetPageMan( 1 ).GetMask( 7 ).Bounds;

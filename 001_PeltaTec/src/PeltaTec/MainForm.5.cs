@@ -1015,7 +1015,8 @@ namespace PeltaTec
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.FileName = "";
             openFileDialog.InitialDirectory = Program.G_appSetting.PrjLocationDef;
-            openFileDialog.Filter = "PeltaTec project(*.GMA)|*.gma";
+            // Both cases: the project is written as .GMA, and the pattern is case-sensitive under Mono.
+            openFileDialog.Filter = "PeltaTec project(*.GMA)|*.gma;*.GMA";
             openFileDialog.FilterIndex = 1;
             openFileDialog.Title = PeltaTec.Properties.Resources.MSG_OPENPROJECT;
             openFileDialog.RestoreDirectory = true;
