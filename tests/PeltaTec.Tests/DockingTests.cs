@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using TalmeRia.Docking;
@@ -20,21 +19,6 @@ namespace PeltaTec.Tests
             host.StartPosition = FormStartPosition.Manual;
             host.Bounds = new Rectangle( 0, 0, 400, 300 );
             return host;
-        }
-
-        // Raises the handle's mouse events as a left-button drag to a screen point.
-        private static void Mouse( Control c, string name, Point screen )
-        {
-            typeof( Control ).GetMethod( name, BindingFlags.NonPublic | BindingFlags.Instance )
-                .Invoke( c, new object[] { new MouseEventArgs( MouseButtons.Left, 1, c.PointToClient( screen ).X, c.PointToClient( screen ).Y, 0 ) } );
-        }
-
-        private static void Drag( Control handle, Point to )
-        {
-            Point from = handle.PointToScreen( new Point( 5, 5 ) );
-            Mouse( handle, "OnMouseDown", from );
-            Mouse( handle, "OnMouseMove", to );
-            Mouse( handle, "OnMouseUp", to );
         }
 
         private MainForm m_host = NewHost();
@@ -66,13 +50,13 @@ namespace PeltaTec.Tests
             m_box.Docking += ( s, e ) => docked = true;
             Assert.Equal( "Box", m_box.Text );
 
-            Drag( m_label, new Point( 600, 400 ) );
+            ProgramHarness.DragCaption( m_label, new Point( 600, 400 ) );
             Assert.Same( m_box, m_panel.Parent );
             Assert.False( m_splitter.Visible );
             Assert.False( docked );
             ( ( Form )m_box ).ClientSize = new Size( 250, 150 );
 
-            Drag( m_label, m_host.PointToScreen( new Point( 100, 100 ) ) );
+            ProgramHarness.DragCaption( m_label, m_host.PointToScreen( new Point( 100, 100 ) ) );
             Assert.Same( m_host, m_panel.Parent );
             Assert.Equal( DockStyle.Right, m_panel.Dock );
             Assert.Equal( 120, m_panel.Width );
@@ -93,7 +77,7 @@ namespace PeltaTec.Tests
             Assert.True( m_panel.Visible );
             Assert.True( m_splitter.Visible );
 
-            Drag( m_label, new Point( 600, 400 ) );
+            ProgramHarness.DragCaption( m_label, new Point( 600, 400 ) );
             m_manager.Hide( m_panel );
             Assert.False( ( ( Form )m_box ).Visible );
             m_manager.Show( m_panel );

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using TalmeRia;
 using Xunit;
@@ -16,10 +15,6 @@ namespace PeltaTec.Tests
     /// </summary>
     public class MaskEditJobTests
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        private static object Call( object o, string method, params object[] args ) => o.GetType().GetMethods( Any ).Single( m => m.Name == method && m.GetParameters().Length == args.Length ).Invoke( o, args );
-
         /// <summary>
         /// The main window with a new project open, set up as NewProject does once its dialog is
         /// confirmed (the trial notice before it is a MessageBox, which a test cannot close).
@@ -27,15 +22,7 @@ namespace PeltaTec.Tests
         private static MainForm Open( out SuPictureCtrl ctrl, out PageManager page )
         {
             MainForm form = StartMainWindow();
-            ProjectManager prj = form.ProjectMan;
-            prj.Name = "book";
-            prj.Path = Path.Combine( UserFolder, "prj" );
-            prj.PageWmm = 210;
-            prj.PageHmm = 297;
-            prj.ProductNo = Program.G_appSetting.DefaultProduct();
-            Call( form, "SetCtrlEnable", 1 );
-            Call( form, "SetMode", 1 );
-            Call( form, "SetModeOnProduct", prj.ProductNo );
+            ProjectManager prj = OpenProject( form, Path.Combine( UserFolder, "prj" ), Program.G_appSetting.DefaultProduct(), 210, 297 );
             prj.SetTargetPage( prj.PageAdd() );
             page = prj.GetPageMan();
             Assert.True( (bool)Call( form, "SetPage", page, page.PageWmm, page.PageHmm, 1.0, "" ) );
@@ -50,16 +37,6 @@ namespace PeltaTec.Tests
         }
 
         private static Point P( int x, int y ) => new Point( x, y );
-
-        private static void Mouse( SuPictureCtrl ctrl, string what, Point p, MouseButtons button = MouseButtons.Left ) =>
-            typeof( SuPictureCtrl ).GetMethod( "OnMouse" + what, Any ).Invoke( ctrl, new object[] { new MouseEventArgs( button, 1, p.X, p.Y, 0 ) } );
-
-        private static void Drag( SuPictureCtrl ctrl, Point from, Point to )
-        {
-            Mouse( ctrl, "Down", from );
-            Mouse( ctrl, "Move", to );
-            Mouse( ctrl, "Up", to );
-        }
 
         private static void Clicks( SuPictureCtrl ctrl, params Point[] points )
         {
@@ -78,7 +55,7 @@ namespace PeltaTec.Tests
         {
             Mouse( ctrl, "Down", Point.Empty, MouseButtons.Right );
             Mouse( ctrl, "Up", Point.Empty, MouseButtons.Right );
-            ContextMenuStrip menu = (ContextMenuStrip)typeof( SuPictureCtrl ).GetField( "m_popMenu", Any ).GetValue( ctrl );
+            ContextMenuStrip menu = Field<ContextMenuStrip>( ctrl, "m_popMenu" );
             ToolStripItemCollection items = menu.Items;
             ToolStripMenuItem item = null;
             foreach ( string text in path )
@@ -89,22 +66,6 @@ namespace PeltaTec.Tests
             menu.Close();
             Assert.True( item.Enabled );
             item.PerformClick();
-        }
-
-        /// <summary>Fills and confirms the next dialog of type T once it is shown.</summary>
-        private static void OnDialog<T>( Action<T> fill ) where T : Form
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += ( s, e ) =>
-            {
-                T dlg = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if ( dlg != null && dlg.Visible )
-                {
-                    timer.Dispose();
-                    fill( dlg );
-                }
-            };
-            timer.Start();
         }
 
         private static int DrawRect( MainForm form, SuPictureCtrl ctrl, PageManager page, int x, int y, int w, int h )
@@ -213,7 +174,7 @@ namespace PeltaTec.Tests
                 int a = DrawRect( form, ctrl, page, 20, 30, 100, 60 );
                 Clicks( ctrl, P( 60, 60 ) );
 
-                OnDialog<_MoveTool>( dlg =>
+                WhenShown<_MoveTool>( dlg =>
                 {
                     Find<SuNumberBox>( dlg, "NbOffX" ).SetValue( 15 );
                     Find<SuNumberBox>( dlg, "NbOffY" ).SetValue( -10 );     // up is positive
@@ -222,7 +183,7 @@ namespace PeltaTec.Tests
                 Menu( ctrl, "Move..." );
                 Assert.Equal( new Rectangle( 35, 40, 100, 60 ), Bounds( page, a ) );
 
-                OnDialog<_ScaleTool>( dlg =>
+                WhenShown<_ScaleTool>( dlg =>
                 {
                     Find<SuNumberBox>( dlg, "NbScaleW" ).SetValue( 150 );
                     Find<SuNumberBox>( dlg, "NbScaleH" ).SetValue( 50 );
@@ -360,7 +321,7 @@ namespace PeltaTec.Tests
                 BaseMask curve = page.GetMaskFromIndex( 0 );
                 Clicks( ctrl, P( 100, 100 ) );
 
-                OnDialog<ConvertCurveToPolygonForm>( dlg => Press( dlg, "btn_ok" ) );
+                WhenShown<ConvertCurveToPolygonForm>( dlg => Press( dlg, "btn_ok" ) );
                 Menu( ctrl, "Convert to polygon" );
                 PolygonMask polygon = Assert.IsType<PolygonMask>( page.GetMaskFromIndex( 0 ) );
                 Assert.Equal( new object[] { curve.ID, curve.Name, curve.DotCode }, new object[] { polygon.ID, polygon.Name, polygon.DotCode } );

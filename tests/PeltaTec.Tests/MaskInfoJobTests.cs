@@ -1,36 +1,22 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using TalmeRia;
 using Xunit;
+using static PeltaTec.Tests.ProgramHarness;
 
 namespace PeltaTec.Tests
 {
     /// <summary>Mask information, contents link, mask list and preview from the main window. Needs a display.</summary>
     public class MaskInfoJobTests
     {
-        static object Call( object o, string name, params object[] args )
-        {
-            foreach ( MethodInfo m in o.GetType().GetMethods( BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public ) )
-                if ( m.Name == name && m.GetParameters().Length == args.Length )
-                    try { return m.Invoke( o, args ); } catch ( ArgumentException ) { }
-            throw new MissingMethodException( name );
-        }
-
-        static T Get<T>( object o, string name )
-        {
-            return (T)o.GetType().GetField( name, BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( o );
-        }
-
         // What NewProject does after its dialog (its trial notice is a message box), for project "book" under root.
         static MainForm NewProject( string root, int product )
         {
-            MainForm form = ProgramHarness.StartMainWindow();
-            ProjectManager prj = form.ProjectMan;
-            prj.Name = "book"; prj.Path = root; prj.ProductNo = product; prj.PageWmm = 100; prj.PageHmm = 100;
-            Call( form, "SetCtrlEnable", 1 ); Call( form, "SetMode", 1 ); Call( form, "SetModeOnProduct", product );
+            MainForm form = StartMainWindow();
+            ProjectManager prj = OpenProject( form, root, product, 100, 100 );
             prj.SetTargetPage( prj.PageAdd() );
             PageManager pm = prj.GetPageMan();
             pm.PrjName = prj.Name; pm.PrjPath = prj.Path; pm.PrjImageDir = prj.PrjImageDir; pm.PrjSoundDir = prj.PrjSoundDir;
@@ -44,16 +30,13 @@ namespace PeltaTec.Tests
 
         static void ShowPanel( MainForm form, string panel )
         {
-            Get<TalmeRia.Docking.DockManager>( form, "dockMan" ).Show( Get<Panel>( form, panel ) );
+            Field<TalmeRia.Docking.DockManager>( form, "dockMan" ).Show( Field<Panel>( form, panel ) );
         }
 
         // A press and release on the artboard, as the mouse gives them.
         static void Drag( MainForm form, int x0, int y0, int x1, int y1 )
         {
-            SuPictureCtrl art = Get<SuPictureCtrl>( form, "SuPageCtrl" );
-            Call( art, "OnMouseDown", new MouseEventArgs( MouseButtons.Left, 1, x0, y0, 0 ) );
-            Call( art, "OnMouseMove", new MouseEventArgs( MouseButtons.Left, 0, x1, y1, 0 ) );
-            Call( art, "OnMouseUp", new MouseEventArgs( MouseButtons.Left, 1, x1, y1, 0 ) );
+            ProgramHarness.Drag( Field<SuPictureCtrl>( form, "SuPageCtrl" ), new Point( x0, y0 ), new Point( x1, y1 ) );
         }
 
         [Fact]
@@ -65,36 +48,28 @@ namespace PeltaTec.Tests
             {
                 // A licence range of Active codes, so that auto increment has codes to step through.
                 Program.G_appSetting.UserLicense.FreeDotcodeLics.Add( "1", new DotcodeLicense { ID = 1, Min = 0, Max = 1000, TruthMin = 0, TruthMax = 1000 } );
-                Get<Button>( form, "BtnRect" ).PerformClick();
+                Field<Button>( form, "BtnRect" ).PerformClick();
                 Drag( form, 10, 10, 40, 40 );
                 Drag( form, 60, 60, 90, 90 );
                 // Auto assign off: the mask parameter dialog gives the third mask its ID and code.
                 Program.G_appSetting.AutoAssign = false;
-                Timer t = new Timer { Interval = 100 };
-                t.Tick += ( s, e ) =>
+                WhenShown<_MaskParam>( p =>
                 {
-                    foreach ( Form f in Application.OpenForms )
-                        if ( f is _MaskParam p )
-                        {
-                            t.Stop();
-                            ProgramHarness.Find<SuNumberBox>( p, "NbMaskID" ).SetValue( 20 );
-                            ProgramHarness.Find<SuNumberBox>( p, "NbDotcode" ).SetValue( 300 );
-                            ProgramHarness.Press( p, "BtnOk" );
-                            return;
-                        }
-                };
-                t.Start();
+                    Find<SuNumberBox>( p, "NbMaskID" ).SetValue( 20 );
+                    Find<SuNumberBox>( p, "NbDotcode" ).SetValue( 300 );
+                    Press( p, "BtnOk" );
+                } );
                 Drag( form, 10, 60, 40, 90 );
                 PageManager pm = form.ProjectMan.GetPageMan();
                 Assert.Equal( new[] { "1:0", "2:1", "20:300" }, Enumerable.Range( 0, pm.MaskCount() ).Select( i => pm.GetMaskFromIndex( i ).ID + ":" + pm.GetMaskFromIndex( i ).DotCode ).ToArray() );
 
                 ShowPanel( form, "PanelMaskInfo" );
-                Get<Button>( form, "BtnSelect" ).PerformClick();
+                Field<Button>( form, "BtnSelect" ).PerformClick();
                 Drag( form, 70, 70, 70, 70 );
-                TextBox name = Get<TextBox>( form, "TxtMaskName" );
+                TextBox name = Field<TextBox>( form, "TxtMaskName" );
                 Assert.Equal( "Mask_2", name.Text );
                 name.Text = "typed";
-                Get<Button>( form, "BtnMaskInfoCancel" ).PerformClick();
+                Field<Button>( form, "BtnMaskInfoCancel" ).PerformClick();
                 Assert.Equal( "Mask_2", name.Text );
                 // Contents taken over from code 0 through the selection popup, then the mask saved as ID 7.
                 DotcodeManager codes = form.ProjectMan.DotcodeMan;
@@ -102,17 +77,17 @@ namespace PeltaTec.Tests
                 code0.PrjPath = root; code0.PrjName = "book"; code0.PrjSoundDir = form.ProjectMan.PrjSoundDir;
                 File.WriteAllText( Path.Combine( root, "book", form.ProjectMan.PrjSoundDir, "a.wav" ), "RIFF" );
                 Assert.True( code0.AddData( 1, "a.wav" ) );
-                Get<Button>( form, "BtnMaskInfoRefe" ).PerformClick();
-                ToolStripDropDown popup = Get<ToolStripDropDown>( form, "m_popup" );
+                Field<Button>( form, "BtnMaskInfoRefe" ).PerformClick();
+                ToolStripDropDown popup = Field<ToolStripDropDown>( form, "m_popup" );
                 SelectContentsForm select = (SelectContentsForm)( (ToolStripControlHost)popup.Items[0] ).Control;
-                ListBox rows = ProgramHarness.Find<ListBox>( select, "LstSelectContents" );
+                ListBox rows = Find<ListBox>( select, "LstSelectContents" );
                 rows.SelectedIndex = 0;
-                ProgramHarness.Press( select, "BtnOk" );
+                Press( select, "BtnOk" );
                 // Mono repaints the owner-drawn rows while the form is taken from its owner on disposal.
                 rows.DrawMode = DrawMode.Normal;
-                Get<SuNumberBox>( form, "NbMaskID" ).SetValue( 7 );
+                Field<SuNumberBox>( form, "NbMaskID" ).SetValue( 7 );
                 name.Text = "seven";
-                Get<Button>( form, "BtnSaveMask" ).PerformClick();
+                Field<Button>( form, "BtnSaveMask" ).PerformClick();
                 Assert.Equal( "seven", pm.GetMask( 7 ).Name );
                 Assert.Equal( 1L, pm.GetMask( 7 ).DotCode );
                 Assert.Equal( "a.wav", codes.GetDotcode( new DotCodeData( 1, 1 ).GetKey() ).Data["1"] );
@@ -133,26 +108,26 @@ namespace PeltaTec.Tests
             {
                 Program.G_appSetting.UserLicense.FreeDotcodeLics.Add( "1", new DotcodeLicense { ID = 1, Min = 0, Max = 1000, TruthMin = 0, TruthMax = 1000 } );
                 Program.G_appSetting.NextDotcode = 5;
-                Get<Button>( form, "BtnRect" ).PerformClick();
+                Field<Button>( form, "BtnRect" ).PerformClick();
                 Drag( form, 10, 10, 40, 40 );
                 Program.G_appSetting.NextMaskID = 10;
                 Drag( form, 60, 60, 90, 90 );
                 Program.G_appSetting.NextMaskID = 2;
                 Drag( form, 10, 60, 40, 90 );
                 ShowPanel( form, "PanelMaskList" );
-                ListView list = Get<ListView>( form, "LstMaskList" );
+                ListView list = Field<ListView>( form, "LstMaskList" );
                 Func<string[]> rows = () => list.Items.Cast<ListViewItem>().Select( i => i.SubItems[1].Text + ":" + i.SubItems[3].Text ).ToArray();
                 Assert.Equal( new[] { "1:5", "10:6", "2:7" }, rows() );
                 Call( form, "LstMaskList_ColumnClick", list, new ColumnClickEventArgs( 1 ) );
                 Assert.Equal( new[] { "1:5", "2:7", "10:6" }, rows() );
 
-                Get<RadioButton>( form, "RbSeachDot" ).Checked = true;
-                Get<TextBox>( form, "TxtSearch" ).Text = "6";
-                Get<Button>( form, "BtnSearch" ).PerformClick();
+                Field<RadioButton>( form, "RbSeachDot" ).Checked = true;
+                Field<TextBox>( form, "TxtSearch" ).Text = "6";
+                Field<Button>( form, "BtnSearch" ).PerformClick();
                 Assert.Equal( new[] { "10:6" }, rows() );
-                Get<RadioButton>( form, "RbSeachMaskId" ).Checked = true;
-                Get<TextBox>( form, "TxtSearch" ).Text = "2";
-                Get<Button>( form, "BtnSearch" ).PerformClick();
+                Field<RadioButton>( form, "RbSeachMaskId" ).Checked = true;
+                Field<TextBox>( form, "TxtSearch" ).Text = "2";
+                Field<Button>( form, "BtnSearch" ).PerformClick();
                 Assert.Equal( new[] { "2:7" }, rows() );
             }
             finally
@@ -166,21 +141,21 @@ namespace PeltaTec.Tests
         public void ContentsLinkIsSavedWithTheMask()
         {
             string root = Path.Combine( Path.GetTempPath(), Path.GetRandomFileName() );
-            ProgramHarness.StartSettings();
+            StartSettings();
             Program.G_appSetting.ProductCol.Add( "4", new Product { ID = 4, Name = "PTP" } );
             MainForm form = NewProject( root, 4 );
             try
             {
-                Get<Button>( form, "BtnRect" ).PerformClick();
+                Field<Button>( form, "BtnRect" ).PerformClick();
                 Drag( form, 10, 10, 40, 40 );
                 Drag( form, 60, 60, 90, 90 );
                 ShowPanel( form, "PanelContentsLink" );
-                Get<Button>( form, "BtnSelect" ).PerformClick();
+                Field<Button>( form, "BtnSelect" ).PerformClick();
                 Drag( form, 70, 70, 70, 70 );
-                Get<TextBox>( form, "TxtExecFile" ).Text = "movie.mp4";
-                Get<ListView>( form, "LstSubFile" ).Items.Add( "sub.txt" );
-                Get<TextBox>( form, "TxtCMaskName" ).Text = "linked";
-                Get<Button>( form, "BtnContentsLinkSave" ).PerformClick();
+                Field<TextBox>( form, "TxtExecFile" ).Text = "movie.mp4";
+                Field<ListView>( form, "LstSubFile" ).Items.Add( "sub.txt" );
+                Field<TextBox>( form, "TxtCMaskName" ).Text = "linked";
+                Field<Button>( form, "BtnContentsLinkSave" ).PerformClick();
 
                 // Saved with the project and read back.
                 Assert.True( form.ProjectMan.SaveProject() );
@@ -205,13 +180,13 @@ namespace PeltaTec.Tests
             MainForm form = NewProject( root, 1 );
             try
             {
-                Get<Button>( form, "BtnRect" ).PerformClick();
+                Field<Button>( form, "BtnRect" ).PerformClick();
                 Drag( form, 10, 10, 40, 40 );
                 Drag( form, 60, 60, 90, 90 );
-                Get<Button>( form, "BtnPreviewMode" ).PerformClick();
+                Field<Button>( form, "BtnPreviewMode" ).PerformClick();
                 Assert.Equal( MainForm.PRJ_STATUS_PREVIEW, form.ProjectMan.Status );
-                Assert.Equal( SuPictureCtrl.ModeType.VIEW, Get<SuPictureCtrl>( form, "SuPageCtrl" ).Mode );
-                Get<Button>( form, "BtnEditMode" ).PerformClick();
+                Assert.Equal( SuPictureCtrl.ModeType.VIEW, Field<SuPictureCtrl>( form, "SuPageCtrl" ).Mode );
+                Field<Button>( form, "BtnEditMode" ).PerformClick();
                 Assert.Equal( MainForm.PRJ_STATUS_EDIT, form.ProjectMan.Status );
 
                 // The linked sound is a harmless script: Play hands its path in the project to Process.Start.
@@ -220,11 +195,11 @@ namespace PeltaTec.Tests
                 File.WriteAllText( script, "#!/bin/sh\ntouch '" + marker + "'\n" );
                 System.Diagnostics.Process.Start( "chmod", "+x '" + script + "'" ).WaitForExit();
                 ShowPanel( form, "PanelMaskInfo" );
-                Get<Button>( form, "BtnSelect" ).PerformClick();
+                Field<Button>( form, "BtnSelect" ).PerformClick();
                 Drag( form, 70, 70, 70, 70 );
-                ListView contents = Get<ListView>( form, "LstContents" );
+                ListView contents = Field<ListView>( form, "LstContents" );
                 contents.Items.Add( new ListViewItem( new[] { "1", "play.sh" } ) ).Selected = true;
-                Get<Button>( form, "BtnMaskInfoPlay" ).PerformClick();
+                Field<Button>( form, "BtnMaskInfoPlay" ).PerformClick();
                 for ( int i = 0; i < 50 && !File.Exists( marker ); i++ ) System.Threading.Thread.Sleep( 100 );
                 Assert.True( File.Exists( marker ) );
             }

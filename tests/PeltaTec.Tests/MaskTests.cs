@@ -16,10 +16,10 @@ namespace PeltaTec.Tests
     {
         private static readonly Point[] Shape = { new Point( 100, 100 ), new Point( 200, 110 ), new Point( 220, 200 ), new Point( 150, 240 ), new Point( 90, 220 ), new Point( 80, 150 ) };
 
-        // Program (internal) holds the settings the page code reads.
+        // Program holds the settings the page code reads.
         private static void NewAppSetting()
         {
-            typeof( AppSetting ).Assembly.GetType( "PeltaTec.Program" ).GetField( "G_appSetting" ).SetValue( null, new AppSetting() );
+            Program.G_appSetting = new AppSetting();
         }
 
         [Fact]

@@ -2,10 +2,10 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using TalmeRia;
 using Xunit;
+using static PeltaTec.Tests.ProgramHarness;
 
 namespace PeltaTec.Tests
 {
@@ -16,29 +16,16 @@ namespace PeltaTec.Tests
         // fills License) and, in its project "book" under root, pages of 50 x 40 mm, each with one mask.
         private static MainForm Start( string root, int pages, int product )
         {
-            MainForm main = ProgramHarness.StartMainWindow();
-            License lic = Program.G_appSetting.UserLicense;
-            lic.Version = License.VERSION_PRODUCT;
-            lic.BlockType = "4x4";
-            lic.FreecodePattern = AppSetting.PATTERNCODE_DEFAULT;
-            lic.Products.Add( "1", true );
-            lic.FreeDotcodeLics.Add( "1", new DotcodeLicense { ID = 1, Min = 0, Max = 1000, TruthMin = 0, TruthMax = 1000 } );
+            MainForm main = StartMainWindow();
+            ProductLicense();
+            Program.G_appSetting.UserLicense.BlockType = "4x4";
             if ( Program.G_appSetting.GetProduct( product ) == null ) // a product the shipped _Product.ini lacks
             {
                 Product other = new Product { ID = product, Name = "P" + product };
                 other.CodeTypeEnable[1] = true;
                 Program.G_appSetting.ProductCol.Add( product.ToString(), other );
             }
-            // as NewProject does with NewPrjForm's project
-            ProjectManager prj = main.ProjectMan;
-            prj.Name = "book";
-            prj.Path = root;
-            prj.ProductNo = product;
-            prj.PageWmm = 50;
-            prj.PageHmm = 40;
-            Call( main, "SetCtrlEnable", 1 );
-            Call( main, "SetMode", 1 );
-            Call( main, "SetModeOnProduct", product );
+            ProjectManager prj = OpenProject( main, root, product, 50, 40 );
             for ( int i = 0; i < pages; i++ )
             {
                 prj.PageAdd();
@@ -50,31 +37,6 @@ namespace PeltaTec.Tests
             Directory.CreateDirectory( Path.Combine( root, "book" ) );
             Assert.True( main.MakeTempDir() );
             return main;
-        }
-
-        // Runs fill on the first open form of type T once it is shown (a modal dialog blocks the caller).
-        private static void WhenShown<T>( Action<T> fill ) where T : Form
-        {
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += ( s, e ) =>
-            {
-                T dlg = Application.OpenForms.OfType<T>().FirstOrDefault( f => f.Visible );
-                if ( dlg == null ) return;
-                timer.Stop();
-                timer.Dispose();
-                fill( dlg );
-            };
-            timer.Start();
-        }
-
-        private static object Call( object o, string method, params object[] args )
-        {
-            return o.GetType().GetMethods( BindingFlags.Instance | BindingFlags.NonPublic ).Single( m => m.Name == method && m.GetParameters().Length == args.Length ).Invoke( o, args );
-        }
-
-        private static T Field<T>( object o, string name )
-        {
-            return (T)o.GetType().GetField( name, BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( o );
         }
 
         private static void Click( MainForm main, string item )
@@ -89,11 +51,11 @@ namespace PeltaTec.Tests
             Directory.CreateDirectory( outDir );
             WhenShown<GenerateTiffForm>( dlg =>
             {
-                ProgramHarness.Find<ComboBox>( dlg, "CmbTargetTiff" ).SelectedIndex = target;
-                ComboBox ext = ProgramHarness.Find<ComboBox>( dlg, "CmbExtensionTiff" );
+                Find<ComboBox>( dlg, "CmbTargetTiff" ).SelectedIndex = target;
+                ComboBox ext = Find<ComboBox>( dlg, "CmbExtensionTiff" );
                 ext.SelectedIndex = ext.Items.IndexOf( extension );
-                ProgramHarness.Find<TextBox>( dlg, "TxtTiffLocation" ).Text = outDir;
-                ProgramHarness.Press( dlg, "BtnGenerateTiffOK" );
+                Find<TextBox>( dlg, "TxtTiffLocation" ).Text = outDir;
+                Press( dlg, "BtnGenerateTiffOK" );
             } );
             Click( main, "MenuGenerateTiff" );
             ProgressBar bar = Field<ProgressBar>( main, "ProgressProgress" );
@@ -191,8 +153,8 @@ namespace PeltaTec.Tests
             {
                 WhenShown<DotcodeForm>( dlg =>
                 {
-                    ProgramHarness.Find<SuNumberBox>( dlg, "NbDD" ).SetValue( 130 );
-                    ProgramHarness.Press( dlg, "BtnOk" );
+                    Find<SuNumberBox>( dlg, "NbDD" ).SetValue( 130 );
+                    Press( dlg, "BtnOk" );
                 } );
                 Field<TalmeRia.Docking.DockManager>( main, "dockMan" ).Show( Field<Panel>( main, "PanelDotList" ) ); // Window > dot code list
                 Call( main, "BtnDotListAdd_Click", null, EventArgs.Empty );
@@ -201,8 +163,8 @@ namespace PeltaTec.Tests
                 list.Items[0].Selected = true;
                 WhenShown<DotcodeForm>( dlg =>
                 {
-                    ProgramHarness.Find<SuNumberBox>( dlg, "NbDD" ).SetValue( 140 );
-                    ProgramHarness.Press( dlg, "BtnOk" );
+                    Find<SuNumberBox>( dlg, "NbDD" ).SetValue( 140 );
+                    Press( dlg, "BtnOk" );
                 } );
                 Call( main, "BtnDotcodeEditList_Click", null, EventArgs.Empty );
                 Assert.Equal( 140, main.ProjectMan.DotcodeMan.GetDotcode( 0 ).DotCode );
@@ -217,9 +179,9 @@ namespace PeltaTec.Tests
             {
                 WhenShown<BackDotcodeForm>( dlg =>
                 {
-                    ProgramHarness.Find<ComboBox>( dlg, "CmbCodeType" ).SelectedIndex = 1; // Active
-                    ProgramHarness.Find<SuNumberBox>( dlg, "NbDotcode" ).SetValue( 500 );
-                    ProgramHarness.Press( dlg, "BtnOk" );
+                    Find<ComboBox>( dlg, "CmbCodeType" ).SelectedIndex = 1; // Active
+                    Find<SuNumberBox>( dlg, "NbDotcode" ).SetValue( 500 );
+                    Press( dlg, "BtnOk" );
                 } );
                 Click( main, "MenuBackgroundDot" );
                 Assert.Equal( 1, main.ProjectMan.GetPageMan( 0 ).BackCodeType );
@@ -255,12 +217,12 @@ namespace PeltaTec.Tests
                 File.WriteAllText( file, "tiff" );
                 WhenShown<PrintOutForm>( dlg =>
                 {
-                    ProgramHarness.Find<TextBox>( dlg, "Txtbox_File_Print" ).Text = file;
-                    ProgramHarness.Find<RadioButton>( dlg, "rBtn2_Print" ).Checked = true;
-                    ProgramHarness.Press( dlg, "Btn_Ok_Print" );
+                    Find<TextBox>( dlg, "Txtbox_File_Print" ).Text = file;
+                    Find<RadioButton>( dlg, "rBtn2_Print" ).Checked = true;
+                    Press( dlg, "Btn_Ok_Print" );
                 } );
                 Click( main, "MenuPrint" );
-                Assert.Equal( "tiff", File.ReadAllText( Path.Combine( ProgramHarness.UserFolder, "print", "800dpi", "p.tiff" ) ) );
+                Assert.Equal( "tiff", File.ReadAllText( Path.Combine( UserFolder, "print", "800dpi", "p.tiff" ) ) );
             } );
         }
     
@@ -280,16 +242,16 @@ namespace PeltaTec.Tests
                     prj.Show();
                     WhenShown<MultipleDotForm>( dlg =>
                     {
-                        ProgramHarness.Find<CheckBox>( dlg, "cBoxMulti" ).Checked = true;
+                        Find<CheckBox>( dlg, "cBoxMulti" ).Checked = true;
                         Call( dlg, "picBoxMulti2_Click", null, EventArgs.Empty ); // the second cell: ink B, three quarter turns
-                        ProgramHarness.Find<RadioButton>( dlg, "rBtnMultiB" ).Checked = true;
-                        ProgramHarness.Find<RadioButton>( dlg, "rBtnMulti3" ).Checked = true;
-                        ProgramHarness.Press( dlg, "btnOkMulti" );
+                        Find<RadioButton>( dlg, "rBtnMultiB" ).Checked = true;
+                        Find<RadioButton>( dlg, "rBtnMulti3" ).Checked = true;
+                        Press( dlg, "btnOkMulti" );
                     } );
-                    ProgramHarness.Press( prj, "BtnNewPrjMulti" );
-                    Assert.True( ProgramHarness.Find<CheckBox>( prj, "CboxPrjMulti" ).Checked );
-                    Assert.Equal( "0100000000000000", ProgramHarness.Find<TextBox>( prj, "TxtPrjMulti1" ).Text ); // ink per cell
-                    Assert.Equal( "1311111111111111", ProgramHarness.Find<TextBox>( prj, "TxtPrjMulti2" ).Text ); // turns per cell
+                    Press( prj, "BtnNewPrjMulti" );
+                    Assert.True( Find<CheckBox>( prj, "CboxPrjMulti" ).Checked );
+                    Assert.Equal( "0100000000000000", Find<TextBox>( prj, "TxtPrjMulti1" ).Text ); // ink per cell
+                    Assert.Equal( "1311111111111111", Find<TextBox>( prj, "TxtPrjMulti2" ).Text ); // turns per cell
                 }
             } );
         }

@@ -1,7 +1,10 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using TalmeRia;
 using Xunit;
 
 namespace PeltaTec.Tests
@@ -54,6 +57,90 @@ namespace PeltaTec.Tests
         {
             Find<Button>( dlg, button ).PerformClick();
             return dlg.DialogResult;
+        }
+
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        /// <summary>Calls o's method name with args, on the overload whose parameters take them.</summary>
+        public static object Call( object o, string name, params object[] args )
+        {
+            foreach ( MethodInfo m in o.GetType().GetMethods( Members ) )
+                if ( m.Name == name && m.GetParameters().Length == args.Length )
+                    try { return m.Invoke( o, args ); } catch ( ArgumentException ) { }
+            throw new MissingMethodException( name );
+        }
+
+        public static T Field<T>( object o, string name )
+        {
+            return (T)o.GetType().GetField( name, BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( o );
+        }
+
+        /// <summary>
+        /// Runs fill on the first open form of type T once it is shown: a modal dialog blocks the
+        /// caller, and the timer ticks inside its loop.
+        /// </summary>
+        public static void WhenShown<T>( Action<T> fill ) where T : Form
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += ( s, e ) =>
+            {
+                T dlg = Application.OpenForms.OfType<T>().FirstOrDefault( f => f.Visible );
+                if ( dlg == null ) return;
+                timer.Stop();
+                timer.Dispose();
+                fill( dlg );
+            };
+            timer.Start();
+        }
+
+        /// <summary>A mouse event on the artboard, as the mouse gives it.</summary>
+        public static void Mouse( SuPictureCtrl ctrl, string what, Point p, MouseButtons button = MouseButtons.Left ) =>
+            typeof( SuPictureCtrl ).GetMethod( "OnMouse" + what, Members ).Invoke( ctrl, new object[] { new MouseEventArgs( button, 1, p.X, p.Y, 0 ) } );
+
+        public static void Drag( SuPictureCtrl ctrl, Point from, Point to )
+        {
+            Mouse( ctrl, "Down", from );
+            Mouse( ctrl, "Move", to );
+            Mouse( ctrl, "Up", to );
+        }
+
+        /// <summary>A left-button drag of a docking panel's caption (its handle) to a screen point.</summary>
+        public static void DragCaption( Control handle, Point to )
+        {
+            Point from = handle.PointToScreen( new Point( 5, 5 ) );
+            foreach ( string name in new[] { "OnMouseDown", "OnMouseMove", "OnMouseUp" } )
+            {
+                Point p = handle.PointToClient( name == "OnMouseDown" ? from : to );
+                typeof( Control ).GetMethod( name, Members ).Invoke( handle, new object[] { new MouseEventArgs( MouseButtons.Left, 1, p.X, p.Y, 0 ) } );
+            }
+        }
+
+        /// <summary>The product licence the jobs on a project ask for (the trial lists no product).</summary>
+        public static void ProductLicense()
+        {
+            License lic = Program.G_appSetting.UserLicense;
+            lic.Version = License.VERSION_PRODUCT;
+            lic.Products.Add( "1", true );
+            lic.FreecodePattern = AppSetting.PATTERNCODE_DEFAULT;
+            lic.FreeDotcodeLics.Add( "1", new DotcodeLicense { ID = 1, Min = 0, Max = 1000, TruthMin = 0, TruthMax = 1000 } );
+        }
+
+        /// <summary>
+        /// Project "book" under root opened in the main window as NewProject does once its dialog
+        /// is confirmed (the trial notice before that dialog is a message box).
+        /// </summary>
+        public static ProjectManager OpenProject( MainForm form, string root, int product, double wmm, double hmm )
+        {
+            ProjectManager prj = form.ProjectMan;
+            prj.Name = "book";
+            prj.Path = root;
+            prj.ProductNo = product;
+            prj.PageWmm = wmm;
+            prj.PageHmm = hmm;
+            Call( form, "SetCtrlEnable", 1 );
+            Call( form, "SetMode", 1 );
+            Call( form, "SetModeOnProduct", product );
+            return prj;
         }
     }
 }

@@ -60,7 +60,7 @@ namespace PeltaTec.Tests
             AppSetting setting = new AppSetting();
             setting.CodeTypeCol.Add( "1", new CodeType { Name = "Active", Value = 1 } );
             setting.CodeTypeCol.Add( "0", new CodeType { Name = "None", Value = 0 } );
-            typeof( AppSetting ).Assembly.GetType( "PeltaTec.Program" ).GetField( "G_appSetting" ).SetValue( null, setting );
+            Program.G_appSetting = setting;
             ExCollection ids = new ExCollection();
             ids.Add( "5" );
             _MaskParam dlg = new _MaskParam { Product = 1, MaskIDCol = ids };

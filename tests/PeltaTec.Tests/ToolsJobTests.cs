@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using TalmeRia;
 using TalmeRia.Docking;
 using Xunit;
+using static PeltaTec.Tests.ProgramHarness;
 
 namespace PeltaTec.Tests
 {
@@ -25,7 +26,7 @@ namespace PeltaTec.Tests
 
         private object Field( string name )
         {
-            return typeof( MainForm ).GetField( name, BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( m_form );
+            return ProgramHarness.Field<object>( m_form, name );
         }
 
         private ToolStripMenuItem Menu( string name )
@@ -33,43 +34,9 @@ namespace PeltaTec.Tests
             return ( ToolStripMenuItem )Field( name );
         }
 
-        // Fills the modal dialog T once it is open (Idle runs inside its loop).
-        private static void Drive<T>( Action<T> fill ) where T : Form
-        {
-            EventHandler idle = null;
-            idle = ( s, e ) =>
-            {
-                T dlg = Application.OpenForms.OfType<T>().FirstOrDefault( f => f.Visible );
-                if( dlg == null ) return;
-                Application.Idle -= idle;
-                fill( dlg );
-            };
-            Application.Idle += idle;
-        }
-
-        // A left-button drag of a panel's caption to a screen point, as DockingTests makes it.
-        private static void Drag( Control handle, System.Drawing.Point to )
-        {
-            foreach( string name in new[] { "OnMouseDown", "OnMouseMove", "OnMouseUp" } )
-            {
-                System.Drawing.Point p = handle.PointToClient( name == "OnMouseDown" ? handle.PointToScreen( new System.Drawing.Point( 5, 5 ) ) : to );
-                typeof( Control ).GetMethod( name, BindingFlags.NonPublic | BindingFlags.Instance ).Invoke( handle, new object[] { new MouseEventArgs( MouseButtons.Left, 1, p.X, p.Y, 0 ) } );
-            }
-        }
-
-        // The product licence the jobs on a project ask for (the trial lists no product).
-        private static void ProductLicense()
-        {
-            License lic = Program.G_appSetting.UserLicense;
-            lic.Version = License.VERSION_PRODUCT;
-            lic.Products.Add( "1", true );
-            lic.FreecodePattern = AppSetting.PATTERNCODE_DEFAULT;
-            lic.FreeDotcodeLics.Add( "1", new DotcodeLicense { ID = 1, Min = 0, Max = 1000, TruthMin = 0, TruthMax = 1000 } );
-        }
-
         private void NewProject( string root )
         {
-            Drive<NewPrjForm>( dlg =>
+            WhenShown<NewPrjForm>( dlg =>
             {
                 ProgramHarness.Find<TextBox>( dlg, "TxtPrjName" ).Text = "book";
                 ProgramHarness.Find<TextBox>( dlg, "TxtPrjLocation" ).Text = root;
@@ -97,7 +64,7 @@ namespace PeltaTec.Tests
                 Assert.True( prj.DotcodeMan.DotcodeAdd( dd ) );
 
                 string outDir = Path.Combine( root, "out" );
-                Drive<ContentsOutForm>( dlg =>
+                WhenShown<ContentsOutForm>( dlg =>
                 {
                     ProgramHarness.Find<TextBox>( dlg, "TxtOutPath" ).Text = outDir;
                     ProgramHarness.Find<SuNumberBox>( dlg, "NboxBookcode" ).SetValue( 7 );
@@ -118,7 +85,7 @@ namespace PeltaTec.Tests
         [Fact]
         public void SettingsAreUsedAtOnceAndAfterTheNextStart()
         {
-            Drive<SettingForm>( dlg =>
+            WhenShown<SettingForm>( dlg =>
             {
                 ProgramHarness.Find<ComboBox>( dlg, "CmbLanguage" ).SelectedIndex = 1;
                 ProgramHarness.Find<ComboBox>( dlg, "CmbMaskingUnit" ).SelectedIndex = 1;
@@ -156,9 +123,9 @@ namespace PeltaTec.Tests
                     mouseUp.Invoke( item, new object[] { new MouseEventArgs( MouseButtons.Left, 1, 1, 1, 0 ) } );
                     Assert.True( panel.Visible && item.Checked, box.Text );
 
-                    Drag( handle, new System.Drawing.Point( 2000, 2000 ) );
+                    DragCaption( handle, new System.Drawing.Point( 2000, 2000 ) );
                     Assert.Same( box, panel.Parent );
-                    Drag( handle, m_form.PointToScreen( new System.Drawing.Point( 300, 300 ) ) );
+                    DragCaption( handle, m_form.PointToScreen( new System.Drawing.Point( 300, 300 ) ) );
                     Assert.Same( m_form, panel.Parent );
                     Assert.True( panel.Visible && box.DockState.Splitter.Visible, box.Text );
 
@@ -176,7 +143,7 @@ namespace PeltaTec.Tests
         public void LicenseShowsTheTrialTextAndKeepsTheAutoCheckChoice()
         {
             string text = null;
-            Drive<LicenseForm>( dlg =>
+            WhenShown<LicenseForm>( dlg =>
             {
                 text = ProgramHarness.Find<TextBox>( dlg, "TxtMessage" ).Text;
                 ProgramHarness.Find<CheckBox>( dlg, "ChkAuto" ).Checked = false;
