@@ -291,7 +291,7 @@ namespace TalmeRia
         /// </summary>
         public string ActivateFilePath
         {
-            get { return Environment.GetFolderPath( Environment.SpecialFolder.Personal ) + "\\Sylalix Inc\\PeltaTec\\activate"; }
+            get { return Environment.GetFolderPath( Environment.SpecialFolder.Personal ) + PeltaTec.AppSetting.PERSONAL + "activate"; }
         }
 
         public bool ExistFile( string path )
