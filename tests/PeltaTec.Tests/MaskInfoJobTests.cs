@@ -91,6 +91,25 @@ namespace PeltaTec.Tests
                 Assert.Equal( "seven", pm.GetMask( 7 ).Name );
                 Assert.Equal( 1L, pm.GetMask( 7 ).DotCode );
                 Assert.Equal( "a.wav", codes.GetDotcode( new DotCodeData( 1, 1 ).GetKey() ).Data["1"] );
+
+                // Contents added through the file dialog: a file outside the project is listed with
+                // its full path, one in the project's sound folder by its bare name.
+                string outside = Path.Combine( root, "beep.wav" ), inside = Path.Combine( root, "book", form.ProjectMan.PrjSoundDir, "b.mp3" );
+                File.WriteAllText( outside, "RIFF" );
+                File.WriteAllText( inside, "ID3" );
+                Drag( form, 70, 70, 70, 70 );
+                foreach ( string file in new[] { outside, inside } )
+                    Answer( () => Field<Button>( form, "BtnMaskInfoAdd" ).PerformClick(), f =>
+                    {
+                        Find<NumericUpDown>( f, "UpDown_Mode" ).Value = file == outside ? 2 : 3;
+                        Press( f, "btn_FileSel" );
+                        Press( f, "btn_ImportOK" );
+                    }, Pick( file ) );
+                Assert.Equal( outside, form.GetSoundFilePath( Field<ListView>( form, "LstContents" ).Items[1].SubItems[1].Text ) );
+                Field<Button>( form, "BtnSaveMask" ).PerformClick();
+                // Saved, the outside file is copied into the sound folder and kept by its name.
+                Assert.Equal( new[] { "a.wav", "beep.wav", "b.mp3" }, codes.GetDotcode( new DotCodeData( 1, 1 ).GetKey() ).Data.Select( i => i.Value ).ToArray() );
+                Assert.True( File.Exists( Path.Combine( root, "book", form.ProjectMan.PrjSoundDir, "beep.wav" ) ) );
             }
             finally
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -91,6 +92,71 @@ namespace PeltaTec.Tests
                 fill( dlg );
             };
             timer.Start();
+        }
+
+        /// <summary>Runs a job; each window it opens goes, in turn, to the next step.</summary>
+        public static void Answer( Action job, params Action<Form>[] steps )
+        {
+            HashSet<Form> seen = new HashSet<Form>( Application.OpenForms.Cast<Form>() );
+            int next = 0;
+            string fail = null, log = "";
+            DateTime end = DateTime.Now.AddSeconds( 30 );
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += ( s, e ) =>
+            {
+                foreach ( Form f in Application.OpenForms.Cast<Form>().Where( f => f.Visible && !seen.Contains( f ) ).ToList() )
+                {
+                    seen.Add( f );
+                    string what = f.GetType().Name + " '" + f.Text + "' " + f.GetType().GetField( "msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance )?.GetValue( f );
+                    log += what + "; ";
+                    Action<Form> step = next < steps.Length ? steps[next++] : x => throw new Exception( "unexpected" );
+                    // Run after the tick, so that a window the step opens is seen by later ticks.
+                    f.BeginInvoke( (Action)( () =>
+                    {
+                        try
+                        {
+                            step( f );
+                        }
+                        catch ( Exception x )
+                        {
+                            fail = fail ?? ( x.Message + ": " + what );
+                            f.Close();
+                        }
+                    } ) );
+                }
+                if ( DateTime.Now > end )
+                {
+                    fail = fail ?? "timeout";
+                    seen.Where( f => f.Visible && f.Modal ).ToList().ForEach( f => f.Close() );
+                }
+            };
+            timer.Start();
+            try
+            {
+                job();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            Assert.True( fail == null && steps.Length == next, fail + " " + log );
+        }
+
+        public static Action<Form> Reply( DialogResult result )
+        {
+            return f => f.DialogResult = result;
+        }
+
+        /// <summary>Types the path into the file dialog's name box and presses Open / Save.</summary>
+        public static Action<Form> Pick( string path )
+        {
+            return f =>
+            {
+                Func<Control, IEnumerable<Control>> all = null;
+                all = c => c.Controls.Cast<Control>().SelectMany( k => new[] { k }.Concat( all( k ) ) );
+                all( f ).OfType<ComboBox>().Single( c => c.GetType() == typeof( ComboBox ) && c.DropDownStyle == ComboBoxStyle.DropDown ).Text = path;
+                ( (Button)f.AcceptButton ).PerformClick();
+            };
         }
 
         /// <summary>A mouse event on the artboard, as the mouse gives it.</summary>

@@ -139,8 +139,8 @@ namespace PeltaTec
                 // A file already inside project\name\sound\ is reduced to its bare name, which
                 // GetSoundFilePath later resolves back. For example, "C:\p\A\snd\x.wav" with the
                 // sound folder "C:\p\A\snd" becomes "x.wav". The test is an exact, case-sensitive
-                // prefix match.
-                if (Txt_File.Text.IndexOf(m_prjPath + @"\" + m_prjName + @"\" + m_prjSoundDir + @"\") == 0)
+                // prefix match against the folder as the system writes it.
+                if (Txt_File.Text.IndexOf(Path.Combine(m_prjPath, m_prjName, m_prjSoundDir) + Path.DirectorySeparatorChar) == 0)
                     Txt_File.Text = result;
             }
         }
@@ -206,7 +206,7 @@ namespace PeltaTec
 		/// <summary> Returns a to be played sound file path. Returns empty string if the file does not exist. </summary>
 		public string GetSoundFilePath(string str)
 		{
-			if (str.IndexOf(@"\") < 0 )
+			if (str.IndexOfAny(new[] { '\\', '/' }) < 0 )
 			{
 				str = m_prjPath + @"\" + m_prjName + @"\" + m_prjSoundDir + @"\" + str;
 				if (!File.Exists(str) )

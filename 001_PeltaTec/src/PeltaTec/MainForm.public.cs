@@ -554,9 +554,9 @@ namespace PeltaTec
         public string GetSoundFilePath(string str)
         {
             //フルパスの場合
-            if (str.IndexOf("\\") >= 0)
+            if (str.IndexOfAny(new[] { '\\', '/' }) >= 0)
             {
-                // Any string that contains a backslash is treated as a full path and returned as
+                // Any string that contains a path separator is treated as a full path and returned as
                 // it is, or as an empty string when no such file exists.
                 if (!File.Exists(str))
                 {

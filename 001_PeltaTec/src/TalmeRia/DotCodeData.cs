@@ -69,9 +69,9 @@ namespace TalmeRia
             // An empty name is stored as is; the GetOutName methods then return -1 for that mode.
             if (dat.Length > 0)
             {
-                // A name without a backslash is taken as a file already in the project sound
+                // A name without a path separator is taken as a file already in the project sound
                 // folder and must exist there.
-                if (dat.IndexOf("\\") < 0)
+                if (dat.IndexOfAny(new[] { '\\', '/' }) < 0)
                 {
                     dat = m_prjPath + "\\" + m_prjName + "\\" + m_prjSoundDir + "\\" + dat;
                     if (!File.Exists(dat))
