@@ -130,6 +130,11 @@ namespace PeltaTec.Tests
                 try { new ImageMagick.MagickImage().Dispose(); }
                 catch ( TypeInitializationException ) { magick = false; }
                 Assert.Equal( magick ? 2 : 1, pdf.GetPageN( 2 ).GetAsDict( iTextSharp.text.pdf.PdfName.Resources ).GetAsDict( iTextSharp.text.pdf.PdfName.Xobject ).Size );
+                // the dot image is drawn at the page's size (w 0 0 h x y cm before its Do)
+                iTextSharp.text.Rectangle page = pdf.GetPageSize( 1 );
+                string content = System.Text.Encoding.ASCII.GetString( pdf.GetPageContent( 1 ) );
+                Assert.Contains( System.Text.RegularExpressions.Regex.Matches( content, @"([\d.]+) 0 0 ([\d.]+) [\d.]+ [\d.]+ cm /\w+ Do" ).Cast<System.Text.RegularExpressions.Match>(),
+                    m => Math.Abs( double.Parse( m.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture ) - page.Width ) < 1 && Math.Abs( double.Parse( m.Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture ) - page.Height ) < 1 );
             } );
         }
 

@@ -147,6 +147,16 @@ namespace PeltaTec.Tests
             return f => f.DialogResult = result;
         }
 
+        /// <summary>Checks that the window is a message box with text, and presses OK.</summary>
+        public static Action<Form> Message( string text )
+        {
+            return f =>
+            {
+                Assert.Equal( text, f.GetType().GetField( "msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance )?.GetValue( f ) );
+                f.DialogResult = DialogResult.OK;
+            };
+        }
+
         /// <summary>Types the path into the file dialog's name box and presses Open / Save.</summary>
         public static Action<Form> Pick( string path )
         {

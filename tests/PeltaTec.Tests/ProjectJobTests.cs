@@ -55,22 +55,27 @@ namespace PeltaTec.Tests
             return dir;
         }
 
-        private static MainForm NewProject( string name, string dir )
+        private static MainForm NewProject( string name, string dir, params Action<Form>[] first )
         {
             MainForm main = StartMainWindow();
             // The trial licence lists no product and no code range; New project asks for both.
             Program.G_appSetting.UserLicense.Products.Add( "1", true );
             Program.G_appSetting.UserLicense.FreeDotcodeLics.Add( "1", new DotcodeLicense { ID = 1, Min = 0, Max = 1000, TruthMin = 0, TruthMax = 1000 } );
-            Answer( () => Click( main, "MenuNewProject" ),
+            Answer( () => Click( main, "MenuNewProject" ), new Action<Form>[]
+            {
                 Reply( DialogResult.OK ),       // the trial notice
                 f =>
                 {
                     Find<TextBox>( f, "TxtPrjName" ).Text = name;
+                    // first: what the dialog answers OK with no location
+                    Find<TextBox>( f, "TxtPrjLocation" ).Text = "";
+                    if ( first.Length > 0 ) Press( f, "BtnNewPrjOk" );
                     Find<TextBox>( f, "TxtPrjLocation" ).Text = dir;
                     Find<ComboBox>( f, "CmbPageSize" ).SelectedIndex = 1;   // A3
                     Find<RadioButton>( f, "RbLandscape" ).Checked = true;
                     Press( f, "BtnNewPrjOk" );
-                } );
+                }
+            }.Concat( first ).ToArray() );
             return main;
         }
 
@@ -85,7 +90,7 @@ namespace PeltaTec.Tests
         public void NewProjectOpensWithItsFirstPageAndIsSaved()
         {
             string dir = Folder( "new" );
-            MainForm main = NewProject( "Book", dir );
+            MainForm main = NewProject( "Book", dir, Message( "No project path" ) );
             try
             {
                 ProjectManager prj = main.ProjectMan;
@@ -177,9 +182,11 @@ namespace PeltaTec.Tests
                 list.Items[1].Selected = true;
                 Answer( () => Click( main, "BtnPageListEdit" ), f =>
                 {
+                    Find<TextBox>( f, "TxtPageName" ).Text = "Page1";
+                    Press( f, "BtnOK" );
                     Find<TextBox>( f, "TxtPageName" ).Text = "Cover";
                     Press( f, "BtnOK" );
-                } );
+                }, Message( "It already exists." ) );
                 Assert.Equal( "Cover", main.ProjectMan.GetPageMan( 1 ).PageName );
                 Assert.Equal( "Cover", list.Items[1].SubItems[1].Text );
 

@@ -1648,7 +1648,7 @@ namespace PeltaTec
 		{
 			string s = "";
 			if (msg.Length > 0) s=":" + msg;
-
+			MessageBox.Show(PeltaTec.Properties.Resources.MSG_ALREADYEXIST + s, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			return;
 		}
 		//認証情報が正しいかダメな場合

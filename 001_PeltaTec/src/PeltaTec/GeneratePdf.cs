@@ -691,7 +691,7 @@ namespace PeltaTec
                     // it prints at its native physical size. For example, at 600 dpi it is scaled
                     // to 12%.
                     dotImage.SetAbsolutePosition(0.0f, 0.0f);
-                    dotImage.ScalePercent(72 / dotImage.DpiY * 100);
+                    dotImage.ScalePercent(72f / dotImage.DpiY * 100);
                     // Turning the image into a stencil mask paints its set pixels with the current
                     // fill colour. That fill is the pure K black chosen at the top of this method.
                     dotImage.MakeMask();

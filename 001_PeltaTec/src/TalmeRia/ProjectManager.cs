@@ -1611,21 +1611,21 @@ namespace TalmeRia
         public bool CheckParams(ref int errNo)
         {
             errNo = 0;
-            // errNo becomes 1 for any of the first three failures. A book code that fails the
+            // errNo becomes 1, 2 or 3 for the first three failures. A book code that fails the
             // type-1 check returns false with errNo left at 0.
             if (m_name.Length <= 0)
             {
-                errNo += 1;
+                errNo = 1;
                 return false;
             }
             if (m_path.Length <= 0)
             {
-                errNo += 1;
+                errNo = 2;
                 return false;
             }
             if (m_productNo < 0)
             {
-                errNo += 1;
+                errNo = 3;
                 return false;
             }
             // 書契番号チェック
