@@ -132,10 +132,16 @@ namespace PeltaTec.Tests
                 Assert.Equal( new[] { 10, 20, 100, 80 }, new[] { b.X, b.Y, b.Width, b.Height }, new Near() );
                 Assert.Equal( 2, Field<ListView>( main, "LstPage" ).Items.Count );
 
-                // Save As writes the project again in a folder of the new name and opens it.
-                Answer( () => Click( main, "MenuSaveAs" ), Pick( Path.Combine( dir, "Copy.GMA" ) ) );
+                // Save As writes the project again in a folder of the new name and opens it; a
+                // later Save writes the same file.
+                Answer( () => Click( main, "MenuSaveAs" ), Pick( Path.Combine( dir, "Copy" ) ) );
                 Assert.Equal( new object[] { "Copy", 2, 1 }, new object[] { main.ProjectMan.Name, main.ProjectMan.GetPageNum(), main.ProjectMan.GetPageMan( 1 ).MaskCount() } );
-                Assert.True( File.Exists( Path.Combine( dir, "Copy", "Copy.GMA" ) ) );
+                Click( main, "BtnPageAdd" );
+                Click( main, "MenuSave" );
+                Assert.Equal( new[] { "Copy.GMA" }, Directory.GetFiles( Path.Combine( dir, "Copy" ) ).Select( Path.GetFileName ) );
+                ProjectManager copy = new ProjectManager();
+                Assert.True( copy.ReadProject( Path.Combine( dir, "Copy", "Copy.GMA" ) ) );
+                Assert.Equal( 3, copy.GetPageNum() );
             }
             finally
             {
@@ -210,6 +216,14 @@ namespace PeltaTec.Tests
             {
                 b.Save( bmp, System.Drawing.Imaging.ImageFormat.Bmp );
             }
+            // JPEGs that store no resolution (counted as 96 dpi) and 100 dpi
+            string[] jpgs = { Path.Combine( dir, "plain.jpg" ), Path.Combine( dir, "dpi100.jpg" ) };
+            for ( int i = 0; i < 2; i++ )
+                using ( ImageMagick.MagickImage j = new ImageMagick.MagickImage( ImageMagick.MagickColors.White, 96, 48 ) )
+                {
+                    if ( i == 1 ) j.Density = new ImageMagick.Density( 100, ImageMagick.DensityUnit.PixelsPerInch );
+                    j.Write( jpgs[i] );
+                }
             MainForm main = NewProject( "Book", dir );
             try
             {
@@ -218,6 +232,12 @@ namespace PeltaTec.Tests
                 Assert.Equal( "scan.bmp", page.RoughSketch );
                 Assert.NotNull( page.RoughImage );
                 Assert.True( File.Exists( Path.Combine( dir, "Book", "img", "scan.bmp" ) ) );
+                foreach ( string jpg in jpgs )
+                {
+                    Click( main, "BtnPageAdd" );
+                    Answer( () => Click( main, "MenuImportImage" ), Pick( jpg ) );
+                }
+                Assert.Equal( new[] { 25.4, 12.7, 24.38, 12.19 }, new[] { 1, 2 }.Select( i => main.ProjectMan.GetPageMan( i ).RealRoughBound ).SelectMany( r => new[] { r.Width, r.Height } ).Select( f => Math.Round( f, 2 ) ) );
             }
             finally
             {

@@ -925,7 +925,7 @@ namespace PeltaTec
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
                 saveFileDialog.FileName = projectMan.Name;
                 saveFileDialog.InitialDirectory = projectMan.Path + "\\" + projectMan.Name;
-                saveFileDialog.Filter = "PeltaTec project(*.GMA)|*.gma";
+                saveFileDialog.Filter = "PeltaTec project(*.GMA)|*.GMA";
                 saveFileDialog.FilterIndex = 1;
                 saveFileDialog.Title = PeltaTec.Properties.Resources.MSG_SAVEASPROJECT;
                 saveFileDialog.RestoreDirectory = true;

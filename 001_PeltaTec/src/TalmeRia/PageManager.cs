@@ -3281,8 +3281,9 @@ namespace TalmeRia
 				m_roughImage = Image.FromStream(fs);
 
 				// 指定位置、サイズがセットされていない時の計算
-				double mmW = Common.pixcel2mm((double)(m_roughImage.Width), m_roughImage.HorizontalResolution);
-				double mmH = Common.pixcel2mm((double)(m_roughImage.Height), m_roughImage.VerticalResolution);
+				// An image that stores no resolution reads as 0 dpi under Mono, where Windows reports 96.
+				double mmW = Common.pixcel2mm((double)(m_roughImage.Width), m_roughImage.HorizontalResolution > 0 ? m_roughImage.HorizontalResolution : 96);
+				double mmH = Common.pixcel2mm((double)(m_roughImage.Height), m_roughImage.VerticalResolution > 0 ? m_roughImage.VerticalResolution : 96);
 				// A zero width or height falls back to the image's own size in millimetres, taken
 				// from its pixel count and stored resolution. A preset size from
 				// SetRoughImage(fileName, rectF) is kept.
