@@ -141,17 +141,16 @@ namespace PeltaTec.Tests
         public void ContentsLinkIsSavedWithTheMask()
         {
             string root = Path.Combine( Path.GetTempPath(), Path.GetRandomFileName() );
-            StartSettings();
-            Program.G_appSetting.ProductCol.Add( "4", new Product { ID = 4, Name = "PTP" } );
             MainForm form = NewProject( root, 4 );
             try
             {
                 Field<Button>( form, "BtnRect" ).PerformClick();
                 Drag( form, 10, 10, 40, 40 );
                 Drag( form, 60, 60, 90, 90 );
-                ShowPanel( form, "PanelContentsLink" );
                 Field<Button>( form, "BtnSelect" ).PerformClick();
                 Drag( form, 70, 70, 70, 70 );
+                Field<Button>( form, "BtnContentsLink" ).PerformClick(); // product 4's panel in place of Mask Info
+                Assert.True( Field<Panel>( form, "PanelContentsLink" ).Visible );
                 Field<TextBox>( form, "TxtExecFile" ).Text = "movie.mp4";
                 Field<ListView>( form, "LstSubFile" ).Items.Add( "sub.txt" );
                 Field<TextBox>( form, "TxtCMaskName" ).Text = "linked";

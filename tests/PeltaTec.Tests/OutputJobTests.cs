@@ -19,12 +19,6 @@ namespace PeltaTec.Tests
             MainForm main = StartMainWindow();
             ProductLicense();
             Program.G_appSetting.UserLicense.BlockType = "4x4";
-            if ( Program.G_appSetting.GetProduct( product ) == null ) // a product the shipped _Product.ini lacks
-            {
-                Product other = new Product { ID = product, Name = "P" + product };
-                other.CodeTypeEnable[1] = true;
-                Program.G_appSetting.ProductCol.Add( product.ToString(), other );
-            }
             ProjectManager prj = OpenProject( main, root, product, 50, 40 );
             for ( int i = 0; i < pages; i++ )
             {
@@ -96,22 +90,28 @@ namespace PeltaTec.Tests
             for ( int i = 0; i < main.ProjectMan.GetPageNum(); i++ ) Assert.True( (bool)Call( main, "SetPageRough", main.ProjectMan.GetPageMan( i ), "bg.jpg" ) );
         }
 
-        [Fact]
-        public void GenerateWritesATiffPerPageAtThePageSizeAndDpi()
+        [Theory]
+        [InlineData( 1 )]
+        [InlineData( 5 )] // a scan page: its background code is one mask over the whole page
+        public void GenerateWritesATiffPerPageAtThePageSizeAndDpi( int product )
         {
             WithProject( 2, ( main, root ) =>
             {
+                main.ProjectMan.GetPageMan( 0 ).BackCodeType = main.ProjectMan.GetPageMan( 1 ).BackCodeType = 1;
+                main.ProjectMan.GetPageMan( 0 ).BackDotcode = main.ProjectMan.GetPageMan( 1 ).BackDotcode = 500;
                 string outDir = Path.Combine( root, "out" );
                 Assert.Equal( PeltaTec.Properties.Resources.MSG_GENERATE_COMPLATE, Generate( main, outDir, 0, ".tiff" ) );
                 foreach ( string name in new[] { "Page001.tiff", "Page002.tiff" } )
                 {
-                    using ( Image tiff = Image.FromFile( Path.Combine( outDir, name ) ) )
+                    using ( Bitmap tiff = new Bitmap( Path.Combine( outDir, name ) ) )
                     {
                         Assert.Equal( new Size( 1181, 945 ), tiff.Size ); // 50 x 40 mm at 600 dpi
                         Assert.Equal( 600f, tiff.HorizontalResolution );
+                        // dots in the corner, away from the page's mask
+                        Assert.Equal( product == 5, Enumerable.Range( 1100, 60 ).Any( x => Enumerable.Range( 880, 60 ).Any( y => tiff.GetPixel( x, y ).R == 0 ) ) );
                     }
                 }
-            } );
+            }, product );
         }
 
         [Fact]
