@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -34,10 +35,16 @@ namespace PeltaTec.Tests
             return ( ToolStripMenuItem )Field( name );
         }
 
-        private void NewProject( string root )
+        // File > New of project "book" under root for the product; m_offered is what the dialog offers.
+        private string[] m_offered;
+
+        private void NewProject( string root, int product = 1 )
         {
             WhenShown<NewPrjForm>( dlg =>
             {
+                ComboBox products = ProgramHarness.Find<ComboBox>( dlg, "CmbProducts" );
+                m_offered = products.Items.Cast<SuCombBoxItem>().Select( i => i.ToString() ).ToArray();
+                products.SelectedItem = products.Items.Cast<SuCombBoxItem>().Single( i => i.ID == product );
                 ProgramHarness.Find<TextBox>( dlg, "TxtPrjName" ).Text = "book";
                 ProgramHarness.Find<TextBox>( dlg, "TxtPrjLocation" ).Text = root;
                 ProgramHarness.Press( dlg, "BtnNewPrjOk" );
@@ -45,35 +52,46 @@ namespace PeltaTec.Tests
             Menu( "MenuNewProject" ).PerformClick();
         }
 
-        [Fact]
-        public void ContentsOutWritesTheListAndTheSoundOfTheProjectsMask()
+        // The project's page has the background code 500 and a 10 mm square mask with code 130, linked to the
+        // sound s.mp3 (copied, not converted: conversion runs lame.exe beside the program, which the test host
+        // is not) and, as the Contents Link panel does, to movie.mp4. Each product's list and a file it writes.
+        [Theory]
+        [InlineData( 1, "book.csv", "1,130,s.mp3", "D231300000001/DS002.mp3" )] // G-Talk: format 1
+        [InlineData( 3, "book.csv", "1,130,s.mp3", "B5A5A00000007/M00/D001/DS002.mp3" )] // G-Talk3: format 2, named by the book code
+        [InlineData( 4, "book.txt", "Active Code=500|Point=4|Region Info=(0,0)(236,0)(236,236)(0,236)", "TouchPanel2.exe" )] // touch panel: link list, player
+        public void ContentsOutWritesTheProductsListAndFiles( int product, string list, string lines, string file )
         {
             string root = Path.Combine( Path.GetTempPath(), Path.GetRandomFileName() );
             try
             {
                 ProductLicense();
-                NewProject( root );
+                NewProject( root, product );
+                Assert.Equal( new[] { "G-Talk", "G-Talk3", "Paper Touch Panel", "Scan" }, m_offered );
                 ProjectManager prj = ( ProjectManager )Field( "projectMan" );
-                // WAVs are copied as they are: the MP3 conversion runs lame.exe beside the program,
-                // and the test host is not there.
-                Program.G_appSetting.GetProduct( 1 ).ContentsOut.Medium1 = false;
-                File.WriteAllText( Path.Combine( root, "book", prj.PrjSoundDir, "s.wav" ), "RIFF" );
-                prj.GetPageMan( 0 ).MaskAdd( new EllipseMask( 10, 10, 5, 5, 1.0 ), 130, 1 );
+                using( ContentsOutForm empty = new ContentsOutForm() ) Assert.False( empty.Setting( prj ) ); // no mask: nothing to put out
+                File.WriteAllText( Path.Combine( root, "book", prj.PrjSoundDir, "s.mp3" ), "ID3" );
+                prj.GetPageMan( 0 ).BackCodeType = 1;
+                prj.GetPageMan( 0 ).BackDotcode = 500;
+                PolygonMask mask = new PolygonMask { PtpExecFile = "movie.mp4" };
+                mask.SetRealPoints( new[] { new Point( 0, 0 ), new Point( 10, 0 ), new Point( 10, 10 ), new Point( 0, 10 ) } );
+                prj.GetPageMan( 0 ).MaskAdd( mask, 130, 1 );
                 DotCodeData dd = new DotCodeData( 1, 130 ) { PrjName = "book", PrjPath = root, PrjSoundDir = prj.PrjSoundDir };
-                Assert.True( dd.AddData( 1, "s.wav" ) );
+                Assert.True( dd.AddData( 1, "s.mp3" ) );
                 Assert.True( prj.DotcodeMan.DotcodeAdd( dd ) );
 
                 string outDir = Path.Combine( root, "out" );
                 WhenShown<ContentsOutForm>( dlg =>
                 {
+                    RadioButton format2 = ProgramHarness.Find<RadioButton>( dlg, "RbFormat2" );
+                    format2.Checked = format2.Enabled; // where the product has it: G-Talk3's list, the touch panel's player files
                     ProgramHarness.Find<TextBox>( dlg, "TxtOutPath" ).Text = outDir;
                     ProgramHarness.Find<SuNumberBox>( dlg, "NboxBookcode" ).SetValue( 7 );
                     ProgramHarness.Press( dlg, "BtnOut" );
                 } );
                 Menu( "MenuContentsOut" ).PerformClick();
 
-                Assert.Equal( new[] { "1,130,s.wav" }, File.ReadAllLines( Path.Combine( outDir, "book.csv" ) ) );
-                Assert.Equal( "RIFF", File.ReadAllText( Directory.GetFiles( outDir, "*.wav", SearchOption.AllDirectories ).Single() ) );
+                Assert.Equal( lines, string.Join( "|", File.ReadAllLines( Path.Combine( outDir, list ) ) ) );
+                Assert.True( File.Exists( Path.Combine( outDir, file ) ), file );
                 Assert.Equal( 7L, prj.BookCode );
             }
             finally
