@@ -109,6 +109,16 @@ namespace PeltaTec.Tests
                 ProgramHarness.Find<ComboBox>( dlg, "CmbMaskingUnit" ).SelectedIndex = 1;
                 ProgramHarness.Find<SuNumberBox>( dlg, "NboxStartMaskID" ).SetValue( 7 );
                 ProgramHarness.Find<SuNumberBox>( dlg, "NboxStartDotcode" ).SetValue( 140 );
+                ProgramHarness.Find<CheckBox>( dlg, "ChkAutoIncrement" ).Checked = false;
+                ProgramHarness.Find<CheckBox>( dlg, "ChkAutoAssign" ).Checked = false;
+                ProgramHarness.Find<CheckBox>( dlg, "ChkCopyInherit" ).Checked = false;
+                ProgramHarness.Find<CheckBox>( dlg, "ChkExistDotcode" ).Checked = true;
+                ProgramHarness.Find<TextBox>( dlg, "TxtPrjLocationDef" ).Text = "prj";
+                ProgramHarness.Find<TextBox>( dlg, "TxtPrjOutPath" ).Text = "out";
+                ProgramHarness.Find<TextBox>( dlg, "TxtTiffNameFormat" ).Text = "Pg#2_A";
+                ProgramHarness.Find<RadioButton>( dlg, "RbAbsolute" ).Checked = true;
+                ProgramHarness.Find<Panel>( dlg, "PnlBackDotColor" ).BackColor = Color.FromArgb( 0x12, 0x34, 0x56 );
+                ProgramHarness.Find<SuNumberBox>( dlg, "NboxBackDotAlpha" ).SetValue( 200 );
                 ProgramHarness.Press( dlg, "BtnSettingOk" );
             } );
             Menu( "MenuSetting" ).PerformClick();
@@ -120,6 +130,12 @@ namespace PeltaTec.Tests
             Assert.Equal( 1, next.Language );
             Assert.Equal( 7, next.NextMaskID );
             Assert.Equal( 140L, next.NextDotcode );
+            Assert.False( next.AutoIncrement || next.AutoAssign || next.CopyMaskInheritCode );
+            Assert.True( next.CheckExistDotcode );
+            Assert.Equal( new[] { "prj", "out", "Pg#2_A" }, new[] { next.PrjLocationDef, next.PrjOutPath, next.TiffNameFormat } );
+            Assert.False( next.IsRelativeDotcode );
+            Assert.Equal( Color.FromArgb( 85, 0x12, 0x34, 0x56 ), next.BackDotColor );
+            Assert.Equal( 200, next.BackDotAlpha );
             Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo( "en-US" );
         }
 
