@@ -107,7 +107,7 @@ namespace PeltaTec.Tests
                 foreach ( Form f in Application.OpenForms.Cast<Form>().Where( f => f.Visible && !seen.Contains( f ) ).ToList() )
                 {
                     seen.Add( f );
-                    string what = f.GetType().Name + " '" + f.Text + "' " + f.GetType().GetField( "msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance )?.GetValue( f );
+                    string what = f.GetType().Name + " '" + f.Text + "' " + MessageText( f );
                     log += what + "; ";
                     Action<Form> step = next < steps.Length ? steps[next++] : x => throw new Exception( "unexpected" );
                     // Run after the tick, so that a window the step opens is seen by later ticks.
@@ -147,12 +147,15 @@ namespace PeltaTec.Tests
             return f => f.DialogResult = result;
         }
 
+        // The text of Mono's message box window; null for any other window.
+        private static object MessageText( Form f ) => f.GetType().GetField( "msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance )?.GetValue( f );
+
         /// <summary>Checks that the window is a message box with text, and presses OK.</summary>
         public static Action<Form> Message( string text )
         {
             return f =>
             {
-                Assert.Equal( text, f.GetType().GetField( "msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance )?.GetValue( f ) );
+                Assert.Equal( text, MessageText( f ) );
                 f.DialogResult = DialogResult.OK;
             };
         }

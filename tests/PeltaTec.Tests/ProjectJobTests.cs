@@ -18,11 +18,6 @@ namespace PeltaTec.Tests
     /// </summary>
     public class ProjectJobTests
     {
-        private static T Field<T>( MainForm main, string name )
-        {
-            return (T)typeof( MainForm ).GetField( name, BindingFlags.NonPublic | BindingFlags.Instance ).GetValue( main );
-        }
-
         private static void Click( MainForm main, string name )
         {
             object item = Field<object>( main, name );
