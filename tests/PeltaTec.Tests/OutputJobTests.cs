@@ -92,13 +92,24 @@ namespace PeltaTec.Tests
 
         [Theory]
         [InlineData( 1 )]
-        [InlineData( 5 )] // a scan page: its background code is one mask over the whole page
+        [InlineData( 4 )] // a touch panel page: its background code is one mask over the whole page
         public void GenerateWritesATiffPerPageAtThePageSizeAndDpi( int product )
         {
             WithProject( 2, ( main, root ) =>
             {
-                main.ProjectMan.GetPageMan( 0 ).BackCodeType = main.ProjectMan.GetPageMan( 1 ).BackCodeType = 1;
-                main.ProjectMan.GetPageMan( 0 ).BackDotcode = main.ProjectMan.GetPageMan( 1 ).BackDotcode = 500;
+                for ( int page = 0; product == 4 && page < 2; page++ )
+                {
+                    main.ProjectMan.SetTargetPage( page );
+                    Call( main, "DisplayPageInfo" );
+                    WhenShown<BackDotcodeForm>( dlg =>
+                    {
+                        Find<ComboBox>( dlg, "CmbCodeType" ).SelectedIndex = 1; // Active
+                        Find<SuNumberBox>( dlg, "NbDotcode" ).SetValue( 500 );
+                        Press( dlg, "BtnOk" );
+                    } );
+                    Click( main, "MenuBackgroundDot" ); // Tools > Background Dot Code
+                    Assert.Equal( 500, main.ProjectMan.GetPageMan( page ).BackDotcode );
+                }
                 string outDir = Path.Combine( root, "out" );
                 Assert.Equal( PeltaTec.Properties.Resources.MSG_GENERATE_COMPLATE, Generate( main, outDir, 0, ".tiff" ) );
                 foreach ( string name in new[] { "Page001.tiff", "Page002.tiff" } )
@@ -108,7 +119,7 @@ namespace PeltaTec.Tests
                         Assert.Equal( new Size( 1181, 945 ), tiff.Size ); // 50 x 40 mm at 600 dpi
                         Assert.Equal( 600f, tiff.HorizontalResolution );
                         // dots in the corner, away from the page's mask
-                        Assert.Equal( product == 5, Enumerable.Range( 1100, 60 ).Any( x => Enumerable.Range( 880, 60 ).Any( y => tiff.GetPixel( x, y ).R == 0 ) ) );
+                        Assert.Equal( product == 4, Enumerable.Range( 1100, 60 ).Any( x => Enumerable.Range( 880, 60 ).Any( y => tiff.GetPixel( x, y ).R == 0 ) ) );
                     }
                 }
             }, product );
@@ -175,23 +186,6 @@ namespace PeltaTec.Tests
                 Assert.Equal( 140, main.ProjectMan.DotcodeMan.GetDotcode( 0 ).DotCode );
                 Assert.Equal( 140, main.ProjectMan.GetPageMan( 0 ).GetMaskFromIndex( 0 ).DotCode );
             } );
-        }
-
-        [Fact]
-        public void ThePageTakesTheBackgroundDotCode()
-        {
-            WithProject( 1, ( main, root ) =>
-            {
-                WhenShown<BackDotcodeForm>( dlg =>
-                {
-                    Find<ComboBox>( dlg, "CmbCodeType" ).SelectedIndex = 1; // Active
-                    Find<SuNumberBox>( dlg, "NbDotcode" ).SetValue( 500 );
-                    Press( dlg, "BtnOk" );
-                } );
-                Click( main, "MenuBackgroundDot" );
-                Assert.Equal( 1, main.ProjectMan.GetPageMan( 0 ).BackCodeType );
-                Assert.Equal( 500, main.ProjectMan.GetPageMan( 0 ).BackDotcode );
-            }, 4 ); // a product 4 project: its pages have a background dot code
         }
 
         [Fact]

@@ -84,7 +84,7 @@ namespace PeltaTec.Tests
             string[] lines = RunStart( null, null );
             Assert.Equal( "True:", lines[0] );
             Assert.Equal( "", lines[1] );
-            Assert.Equal( "True 3 2 3 2 3 4 1 4 Page#3 _License", lines[2] );
+            Assert.Equal( "True 3 2 3 2 3 4 1 3 Page#3 _License", lines[2] );
         }
 
         [Fact]

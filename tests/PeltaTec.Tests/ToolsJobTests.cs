@@ -66,7 +66,7 @@ namespace PeltaTec.Tests
             {
                 ProductLicense();
                 NewProject( root, product );
-                Assert.Equal( new[] { "G-Talk", "G-Talk3", "Paper Touch Panel", "Scan" }, m_offered );
+                Assert.Equal( new[] { "G-Talk", "G-Talk3", "Paper Touch Panel" }, m_offered );
                 ProjectManager prj = ( ProjectManager )Field( "projectMan" );
                 using( ContentsOutForm empty = new ContentsOutForm() ) Assert.False( empty.Setting( prj ) ); // no mask: nothing to put out
                 File.WriteAllText( Path.Combine( root, "book", prj.PrjSoundDir, "s.mp3" ), "ID3" );

@@ -115,7 +115,7 @@ namespace PeltaTec
 	/// </summary>
 	public enum ProductType
 	{
-		Scan = 5
+		Scan = 4
 	}
 
 	public class Lang
