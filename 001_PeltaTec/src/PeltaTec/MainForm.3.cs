@@ -944,6 +944,10 @@ namespace PeltaTec
             {
                 LabelProgressText.Text = Resources.MSG_GENERATE_CANCELD;//"The processing is canceled";
             }
+            else if (e.Error != null)
+            {
+                LabelProgressText.Text = e.Error.Message;
+            }
             else if ((string)e.Result != string.Empty)
             {
                 // A non-empty result holds a failure message or an exception message, and it is
