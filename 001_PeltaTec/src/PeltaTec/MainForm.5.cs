@@ -686,8 +686,8 @@ namespace PeltaTec
             try
             {
                 Program.G_appSetting.Msg_Trial();
-                // A return value of 1 means the user cancelled the save prompt, and the current
-                // project is kept.
+                // A return value of 1 means the user cancelled the save prompt or the save failed,
+                // and the current project is kept.
                 if( CloseProject( true ) == 1 )
 				{
 					return;
@@ -823,7 +823,11 @@ namespace PeltaTec
                         switch ( ret )
                         {
 							case DialogResult.Yes:
-                                projectMan.SaveProject();
+                                if( !projectMan.SaveProject() )
+                                {
+                                    Program.G_appSetting.Msg_Error( "Error", "Save project error." );
+                                    return 1;
+                                }
 							    break;
 							
                             case DialogResult.No:
@@ -840,8 +844,8 @@ namespace PeltaTec
             }
 
             // The temp directory is deleted and projectMan is replaced even when there was no
-            // project. A save failure on Yes is swallowed by the catch, and closing continues
-            // anyway.
+            // project. An exception from the save on Yes is swallowed by the catch, and closing
+            // continues anyway.
             DeleteTempDir();
 
 			try
@@ -892,7 +896,7 @@ namespace PeltaTec
 			catch
 			{
 			}
-            // 0 means closed. The only other value is 1, for cancel.
+            // 0 means closed. The only other value is 1, for cancel or a failed save.
             return( 0 );
     }
 
@@ -904,6 +908,7 @@ namespace PeltaTec
                 if( !projectMan.SaveProject() )
                 {
                     Program.G_appSetting.Msg_Error( "Error", "Save project error." );
+                    return;
                 }
 				Program.G_appSetting.IsEdit = false;
             }
@@ -956,6 +961,7 @@ namespace PeltaTec
                 if( !projectMan.SaveProject( prjDir + "\\" + Path.GetFileName( saveFileDialog.FileName ) ) )
                 {
                     Program.G_appSetting.Msg_Error( "Error", "Save project error." );
+                    return;
                 }
 
                 // Only the img and sound folders are copied, using these fixed names, and existing
