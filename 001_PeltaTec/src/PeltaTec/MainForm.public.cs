@@ -119,11 +119,11 @@ namespace PeltaTec
                 // as the typed one, so both arguments to MoveMask or MoveAnchorPoint share a unit.
                 if (isX)
                 {
-                    // MOVE and DIRECT_MOVE pass the range lookup above but fall through to default
-                    // here, so no move is made in those modes.
+                    // MOVE and DIRECT_MOVE are handled the same way as SELECT and DIRECT_SELECT.
                     switch (SuPageCtrl.Operation)
                     {
                         case SuPictureCtrl.OperationType.SELECT:
+                        case SuPictureCtrl.OperationType.MOVE:
                             if (Program.G_appSetting.MaskingUnit == 0)
                             {
                                 SuPageCtrl.MoveMask(floatPrm[1], masksRect.Top);
@@ -134,6 +134,7 @@ namespace PeltaTec
                             }
                             break;
                         case SuPictureCtrl.OperationType.DIRECT_SELECT:
+                        case SuPictureCtrl.OperationType.DIRECT_MOVE:
                             if (Program.G_appSetting.MaskingUnit == 0)
                             {
                                 SuPageCtrl.MoveAnchorPoint(floatPrm[1], masksRect.Top);
@@ -154,6 +155,7 @@ namespace PeltaTec
                     switch (SuPageCtrl.Operation)
                     {
                         case SuPictureCtrl.OperationType.SELECT:
+                        case SuPictureCtrl.OperationType.MOVE:
                             if (Program.G_appSetting.MaskingUnit == 0)
                             {
                                 SuPageCtrl.MoveMask(masksRect.Left, floatPrm[1]);
@@ -164,6 +166,7 @@ namespace PeltaTec
                             }
                             break;
                         case SuPictureCtrl.OperationType.DIRECT_SELECT:
+                        case SuPictureCtrl.OperationType.DIRECT_MOVE:
                             if (Program.G_appSetting.MaskingUnit == 0)
                             {
                                 SuPageCtrl.MoveAnchorPoint(masksRect.Left, floatPrm[1]);
