@@ -565,7 +565,7 @@ namespace PeltaTec
                 return false;
             }
             // Selects the first item whose ID equals value.
-            int cnt = 0;
+            int cnt = this.CmbProducts.SelectedIndex;
             for (int i = 0; i < this.CmbProducts.Items.Count; i++)
             {
                 SuCombBoxItem cbi = (SuCombBoxItem)this.CmbProducts.Items[i];
@@ -574,7 +574,6 @@ namespace PeltaTec
                     cnt = i;
                     break;
                 }
-                cnt++;
             }
             this.CmbProducts.SelectedIndex = cnt;
             return true;
