@@ -504,9 +504,17 @@ namespace PeltaTec
                     break;
             }
 
-            // The boxes are filled in millimetres whatever unit is selected.
-            NboxPageW.SetValue(pageManager.PageWmm);
-            NboxPageH.SetValue(pageManager.PageHmm);
+            // The boxes are filled in the selected unit.
+            if (CmbPageUnit.SelectedIndex == m_mmIdx)
+            {
+                NboxPageW.SetValue(pageManager.PageWmm);
+                NboxPageH.SetValue(pageManager.PageHmm);
+            }
+            else
+            {
+                NboxPageW.SetValue(pageManager.PageWin);
+                NboxPageH.SetValue(pageManager.PageHin);
+            }
 
             if (pageManager.LockRoughImage)
             {
