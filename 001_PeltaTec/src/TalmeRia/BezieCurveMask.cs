@@ -101,16 +101,14 @@ namespace TalmeRia
             //表示倍率も設定
             base.ChangeViewRatio(bmask.ViewRatio);
 
-            double resultX;
-            double resultY;
+            this.m_smoothness = bmask.m_smoothness;
+            this.m_isDrawPolygon = bmask.m_isDrawPolygon;
+
             foreach (Point p in bmask.PointsList) {
                 this.PointsList.Add(new Point(p.X, p.Y));
-                //画素値からmmへ変換
-                resultX = ((double)p.X / ViewRatio);
-                resultY = ((double)p.Y / ViewRatio);
-                this.RealPointsList.Add(new PointF((float)Common.pixcel2mm((double)resultX, 72)
-                                                , (float)Common.pixcel2mm((double)resultY, 72)));
             }
+            //mm値はそのまま複製
+            this.RealPointsList.AddRange(bmask.RealPointsList);
         }
 
         /// <summary>
@@ -572,13 +570,13 @@ namespace TalmeRia
             foreach (Point pRealPoint in points) {
                 //mmで頂点設定
                 this.RealPointsList.Add(new PointF(pRealPoint.X, pRealPoint.Y));
-                // Pixel positions are made at ratio 1 regardless of the current ViewRatio, and
-                // Bounds is taken from the millimetre values passed in, not the pixel ones.
-                this.PointsList.Add(new Point((int)Common.mm2pixcel((double)(pRealPoint.X), 72), (int)Common.mm2pixcel((double)(pRealPoint.Y), 72)));
+                // Pixel positions are made at the current ViewRatio, and Bounds is taken from
+                // the pixel values.
+                this.PointsList.Add(new Point((int)(Common.mm2pixcel((double)(pRealPoint.X), 72) * ViewRatio), (int)(Common.mm2pixcel((double)(pRealPoint.Y), 72) * ViewRatio)));
             }
 
             //外接RECT変更(頂点座標から無駄は発生してしまうが…2点の最大、最小が取れれば良い為)
-            Point[] wRange = Common.GetRange(points);
+            Point[] wRange = Common.GetRange(this.PointsList);
             this.Bounds = new Rectangle(wRange[0].X
                                         , wRange[0].Y
                                         , wRange[1].X - wRange[0].X
@@ -983,7 +981,7 @@ namespace TalmeRia
                         break;
                     case 10:  // URL指定
                         if (this.PtpExecFile.StartsWith("http")) {
-                            retStrWy[0] = this.PtpExecFile;
+                            retStrWy[0] = "[URL]=" + this.PtpExecFile;
                         }
                         else {
                             retStrWy[0] = "[URL]=http://" + this.PtpExecFile;
