@@ -56,19 +56,13 @@ namespace TalmeRia
         {
             PointsList = new List<Point>();
             RealPointsList = new List<PointF>();
-            // The millimetre values are recomputed from the copied pixels rather than copied, so
-            // they carry the pixel rounding of the source.
+            // The millimetre values are copied, so the copy carries no pixel rounding.
             base.ChangeViewRatio(cmask.ViewRatio);
             foreach (Point p in cmask.PointsList)
             {
                 PointsList.Add(new Point(p.X, p.Y));
-                double dX = p.X / ViewRatio;
-                double dY = p.Y / ViewRatio;
-                RealPointsList.Add(new PointF(
-                    (float)Common.pixcel2mm(dX, 72),
-                    (float)Common.pixcel2mm(dY, 72))
-                    );
             }
+            RealPointsList.AddRange(cmask.RealPointsList);
         }
         //clone
         public override object Clone()
@@ -459,8 +453,8 @@ namespace TalmeRia
         //set real point
         public bool SetRealPoints(Point[] points)
         {
-            // The input is read as millimetres in whole units. Pixels are computed at ratio 1,
-            // ignoring ViewRatio.
+            // The input is read as millimetres in whole units. Pixels are computed at the
+            // current ViewRatio.
             PointsList.Clear();
             RealPointsList.Clear();
             if (points.Length < 3)
@@ -474,12 +468,12 @@ namespace TalmeRia
                     (float)p.Y)
                     );
                 PointsList.Add(new Point(
-                    (int)Common.mm2pixcel(p.X, 72),
-                    (int)Common.mm2pixcel(p.Y, 72))
+                    (int)(Common.mm2pixcel(p.X, 72) * ViewRatio),
+                    (int)(Common.mm2pixcel(p.Y, 72) * ViewRatio))
                     );
             }
-            // Bounds is taken from the input values as given.
-            Point[] pps = Common.GetRange(points);
+            // Bounds is taken from the pixel anchors.
+            Point[] pps = Common.GetRange(PointsList);
             Bounds = new Rectangle(pps[0].X, pps[0].Y,
                                    pps[1].X - pps[0].X, pps[1].Y - pps[0].Y);
             return true;
@@ -670,12 +664,11 @@ namespace TalmeRia
                     case 10: //Web Server Download
                         if (PtpExecFile.StartsWith("http"))
                         {
-                            rebData[0] = PtpExecFile;
+                            rebData[0] = "[URL]=" + PtpExecFile;
                         }
                         else
                         {
-                            // Paths without an http prefix get one added. Paths that already start
-                            // with http are written unchanged, without the [URL]= prefix.
+                            // Paths without an http prefix get one added.
                             rebData[0] = "[URL]=http://"+PtpExecFile;
                         }
                         break;
