@@ -212,10 +212,11 @@ namespace TalmeRia
         {
             if (!m_moveOffsetRough.IsEmpty)
             {//繪製粗框選移動範圍
-                // Offset changes the stored rectangle on every repaint, so the rough box keeps
-                // drifting by the offset until the offset is cleared or the range is reset.
-                m_rangeRough.Offset(m_moveOffsetRough.X, m_moveOffsetRough.Y);
-                g.DrawRectangle(m_rangePen, m_rangeRough);
+                // Offset is applied to a copy, so the stored rectangle stays put and every repaint
+                // shows the same offset preview.
+                Rectangle roughMoved = m_rangeRough;
+                roughMoved.Offset(m_moveOffsetRough.X, m_moveOffsetRough.Y);
+                g.DrawRectangle(m_rangePen, roughMoved);
             }
             else if (!m_rangeRough.IsEmpty)
             {//繪製粗框選範圍
@@ -284,7 +285,10 @@ namespace TalmeRia
                             }
                         }
 
-                        g.DrawBeziers(m_linePen, bezieArray);
+                        if (bezieArray.Length >= 4 && (bezieArray.Length - 1) % 3 == 0)
+                        {
+                            g.DrawBeziers(m_linePen, bezieArray);
+                        }
                     }
                     else
                     {//spline
