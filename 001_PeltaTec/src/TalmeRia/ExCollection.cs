@@ -122,7 +122,7 @@ namespace TalmeRia
         /// </summary>
         public void Set(int index, string Key, object Value)
         {
-            base.SetItem(index, new ExCollectionItem(Key, Value));
+            this.SetItem(index, new ExCollectionItem(Key, Value));
         }
         public void Set(int index, object Value)
         {
@@ -212,14 +212,14 @@ namespace TalmeRia
         }
 
         /// <summary>
-        /// Returns -1 for a null, empty or unknown key; TryGetValue writes 0 on a miss, so the
-        /// guard keeps -1 only for null or empty keys.
+        /// Returns -1 for a null, empty or unknown key; TryGetValue writes 0 on a miss, so a
+        /// miss is set back to -1.
         /// </summary>
         public int GetIndex(string Key)
         {
             int index = -1;
-            if (!string.IsNullOrEmpty(Key)) {
-                this.KeyDictionary.TryGetValue(Key, out index);
+            if (!string.IsNullOrEmpty(Key) && !this.KeyDictionary.TryGetValue(Key, out index)) {
+                index = -1;
             }
             return index;
         }
@@ -381,7 +381,7 @@ namespace TalmeRia
                     Add(additionalkeystr + exci.Key, RealCopy(exci.Value));
                 }
             } else if (s.GetType().GetInterface("IDictionary") != null) {
-                System.Collections.IEnumerable list = (System.Collections.IEnumerable)s;
+                System.Collections.IDictionary list = (System.Collections.IDictionary)s;
                 foreach (System.Collections.DictionaryEntry d in list) {
                     Add(additionalkeystr + d.Key.ToString(), RealCopy(d.Value));
                 }
@@ -407,8 +407,8 @@ namespace TalmeRia
             if (s.GetType().Name == "ExCollection") {
                 ExCollection list = (ExCollection)s;
                 foreach (ExCollectionItem exci in list) {
-                    // A null value in the source throws here, since GetType is called on it.
-                    if (exci.Value.GetType().Name == "ExCollection") {
+                    // A null value in the source is copied over as a plain value.
+                    if (exci.Value != null && exci.Value.GetType().Name == "ExCollection") {
                         object olds = this[exci.Key];
                         ExCollection addcol;
                         if (olds != null && olds.GetType().Name == "ExCollection") {
@@ -428,7 +428,7 @@ namespace TalmeRia
                     }
                 }
             } else if (s.GetType().GetInterface("IDictionary") != null) {
-                System.Collections.IEnumerable list = (System.Collections.IEnumerable)s;
+                System.Collections.IDictionary list = (System.Collections.IDictionary)s;
                 foreach (System.Collections.DictionaryEntry d in list) {
                     this[d.Key.ToString()] = RealCopy(d.Value);
                 }
