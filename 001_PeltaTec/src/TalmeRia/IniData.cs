@@ -133,11 +133,11 @@ namespace TalmeRia
                         st1 = st1.Trim();
 
                         SplitComment(st1, out s, out comment);
-                        // A pending continued line is appended after the current line's body, in
+                        // A pending continued line is placed before the current line's body, in
                         // that order.
-                        s += s2;
+                        s = s2 + s;
                         s2 = "";
-                        comment += comment2;
+                        comment = comment2 + comment;
                         comment2 = "";
                         if (s.StartsWith("[")) {
                             index = s.IndexOf("]");
