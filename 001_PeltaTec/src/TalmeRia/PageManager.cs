@@ -898,6 +898,7 @@ namespace TalmeRia
 							p = (PolygonMask)mask.Clone();
 							p.Scale(scale, baseNum);
 							MaskUpdate(wIndex, p);
+							bResult = true;
 							Program.G_appSetting.OperationMan.Add(new MaskOperation(m_pageNo, MaskOperation.Cmd.EDIT, mask, p));
 							break;
 						}
@@ -907,6 +908,7 @@ namespace TalmeRia
 							b = (BezieCurveMask)mask.Clone();
 							b.Scale(scale, baseNum);
 							MaskUpdate(wIndex, b);
+							bResult = true;
 							Program.G_appSetting.OperationMan.Add(new MaskOperation(m_pageNo, MaskOperation.Cmd.EDIT, mask, b));
 							break;
 						}
@@ -916,6 +918,7 @@ namespace TalmeRia
 							c = (CurvetureMask)mask.Clone();
 							c.Scale(scale, baseNum);
 							MaskUpdate(wIndex, c);
+							bResult = true;
 							Program.G_appSetting.OperationMan.Add(new MaskOperation(m_pageNo, MaskOperation.Cmd.EDIT, mask, c));
 							break;
 						}
@@ -925,6 +928,7 @@ namespace TalmeRia
 							e = (EllipseMask)mask.Clone();
 							e.Scale(scale, baseNum);
 							MaskUpdate(wIndex, e);
+							bResult = true;
 							Program.G_appSetting.OperationMan.Add(new MaskOperation(m_pageNo, MaskOperation.Cmd.EDIT, mask, e));
 							break;
 						}
@@ -2703,7 +2707,7 @@ namespace TalmeRia
 			}
 
 			// 距離を求める
-			distance = ((decimal)(max - min)) / ((decimal)(idList.Count - 1));
+			distance = idList.Count > 1 ? ((decimal)(max - min)) / ((decimal)(idList.Count - 1)) : 0;
 		}
 
 		/// <summary>
@@ -2958,7 +2962,7 @@ namespace TalmeRia
 			}
 
 			// 距離を求める
-			distance = ((decimal)(max - min)) / ((decimal)(idList.Count - 1));
+			distance = idList.Count > 1 ? ((decimal)(max - min)) / ((decimal)(idList.Count - 1)) : 0;
 		}
 		#endregion
 
@@ -3003,7 +3007,7 @@ namespace TalmeRia
 					{ // スケーリング中
 						Rectangle drawRect = m_selectRange;
 						Size resize = new Size();
-						if (m_scaleSize.IsEmpty)
+						if (!m_scaleSize.IsEmpty)
 						{
 							resize.Width = (int)m_scaleSize.Width;
 							resize.Height = (int)m_scaleSize.Height;
@@ -3275,10 +3279,11 @@ namespace TalmeRia
 				m_roughImage = null;
 			}
 			m_roughSkecth = fileName;
-			Stream fs = new FileStream(sRoughFileName, FileMode.Open);
+			Stream fs = null;
 			try
 			{
-				m_roughImage = Image.FromStream(fs);
+				fs = new FileStream(sRoughFileName, FileMode.Open, FileAccess.Read);
+				m_roughImage = Image.FromStream(new MemoryStream(new BinaryReader(fs).ReadBytes((int)fs.Length)));
 
 				// 指定位置、サイズがセットされていない時の計算
 				// An image that stores no resolution reads as 0 dpi under Mono, where Windows reports 96.
@@ -3318,7 +3323,10 @@ namespace TalmeRia
 			}
 			finally
 			{
-				fs.Close();
+				if (fs != null)
+				{
+					fs.Close();
+				}
 			}
 		}
 
