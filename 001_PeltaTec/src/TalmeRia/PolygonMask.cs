@@ -68,10 +68,8 @@ namespace TalmeRia
             foreach (Point p in pmask.PointsList)
             {
                 PointsList.Add(new Point(p.X, p.Y));
-                double x = p.X / ViewRatio;
-                double y = p.Y / ViewRatio;
-                RealPointsList.Add(new PointF((float)TalmeRia.Common.pixcel2mm(x, 72), (float)TalmeRia.Common.pixcel2mm(y, 72)));
             }
+            RealPointsList.AddRange(pmask.RealPointsList);
         }
         public override object Clone()
         {
@@ -419,8 +417,8 @@ namespace TalmeRia
         }
 
         /// <summary>
-        /// Takes integer millimetres. The pixels are derived at 72 dpi with no view ratio, and
-        /// Bounds is computed from the millimetre values, not the pixels.
+        /// Takes integer millimetres. The pixels are derived at 72 dpi and the view ratio, and
+        /// Bounds is computed from the pixels.
         /// </summary>
         public bool SetRealPoints(Point[] points)
         {
@@ -432,10 +430,10 @@ namespace TalmeRia
             foreach (Point p in points)
             {
                 RealPointsList.Add(new PointF(p.X, p.Y));
-                PointsList.Add(new Point((int)TalmeRia.Common.mm2pixcel(p.X, 72), (int)TalmeRia.Common.mm2pixcel(p.Y, 72)));
+                PointsList.Add(new Point((int)(TalmeRia.Common.mm2pixcel(p.X, 72) * ViewRatio), (int)(TalmeRia.Common.mm2pixcel(p.Y, 72) * ViewRatio)));
             }
 
-            Point[] ranges = Common.GetRange(points);
+            Point[] ranges = Common.GetRange(PointsList);
             Bounds = new Rectangle(ranges[0].X, ranges[0].Y, ranges[1].X - ranges[0].X, ranges[1].Y - ranges[0].Y);
             return true;
         }
@@ -605,7 +603,7 @@ namespace TalmeRia
                     case 10:
                         if (PtpExecFile.StartsWith("http"))
                         {
-                            str[0] = PtpExecFile;
+                            str[0] = "[URL]=" + PtpExecFile;
                         }
                         else
                         {
