@@ -299,6 +299,7 @@ namespace TalmeRia
             this.KeyDown += new KeyEventHandler(SuNumberBox_KeyDown);
 
             m_value = 0;
+            m_format = "{0}";
             // With these defaults the box accepts the full double range.
             m_maxValue = System.Double.MaxValue;
             m_minValue = System.Double.MinValue;
@@ -311,6 +312,10 @@ namespace TalmeRia
         {
             try {
                 string str = this.Text;
+                if (!string.IsNullOrEmpty(m_preStr) && str.StartsWith(m_preStr, StringComparison.Ordinal))
+                    str = str.Substring(m_preStr.Length);
+                if (!string.IsNullOrEmpty(m_afterStr) && str.EndsWith(m_afterStr, StringComparison.Ordinal))
+                    str = str.Substring(0, str.Length - m_afterStr.Length);
                 double d = System.Double.Parse(str);
                 // Out-of-range input is clamped, not rejected. With Min 0 and Max 100, typing
                 // "150" gives 100.
