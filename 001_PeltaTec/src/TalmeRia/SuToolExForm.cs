@@ -67,6 +67,16 @@ namespace TalmeRia
                 {
                     ctrl.Text = PeltaTec.Properties.Resources.ResourceManager.GetString(ctrl.Tag.ToString());
                 }
+                if (ctrl.GetType() == typeof(System.Windows.Forms.ListView))
+                {
+                    foreach(System.Windows.Forms.ColumnHeader header in ((ListView)ctrl).Columns)
+                    {
+                        if (header.Tag != null)
+                        {
+                            header.Text = PeltaTec.Properties.Resources.ResourceManager.GetString(header.Tag.ToString());
+                        }
+                    }
+                }
                 // Direct children of a group box are translated here. Because a group box also has
                 // children, the recursive pass below visits them again.
                 if (ctrl.GetType() == typeof(System.Windows.Forms.GroupBox))
