@@ -1184,6 +1184,7 @@ internal partial class Module1
 		// the card pointer found on the earlier call is reused.
 		if ((int)uCode != *(int*)((byte*)p + 4))
 		{
+			bool found = false;
 			for (int i = 0; i < *(int*)((byte*)p + 136); i++)
 			{
 				CPtrList.CNode* cardNode = (CPtrList.CNode*)PtrListFindIndex((CPtrList*)((byte*)p + 124), i);
@@ -1193,14 +1194,20 @@ internal partial class Module1
 				}
 				// Each card record starts with its touch code; its own action list sits at offset
 				// 4 with the action count at offset 16.
-				pCardInfo = *(void**)((byte*)cardNode + 8);
+				void* card = *(void**)((byte*)cardNode + 8);
 				// The cached code is updated only on a match, so a code that matches no card
 				// leaves the previous code cached and is searched again on the next call.
-				if (*(int*)pCardInfo == (int)uCode)
+				if (*(int*)card == (int)uCode)
 				{
+					pCardInfo = card;
 					*(int*)((byte*)p + 4) = (int)uCode;
+					found = true;
 					break;
 				}
+			}
+			if (!found)
+			{
+				return 0u;
 			}
 		}
 		for (int j = 0; j < *(int*)((byte*)pCardInfo + 16); j++)
@@ -1623,10 +1630,15 @@ internal partial class Module1
 		if (*(int*)((byte*)shellExeFileInfo + 56) != 0)
 		{
 			int expectedCount = m_nIEWindowCount + 1;
-			// This loop has no timeout or sleep. It spins until the count reaches exactly one more
-			// than before, so it keeps spinning if the count jumps past that value or never grows.
-			while (m_nIEWindowCount != expectedCount)
+			// This loop waits until the count reaches at least one more than before, giving up
+			// after 500 checks 5 ms apart.
+			for (int wait = 0; m_nIEWindowCount < expectedCount; wait++)
 			{
+				if (wait == 500)
+				{
+					return 0;
+				}
+				Sleep(5u);
 				m_nIEWindowCount = acr();
 			}
 			// The attempt counter is checked before each sleep, so the function gives up after the
@@ -2783,7 +2795,7 @@ internal partial class Module1
 						IntPtr block = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr(*__pexit_list_size * 4 + 8));
 						end = (delegate*<void>*)((nint)block.ToPointer() - (nint)begin + (nint)end);
 						begin = (delegate*<void>*)block.ToPointer();
-						*__pexit_list_size += 4;
+						*__pexit_list_size += 2;
 					}
 				}
 				*end = func;
