@@ -305,6 +305,12 @@ namespace PeltaTec
 
 				case DialogResult.Yes:
 					SaveProject();
+					// A failed save leaves IsEdit set, and the close stops so the edits are kept.
+					if (Program.G_appSetting.IsEdit)
+					{
+						e.Cancel = true;
+						return;
+					}
 					break;
 
 				case DialogResult.Cancel:
