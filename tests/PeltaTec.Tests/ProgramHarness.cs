@@ -195,14 +195,14 @@ namespace PeltaTec.Tests
         }
 
         /// <summary>
-        /// The product licence the jobs on a project ask for (the trial lists no product): products 1, 3
-        /// and 4, as a licence file's "Products=1011" gives them (a flag per product ID from 1).
+        /// The product licence the jobs on a project ask for (the trial lists no product): by default
+        /// products 1, 3 and 4, as a licence file's "Products=1011" gives them (a flag per product ID from 1).
         /// </summary>
-        public static void ProductLicense()
+        public static void ProductLicense( string products = "1011" )
         {
             License lic = Program.G_appSetting.UserLicense;
             lic.Version = License.VERSION_PRODUCT;
-            foreach ( char flag in "1011" ) lic.Products.Add( ( lic.Products.Count + 1 ).ToString(), flag == '1' );
+            foreach ( char flag in products ) lic.Products.Add( ( lic.Products.Count + 1 ).ToString(), flag == '1' );
             lic.FreecodePattern = AppSetting.PATTERNCODE_DEFAULT;
             lic.FreeDotcodeLics.Add( "1", new DotcodeLicense { ID = 1, Min = 0, Max = 1000, TruthMin = 0, TruthMax = 1000 } );
         }

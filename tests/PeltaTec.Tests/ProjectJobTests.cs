@@ -99,6 +99,25 @@ namespace PeltaTec.Tests
             {
                 Quit( main );
             }
+
+            // A licence without the ini's default product (G-Talk) offers and makes its own.
+            main = StartMainWindow();
+            try
+            {
+                ProductLicense( "0001" );
+                Answer( () => Click( main, "MenuNewProject" ), f =>
+                {
+                    Assert.Equal( "Paper Touch Panel", Find<ComboBox>( f, "CmbProducts" ).Text );
+                    Find<TextBox>( f, "TxtPrjName" ).Text = "Panel";
+                    Find<TextBox>( f, "TxtPrjLocation" ).Text = dir;
+                    Press( f, "BtnNewPrjOk" );
+                } );
+                Assert.Equal( 4, main.ProjectMan.ProductNo );
+            }
+            finally
+            {
+                Quit( main );
+            }
         }
 
         [Fact]
@@ -195,6 +214,23 @@ namespace PeltaTec.Tests
                 Answer( () => Click( main, "BtnPageDel" ), Reply( DialogResult.Yes ) );
                 Assert.Equal( new[] { "Cover", "Page3" }, list.Items.Cast<ListViewItem>().Select( i => i.SubItems[1].Text ) );
                 Assert.Equal( new[] { 1, 2 }, new[] { main.ProjectMan.GetPageMan( 0 ).PageNo, main.ProjectMan.GetPageMan( 1 ).PageNo } );
+
+                // A page of a project in inches (A3 landscape) is shown in inches and turned upright.
+                Answer( () => Click( main, "MenuProperty" ), f =>
+                {
+                    Find<ComboBox>( f, "CmbPageUnit" ).SelectedIndex = 1;
+                    Press( f, "BtnNewPrjOk" );
+                } );
+                Click( main, "BtnPageAdd" );
+                list.Items[2].Selected = true;
+                Answer( () => Click( main, "BtnPageListEdit" ), f =>
+                {
+                    Assert.Equal( 16.54, Find<SuNumberBox>( f, "NboxPageW" ).Value, 2 );
+                    Find<RadioButton>( f, "RbPortrait" ).Checked = true;
+                    Press( f, "BtnOK" );
+                } );
+                PageManager page = main.ProjectMan.GetPageMan( 2 );
+                Assert.Equal( new[] { 297, 420 }, new[] { ( int )Math.Round( page.PageWmm ), ( int )Math.Round( page.PageHmm ) } );
             }
             finally
             {
