@@ -1,7 +1,7 @@
 /* Stand-in for the maker's native dot-code generators GridBlockGeneratorAndGridTiffMaker.dll and
  * GridBlockGeneratorAndGridTiffMaker3x3.dll, which can't be had. 001's build compiles this file
  * with gcc into Linux shared libraries under both names (Mono's DllImport loads them beside the
- * exe). It reads the control CSV that MainForm.3 writes and, for each page it lists, writes an
+ * exe). It reads the control CSV that MainForm.Generate.cs writes and, for each page it lists, writes an
  * uncompressed 1-bit TIFF at the page's size and DPI in which every mask's region is filled with
  * a plain dot grid (the maker's dot-code pattern is not to be had); "_k1"/"_k2" when the page
  * has several dot codes. Returns 0, 1 when the CSV can't be read, 2 when a TIFF can't be written. */
