@@ -5,8 +5,8 @@ using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Threading;
-using b;
-using b.Progress;
+using CrtImplementationDetails;
+using CrtImplementationDetails.Progress;
 
 internal partial class Module1
 {
@@ -66,77 +66,77 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern sbyte* SimpleStringGetString(ATL.al* p0);
+	internal unsafe static extern sbyte* SimpleStringGetString(ATL.CSimpleStringT* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern int SimpleStringGetLength(ATL.al* p0);
+	internal unsafe static extern int SimpleStringGetLength(ATL.CSimpleStringT* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern ATL.ad* StringConstruct(ATL.ad* p0);
+	internal unsafe static extern ATL.CStringT* StringConstruct(ATL.CStringT* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern ATL.ad* StringConstruct(ATL.ad* p0, ATL.ad* p1);
+	internal unsafe static extern ATL.CStringT* StringConstruct(ATL.CStringT* p0, ATL.CStringT* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern ATL.ad* StringConstruct(ATL.ad* p0, sbyte* p1);
+	internal unsafe static extern ATL.CStringT* StringConstruct(ATL.CStringT* p0, sbyte* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern void StringDestroy(ATL.ad* p0);
+	internal unsafe static extern void StringDestroy(ATL.CStringT* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern ATL.ad* StringAssign(ATL.ad* p0, ATL.ad* p1);
+	internal unsafe static extern ATL.CStringT* StringAssign(ATL.CStringT* p0, ATL.CStringT* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern int StringCompare(ATL.ad* p0, sbyte* p1);
+	internal unsafe static extern int StringCompare(ATL.CStringT* p0, sbyte* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern int StringDelete(ATL.ad* p0, int p1, int p2);
+	internal unsafe static extern int StringDelete(ATL.CStringT* p0, int p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern int StringReplace(ATL.ad* p0, sbyte* p1, sbyte* p2);
+	internal unsafe static extern int StringReplace(ATL.CStringT* p0, sbyte* p1, sbyte* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern int StringFind(ATL.ad* p0, sbyte p1, int p2);
+	internal unsafe static extern int StringFind(ATL.CStringT* p0, sbyte p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern int StringFind(ATL.ad* p0, sbyte* p1, int p2);
+	internal unsafe static extern int StringFind(ATL.CStringT* p0, sbyte* p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern ATL.ad* StringTrimLeft(ATL.ad* p0);
+	internal unsafe static extern ATL.CStringT* StringTrimLeft(ATL.CStringT* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern ATL.ad* StringTrimRight(ATL.ad* p0);
+	internal unsafe static extern ATL.CStringT* StringTrimRight(ATL.CStringT* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern ATL.ad* StringMid(ATL.ad* p0, ATL.ad* p1, int p2);
+	internal unsafe static extern ATL.CStringT* StringMid(ATL.CStringT* p0, ATL.CStringT* p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -146,17 +146,17 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-	internal unsafe static extern void SimpleStringConcatenate(ATL.al* p0, sbyte* p1, int p2, sbyte* p3, int p4);
+	internal unsafe static extern void SimpleStringConcatenate(ATL.CSimpleStringT* p0, sbyte* p1, int p2, sbyte* p3, int p4);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern ATL.ad* StringConstruct(ATL.ad* p0, ATL.IAtlStringMgr* p1);
+	internal unsafe static extern ATL.CStringT* StringConstruct(ATL.CStringT* p0, ATL.IAtlStringMgr* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern ATL.IAtlStringMgr* StringGetManager(ATL.ad* p0);
+	internal unsafe static extern ATL.IAtlStringMgr* StringGetManager(ATL.CStringT* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -340,7 +340,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern __POSITION* StringListAddTail(CStringList* p0, ATL.ad* p1);
+	internal unsafe static extern __POSITION* StringListAddTail(CStringList* p0, ATL.CStringT* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -375,12 +375,12 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern ATL.ad* StringConstruct(ATL.ad* p0, char* p1);
+	internal unsafe static extern ATL.CStringT* StringConstruct(ATL.CStringT* p0, char* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern ATL.ad* StringAssign(ATL.ad* p0, sbyte* p1);
+	internal unsafe static extern ATL.CStringT* StringAssign(ATL.CStringT* p0, sbyte* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -415,7 +415,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern void StringArraySetAtGrow(CStringArray* p0, int p1, ATL.ad* p2);
+	internal unsafe static extern void StringArraySetAtGrow(CStringArray* p0, int p1, ATL.CStringT* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -507,7 +507,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern int StringRemove(ATL.ad* p0, sbyte p1);
+	internal unsafe static extern int StringRemove(ATL.CStringT* p0, sbyte p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -623,7 +623,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static extern bool SimpleStringIsEmpty(ATL.al* p0);
+	internal unsafe static extern bool SimpleStringIsEmpty(ATL.CSimpleStringT* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -744,7 +744,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern sbyte* SimpleStringGetBuffer(ATL.al* p0, int p1);
+	internal unsafe static extern sbyte* SimpleStringGetBuffer(ATL.CSimpleStringT* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -754,12 +754,12 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern sbyte SimpleStringGetAt(ATL.al* p0, int p1);
+	internal unsafe static extern sbyte SimpleStringGetAt(ATL.CSimpleStringT* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern int StringCompareNoCase(ATL.ad* p0, sbyte* p1);
+	internal unsafe static extern int StringCompareNoCase(ATL.CStringT* p0, sbyte* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -889,7 +889,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern char* StringAllocSysString(ATL.ad* p0);
+	internal unsafe static extern char* StringAllocSysString(ATL.CStringT* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -959,7 +959,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-	internal unsafe static extern int StdioFileReadString(CStdioFile* p0, ATL.ad* p1);
+	internal unsafe static extern int StdioFileReadString(CStdioFile* p0, ATL.CStringT* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1235,7 +1235,7 @@ internal partial class Module1
 	/// count is written first; when loading, the count is read and the array is resized to it
 	/// before the raw points are read back, so storing and loading must happen in the same order.
 	/// </summary>
-	internal unsafe static void SerializePoints(ap* p, CArchive* ar)
+	internal unsafe static void SerializePoints(PointArray* p, CArchive* ar)
 	{
 		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
@@ -1330,11 +1330,11 @@ internal partial class Module1
 	/// Elements are pointer-sized (4 bytes) string objects. An index outside [0, count) raises an
 	/// invalid-argument error.
 	/// </summary>
-	internal unsafe static ATL.ad* GetStringAt(CStringArray* p, int nIndex)
+	internal unsafe static ATL.CStringT* GetStringAt(CStringArray* p, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((byte*)p + 8))
 		{
-			return (ATL.ad*)(*(byte**)((byte*)p + 4) + nIndex * 4);
+			return (ATL.CStringT*)(*(byte**)((byte*)p + 4) + nIndex * 4);
 		}
 		AfxThrowInvalidArgException();
 		return null;
@@ -1497,7 +1497,7 @@ internal partial class Module1
 		return 1;
 	}
 
-	internal unsafe static IDispatch* GetDispatch(am* p)
+	internal unsafe static IDispatch* GetDispatch(IDispatchPtr* p)
 	{
 		// The wrapped interface pointer is read as a 32-bit value, which assumes a 32-bit process.
 		// A null pointer raises E_POINTER.
@@ -1509,7 +1509,7 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal unsafe static SHDocVw.IWebBrowser2* GetWebBrowser(an* p)
+	internal unsafe static SHDocVw.IWebBrowser2* GetWebBrowser(SHDocVw.IWebBrowser2Ptr* p)
 	{
 		SHDocVw.IWebBrowser2* ptr = (SHDocVw.IWebBrowser2*)(*(int*)p);
 		if (ptr == null)
@@ -1519,7 +1519,7 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal unsafe static MSHTML.IHTMLDocument2* GetHtmlDocument(df* p)
+	internal unsafe static MSHTML.IHTMLDocument2* GetHtmlDocument(MSHTML.IHTMLDocument2Ptr* p)
 	{
 		MSHTML.IHTMLDocument2* ptr = (MSHTML.IHTMLDocument2*)(*(int*)p);
 		if (ptr == null)
@@ -1533,7 +1533,7 @@ internal partial class Module1
 	/// Any non-zero argument raises E_POINTER; only 0 is accepted.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool IsNullDispatch(am* p, int @null)
+	internal unsafe static bool IsNullDispatch(IDispatchPtr* p, int @null)
 	{
 		if (@null != 0)
 		{
@@ -1656,7 +1656,7 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal unsafe static SHDocVw.IShellWindows* GetShellWindows(ao* p)
+	internal unsafe static SHDocVw.IShellWindows* GetShellWindows(SHDocVw.IShellWindowsPtr* p)
 	{
 		SHDocVw.IShellWindows* ptr = (SHDocVw.IShellWindows*)(*(int*)p);
 		if (ptr == null)
@@ -2101,18 +2101,18 @@ internal partial class Module1
 	/// non-digits, such as punctuation, still pass and are parsed as far as atoi reads. An empty
 	/// string passes and gives 0 with a return of 1.
 	/// </summary>
-	internal unsafe static int TryParseInt(ATL.ad* strConvert, int* nValue)
+	internal unsafe static int TryParseInt(ATL.CStringT* strConvert, int* nValue)
 	{
-		for (int i = 0; i <= SimpleStringGetLength((ATL.al*)strConvert) - 1; i++)
+		for (int i = 0; i <= SimpleStringGetLength((ATL.CSimpleStringT*)strConvert) - 1; i++)
 		{
-			sbyte character = SimpleStringGetAt((ATL.al*)strConvert, i);
+			sbyte character = SimpleStringGetAt((ATL.CSimpleStringT*)strConvert, i);
 			if (IsCharAlphaA(character) != 0)
 			{
 				*nValue = 0;
 				return 0;
 			}
 		}
-		*nValue = atoi(SimpleStringGetString((ATL.al*)strConvert));
+		*nValue = atoi(SimpleStringGetString((ATL.CSimpleStringT*)strConvert));
 		return 1;
 	}
 
@@ -2200,7 +2200,7 @@ internal partial class Module1
 		_atexit_m(&aio);
 	}
 
-	internal unsafe static IWebBrowser2* GetWebBrowser(dy* p)
+	internal unsafe static IWebBrowser2* GetWebBrowser(IWebBrowser2Ptr* p)
 	{
 		IWebBrowser2* ptr = (IWebBrowser2*)(*(int*)p);
 		if (ptr == null)
@@ -2452,7 +2452,7 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static void InitializeDefaultDomain(LanguageSupport* p)
 	{
-		SetHandleMessage((eb*)p, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		SetHandleMessage((gcroot*)p, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		als();
 	}
 
@@ -2460,7 +2460,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static void InitializeUninitializer(LanguageSupport* p)
 	{
-		SetHandleMessage((eb*)p, "The C++ module failed to load during registration for the unload events.\n");
+		SetHandleMessage((gcroot*)p, "The C++ module failed to load during registration for the unload events.\n");
 		RegisterModuleUninitializer(DomainUnload);
 	}
 
@@ -2540,14 +2540,14 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static LanguageSupport* CreateLanguageSupport(LanguageSupport* p)
 	{
-		AllocHandle((eb*)p);
+		AllocHandle((gcroot*)p);
 		return p;
 	}
 
 	[SecurityCritical]
 	internal unsafe static void DestroyLanguageSupport(LanguageSupport* p)
 	{
-		FreeHandle((eb*)p);
+		FreeHandle((gcroot*)p);
 	}
 
 	[SecurityCritical]
@@ -2562,7 +2562,7 @@ internal partial class Module1
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			SetHandleMessage((eb*)p, "The C++ module failed to load.\n");
+			SetHandleMessage((gcroot*)p, "The C++ module failed to load.\n");
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
@@ -2581,7 +2581,7 @@ internal partial class Module1
 				Cleanup(p, innerException);
 			}
 			// The message last stored in the handle names the stage that failed.
-			ThrowModuleLoadException(GetHandleMessage((eb*)p), innerException);
+			ThrowModuleLoadException(GetHandleMessage((gcroot*)p), innerException);
 		}
 		catch
 		{
@@ -2589,13 +2589,13 @@ internal partial class Module1
 			{
 				Cleanup(p, null);
 			}
-			ThrowModuleLoadException(GetHandleMessage((eb*)p), null);
+			ThrowModuleLoadException(GetHandleMessage((gcroot*)p), null);
 		}
 	}
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static eb* AllocHandle(eb* p)
+	internal unsafe static gcroot* AllocHandle(gcroot* p)
 	{
 		IntPtr value = (nint)GCHandle.Alloc(null);
 		*(nint*)p = (nint)value;
@@ -2608,7 +2608,7 @@ internal partial class Module1
 	/// </summary>
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void FreeHandle(eb* p)
+	internal unsafe static void FreeHandle(gcroot* p)
 	{
 		IntPtr value = new IntPtr(*(int*)p);
 		GCHandle gCHandle = (GCHandle)value;
@@ -2618,7 +2618,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static eb* SetHandleMessage(eb* p, string s)
+	internal unsafe static gcroot* SetHandleMessage(gcroot* p, string s)
 	{
 		IntPtr value = new IntPtr(*(int*)p);
 		GCHandle gCHandle = (GCHandle)value;
@@ -2627,7 +2627,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static string GetHandleMessage(eb* p)
+	internal unsafe static string GetHandleMessage(gcroot* p)
 	{
 		IntPtr value = new IntPtr(*(int*)p);
 		GCHandle gCHandle = (GCHandle)value;
