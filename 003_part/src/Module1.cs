@@ -1244,7 +1244,7 @@ internal partial class Module1
 		else
 		{
 			uint count = ArchiveReadCount(ar);
-			aal(p, (int)count, -1);
+			PointArraySetSize(p, (int)count, -1);
 		}
 		SerializeElements(ar, *(tagPOINT**)((byte*)p + 4), *(int*)((byte*)p + 8));
 	}
@@ -1620,7 +1620,7 @@ internal partial class Module1
 		// The window count is taken just before launching, so the wait below compares against the
 		// number of windows open at launch time.
 		Sleep(10u);
-		m_nIEWindowCount = acr();
+		m_nIEWindowCount = GetIEWindowCount();
 		if (ShellExecuteExA(shellExeFileInfo) == 0)
 		{
 			return 0;
@@ -1639,11 +1639,11 @@ internal partial class Module1
 					return 0;
 				}
 				Sleep(5u);
-				m_nIEWindowCount = acr();
+				m_nIEWindowCount = GetIEWindowCount();
 			}
 			// The attempt counter is checked before each sleep, so the function gives up after the
 			// 500th failed check.
-			for (int attempt = 0; 1 != acs(); attempt++)
+			for (int attempt = 0; 1 != IsBrowserReady(); attempt++)
 			{
 				if (attempt == 500)
 				{
@@ -1737,12 +1737,12 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetAppMessageMap(QUALALIATouchPanelApp* p)
 	{
-		return adt();
+		return AppGetThisMessageMap();
 	}
 
 	internal unsafe static void UpdateDesktop(QUALALIATouchPanelApp* p)
 	{
-		ajk((VMCLDesktopController*)((byte*)p + 212));
+		UpdateDesktop((VMCLDesktopController*)((byte*)p + 212));
 	}
 
 	/// <summary>
@@ -1812,7 +1812,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetCalibrationMessageMap(TouchPanelCalibrationDlg* p)
 	{
-		return aes();
+		return CalibrationGetThisMessageMap();
 	}
 
 	/// <summary>
@@ -1829,7 +1829,7 @@ internal partial class Module1
 		{
 			if (memory != null)
 			{
-				background = akp(memory, (CWnd*)p);
+				background = WindowBackgroundConstruct(memory, (CWnd*)p);
 				constructed = true;
 			}
 			else
@@ -2013,7 +2013,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetMainWindowMessageMap(QUALALIATouchPanelMainWindow* p)
 	{
-		return afm();
+		return MainWindowGetThisMessageMap();
 	}
 
 	internal unsafe static HICON__* GetMainWindowIcon(QUALALIATouchPanelMainWindow* p)
@@ -2403,9 +2403,9 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool NeedsInitialization()
 	{
-		// Initialisation is needed when either the per-domain or the per-process stage has not run
+		// Initialisation is needed when either the per-process or the native stage has not run
 		// yet.
-		return (alo() && !wk) || (alp() && !wm && __native_startup_state == __enative_startup_state.__uninitialized);
+		return (HasPerProcess() && !perProcessInitialized) || (HasNative() && !nativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -2453,7 +2453,7 @@ internal partial class Module1
 	internal unsafe static void InitializeDefaultDomain(LanguageSupport* p)
 	{
 		SetHandleMessage((gcroot*)p, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-		als();
+		DefaultDomainInitialize();
 	}
 
 	[SecurityCritical]
@@ -2478,20 +2478,20 @@ internal partial class Module1
 	internal unsafe static int DomainExitCallback(void* cookie)
 	{
 		_exit_callback();
-		wk = false;
-		if (wq)
+		perProcessInitialized = false;
+		if (nativeInitializedFromCctor)
 		{
 			_cexit();
 			__native_startup_state = __enative_startup_state.__uninitialized;
-			wq = false;
+			nativeInitializedFromCctor = false;
 		}
-		wm = false;
+		nativeInitialized = false;
 		return 0;
 	}
 
 	/// <summary>
 	/// The exchange makes teardown run once even if unload is signalled more than once. Only the
-	/// last domain to decrement the shared counter cleans up the mapped sections.
+	/// last domain to decrement the shared counter uninitializes the default domain.
 	/// </summary>
 	[SecurityCritical]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
@@ -2500,11 +2500,11 @@ internal partial class Module1
 	{
 		if (moduleInitialized != 0 && Interlocked.Exchange(ref unloadStarted, 1) == 0)
 		{
-			bool shouldCleanupMappedSections = Interlocked.Decrement(ref wn) == 0;
+			bool isLastDomain = Interlocked.Decrement(ref allDomainsCount) == 0;
 			CallAppExitCallback();
-			if (shouldCleanupMappedSections)
+			if (isLastDomain)
 			{
-				amj();
+				UninitializeDefaultDomain();
 			}
 		}
 	}
@@ -2520,11 +2520,11 @@ internal partial class Module1
 	{
 		try
 		{
-			bool shouldCleanupMappedSections = Interlocked.Decrement(ref wn) == 0;
+			bool isLastDomain = Interlocked.Decrement(ref allDomainsCount) == 0;
 			CallAppExitCallback();
-			if (shouldCleanupMappedSections)
+			if (isLastDomain)
 			{
-				amj();
+				UninitializeDefaultDomain();
 			}
 		}
 		catch (Exception nestedException)
@@ -2569,10 +2569,10 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref wn);
+				Interlocked.Increment(ref allDomainsCount);
 				countIncremented = true;
 			}
-			amg(p);
+			RunInitializationStages(p);
 		}
 		catch (Exception innerException)
 		{
@@ -2651,7 +2651,7 @@ internal partial class Module1
 	internal unsafe static void SetLockObject(object value)
 	{
 		lockHandle = null;
-		amw(value);
+		StoreLockObject(value);
 	}
 
 	[SecuritySafeCritical]
@@ -2659,7 +2659,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool HasLockObject()
 	{
-		return amx() != null;
+		return GetLockObject() != null;
 	}
 
 	/// <summary>
@@ -2685,7 +2685,7 @@ internal partial class Module1
 		lockRefCount--;
 		if (lockRefCount == 0)
 		{
-			amy();
+			ReleaseLockObject();
 		}
 	}
 
@@ -2693,14 +2693,14 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static void EnterLock()
 	{
-		Monitor.Enter(amx());
+		Monitor.Enter(GetLockObject());
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
 	internal static void ExitLock()
 	{
-		Monitor.Exit(amx());
+		Monitor.Exit(GetLockObject());
 	}
 
 	/// <summary>
@@ -2828,9 +2828,9 @@ internal partial class Module1
 		if (InitLock())
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			wv = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-			ww = wv;
-			wu = 32u;
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32u;
 			result = 1;
 		}
 		return result;
