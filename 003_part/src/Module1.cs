@@ -1569,12 +1569,12 @@ internal partial class Module1
 		else if (vtSrc == 11)
 		{
 			*(short*)p = 11;
-			int num = -1;
+			int boolValue = -1;
 			if (lSrc == 0)
 			{
-				num = ~num;
+				boolValue = ~boolValue;
 			}
-			short num2 = (short)num;
+			short num2 = (short)boolValue;
 			*(short*)((byte*)p + 8) = num2;
 		}
 		else
