@@ -1574,8 +1574,7 @@ internal partial class Module1
 			{
 				boolValue = ~boolValue;
 			}
-			short num2 = (short)boolValue;
-			*(short*)((byte*)p + 8) = num2;
+			*(short*)((byte*)p + 8) = (short)boolValue;
 		}
 		else
 		{
@@ -2597,8 +2596,7 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal unsafe static gcroot* AllocHandle(gcroot* p)
 	{
-		IntPtr value = (nint)GCHandle.Alloc(null);
-		*(nint*)p = (nint)value;
+		*(nint*)p = (nint)GCHandle.Alloc(null);
 		return p;
 	}
 
@@ -2641,7 +2639,7 @@ internal partial class Module1
 		if (lockHandle != null)
 		{
 			IntPtr value = new IntPtr(lockHandle);
-			return (ValueType)GCHandle.FromIntPtr(value);
+			return GCHandle.FromIntPtr(value);
 		}
 		return null;
 	}
