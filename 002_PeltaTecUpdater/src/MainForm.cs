@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.IO.Compression;
 using System.Media;
 using System.Reflection;
 using System.Security.Cryptography;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Security;
 using System.Security.Cryptography;
 using System.Text;
 
