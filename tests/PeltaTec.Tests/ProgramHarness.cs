@@ -111,7 +111,7 @@ namespace PeltaTec.Tests
                     log += what + "; ";
                     Action<Form> step = next < steps.Length ? steps[next++] : x => throw new Exception( "unexpected" );
                     // Run after the tick, so that a window the step opens is seen by later ticks.
-                    f.BeginInvoke( (Action)( () =>
+                    f.BeginInvoke( () =>
                     {
                         try
                         {
@@ -122,7 +122,7 @@ namespace PeltaTec.Tests
                             fail = fail ?? ( x.Message + ": " + what );
                             f.Close();
                         }
-                    } ) );
+                    } );
                 }
                 if ( DateTime.Now > end )
                 {
