@@ -135,8 +135,8 @@ namespace PeltaTec.Tests
                 Assert.Equal( PeltaTec.Properties.Resources.MSG_GENERATE_COMPLATE, Generate( main, outDir, 1, ".pdf" ) );
                 iTextSharp.text.pdf.PdfReader pdf = new iTextSharp.text.pdf.PdfReader( Path.Combine( outDir, "Page001.pdf" ) );
                 Assert.Equal( 2, pdf.NumberOfPages );
-                // each page: the dots, and the page image without its K once Magick.NET's native library
-                // loads beside System.Drawing (branch magick; until then RemoveK fails and the page has no image)
+                // each page: the dots, and the page image without its K when Magick.NET's native library
+                // loads beside System.Drawing (when it does not, RemoveK fails and the page has no image)
                 bool magick = true;
                 try { new ImageMagick.MagickImage().Dispose(); }
                 catch ( TypeInitializationException ) { magick = false; }
