@@ -219,8 +219,8 @@ namespace PeltaTec.Tests
             prj.ProductNo = product;
             prj.PageWmm = wmm;
             prj.PageHmm = hmm;
-            Call( form, "SetCtrlEnable", 1 );
-            Call( form, "SetMode", 1 );
+            Call( form, "SetCtrlEnable", MainForm.PRJ_STATUS_EDIT );
+            Call( form, "SetMode", MainForm.PRJ_STATUS_EDIT );
             Call( form, "SetModeOnProduct", product );
             return prj;
         }

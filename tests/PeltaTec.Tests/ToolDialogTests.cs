@@ -58,8 +58,8 @@ namespace PeltaTec.Tests
         private static _MaskParam ShowMaskParam()
         {
             AppSetting setting = new AppSetting();
-            setting.CodeTypeCol.Add( "1", new CodeType { Name = "Active", Value = 1 } );
-            setting.CodeTypeCol.Add( "0", new CodeType { Name = "None", Value = 0 } );
+            setting.CodeTypeCol.Add( "1", new CodeType { Name = "Active", Value = CodeType.ACTIVE_CODE } );
+            setting.CodeTypeCol.Add( "0", new CodeType { Name = "None", Value = CodeType.NONE } );
             Program.G_appSetting = setting;
             ExCollection ids = new ExCollection();
             ids.Add( "5" );
