@@ -175,8 +175,7 @@ namespace TalmeRia
 			{
 				folder = "";
 				file = "";
-				string orgFile = "";
-				orgFile = (string)m_data[mode.ToString()];
+				string orgFile = (string)m_data[mode.ToString()];
 				if (orgFile.Length <= 0)
 				{
 					return -1;
@@ -231,8 +230,7 @@ namespace TalmeRia
 			{
 				folder = "";
 				file = "";
-				string orgFile = "";
-				orgFile = (string)m_data[mode.ToString()];
+				string orgFile = (string)m_data[mode.ToString()];
 				if (orgFile.Length <= 0)
 				{
 					return -1;

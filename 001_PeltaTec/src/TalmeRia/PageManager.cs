@@ -894,8 +894,7 @@ namespace TalmeRia
 						{
 							// The mask is cloned and the clone is scaled, so the undo record keeps
 							// the untouched original as its before state.
-							PolygonMask p = new PolygonMask();
-							p = (PolygonMask)mask.Clone();
+							PolygonMask p = (PolygonMask)mask.Clone();
 							p.Scale(scale, baseNum);
 							MaskUpdate(wIndex, p);
 							bResult = true;
@@ -904,8 +903,7 @@ namespace TalmeRia
 						}
 					case BaseMask.DrawTypeDef.BEZIE:
 						{
-							BezieCurveMask b = new BezieCurveMask();
-							b = (BezieCurveMask)mask.Clone();
+							BezieCurveMask b = (BezieCurveMask)mask.Clone();
 							b.Scale(scale, baseNum);
 							MaskUpdate(wIndex, b);
 							bResult = true;
@@ -914,8 +912,7 @@ namespace TalmeRia
 						}
 					case BaseMask.DrawTypeDef.SPLINE:
 						{
-							CurvetureMask c = new CurvetureMask();
-							c = (CurvetureMask)mask.Clone();
+							CurvetureMask c = (CurvetureMask)mask.Clone();
 							c.Scale(scale, baseNum);
 							MaskUpdate(wIndex, c);
 							bResult = true;
@@ -924,8 +921,7 @@ namespace TalmeRia
 						}
 					case BaseMask.DrawTypeDef.ELLIPSE:
 						{
-							EllipseMask e = new EllipseMask();
-							e = (EllipseMask)mask.Clone();
+							EllipseMask e = (EllipseMask)mask.Clone();
 							e.Scale(scale, baseNum);
 							MaskUpdate(wIndex, e);
 							bResult = true;
