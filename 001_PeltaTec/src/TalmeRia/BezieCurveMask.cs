@@ -177,8 +177,8 @@ namespace TalmeRia
                 //画素値からmmへ変換
                 double resultX = ((double)p.X / ViewRatio);
                 double resultY = ((double)p.Y / ViewRatio);
-                this.RealPointsList[i] = new PointF((float)Common.pixcel2mm((double)resultX, 72)
-                                                    , (float)Common.pixcel2mm((double)resultY, 72));
+                this.RealPointsList[i] = new PointF((float)Common.pixcel2mm(resultX, 72)
+                                                    , (float)Common.pixcel2mm(resultY, 72));
             }
 
             //外接RECT変更(頂点座標から無駄は発生してしまうが…2点の最大、最小が取れれば良い為)
@@ -246,8 +246,8 @@ namespace TalmeRia
                 //画素値からmmへ変換
                 double resultX = ((double)p.X / ViewRatio);
                 double resultY = ((double)p.Y / ViewRatio);
-                this.RealPointsList[i] = new PointF((float)Common.pixcel2mm((double)resultX, 72)
-                                                    , (float)Common.pixcel2mm((double)resultY, 72));
+                this.RealPointsList[i] = new PointF((float)Common.pixcel2mm(resultX, 72)
+                                                    , (float)Common.pixcel2mm(resultY, 72));
 
             }
 
@@ -541,8 +541,8 @@ namespace TalmeRia
                 this.PointsList.Add(p);
                 double resultX = ((double)p.X / ViewRatio);
                 double resultY = ((double)p.Y / ViewRatio);
-                this.RealPointsList.Add(new PointF((float)Common.pixcel2mm((double)resultX, 72)
-                                                , (float)Common.pixcel2mm((double)resultY, 72)));
+                this.RealPointsList.Add(new PointF((float)Common.pixcel2mm(resultX, 72)
+                                                , (float)Common.pixcel2mm(resultY, 72)));
             }
 
             //外接RECT変更(頂点座標から無駄は発生してしまうが…2点の最大、最小が取れれば良い為)
@@ -734,10 +734,10 @@ namespace TalmeRia
             for (int i = 0; i < convPoints.Length; i++) {
                 // Millimetres become printer dots by dividing by 25.4 mm per inch and multiplying
                 // by dots per inch, e.g. 10 mm at 600 dpi gives about 236 dots.
-                convPoints[i].X = (float)convPoints[i].X * resHorz / 25.4f;//mm → dot
+                convPoints[i].X = convPoints[i].X * resHorz / 25.4f;//mm → dot
                 minX = Math.Min(minX, convPoints[i].X);//外接矩のx軸取得
                 width = Math.Max(width, convPoints[i].X);
-                convPoints[i].Y = (float)convPoints[i].Y * resVert / 25.4f;
+                convPoints[i].Y = convPoints[i].Y * resVert / 25.4f;
                 minY = Math.Min(minY, convPoints[i].Y);//外接矩のy軸取得
                 height = Math.Max(height, convPoints[i].Y);
             }
@@ -932,8 +932,8 @@ namespace TalmeRia
                 foreach (Point p in this.ConvertCurveToPolygon()) {
                     double resultX = ((double)p.X / ViewRatio);
                     double resultY = ((double)p.Y / ViewRatio);
-                    realPoints[pointCount] = new PointF((float)Common.pixcel2mm((double)resultX, 72)
-                                                    , (float)Common.pixcel2mm((double)resultY, 72));
+                    realPoints[pointCount] = new PointF((float)Common.pixcel2mm(resultX, 72)
+                                                    , (float)Common.pixcel2mm(resultY, 72));
                     pointCount++;
                 }
                 for(int idx = 0; idx < realPoints.Length; idx++) {
@@ -1004,7 +1004,7 @@ namespace TalmeRia
 
                     double xPos = Common.ToRoundDown(pen.X, 0);// doubleの少数以下切り捨て（リアル座標はmmから算出したpixcel座標だから切り捨て。変更の必要は無い。）
                     double yPos = Common.ToRoundDown(pen.Y, 0);// doubleの少数以下切り捨て（リアル座標はmmから算出したpixcel座標だから切り捨て。変更の必要は無い。）
-                    retStrWy[3] = (string)retStrWy[3] + "(" + xPos.ToString() + "," + yPos.ToString() + ")";
+                    retStrWy[3] = retStrWy[3] + "(" + xPos.ToString() + "," + yPos.ToString() + ")";
                 }
             } catch {
                 retStrWy = null;

@@ -337,9 +337,9 @@ namespace TalmeRia
                 }
                 object val;
                 if ((pi = s.GetType().GetProperty("Value"))!=null) {
-                    val = (object)pi.GetValue(s, null);
+                    val = pi.GetValue(s, null);
                 } else if ((pi = s.GetType().GetProperty("Text"))!=null) {
-                    val = (object)pi.GetValue(s, null);
+                    val = pi.GetValue(s, null);
                 } else {
                     val = s;
                 }

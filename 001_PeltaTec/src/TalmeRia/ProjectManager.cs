@@ -1458,7 +1458,7 @@ namespace TalmeRia
                 {
                     for (int j = 0; j < pm.MaskCount(); j++)
                     {
-                        BaseMask mask = (BaseMask)pm.GetMaskFromIndex(j);
+                        BaseMask mask = pm.GetMaskFromIndex(j);
                         if (dotcode.CodeType == mask.CodeType &&
                             dotcode.DotCode == mask.DotCode)
                         {

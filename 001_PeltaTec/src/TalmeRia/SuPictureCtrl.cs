@@ -2603,7 +2603,7 @@ namespace TalmeRia
                     DeleteSelectingMasks();
                     break;
                 case (MN_MASK_MOVE):
-                    moveToolDlg = new _MoveTool((int)Program.G_appSetting.MaskingUnit);
+                    moveToolDlg = new _MoveTool(Program.G_appSetting.MaskingUnit);
                     moveToolDlg.StartPosition = FormStartPosition.CenterParent;
                     if (moveToolDlg.ShowDialog(this) != DialogResult.OK)
                         break;
@@ -2813,7 +2813,7 @@ namespace TalmeRia
                 #endregion
                 #region Rough Image use operation menu
                 case (MN_ROUGH_MOVE):
-                    moveToolDlg = new _MoveTool((int)Program.G_appSetting.MaskingUnit);
+                    moveToolDlg = new _MoveTool(Program.G_appSetting.MaskingUnit);
                     moveToolDlg.StartPosition = FormStartPosition.CenterParent;
                     if (moveToolDlg.ShowDialog(this) != DialogResult.OK)
                         break;
