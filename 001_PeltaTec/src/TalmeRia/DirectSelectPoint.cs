@@ -1,5 +1,3 @@
-using Microsoft.CSharp;
-
 namespace TalmeRia
 {
     /// <summary>

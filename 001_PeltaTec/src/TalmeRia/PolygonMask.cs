@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Xml;
 using System.Collections.Generic;
-using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Runtime;
 using System.Threading;

@@ -1,8 +1,6 @@
 using System;
-using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using System.Drawing.Imaging;
 
 namespace TalmeRia
 {
