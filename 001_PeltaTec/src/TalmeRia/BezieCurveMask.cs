@@ -208,12 +208,12 @@ namespace TalmeRia
                 double resultX = Common.mm2pixcel((double)(this.RealPointsList[i].X), 72);
                 double resultY = Common.mm2pixcel((double)(this.RealPointsList[i].Y), 72);
 
-                Point pen = this.PointsList[i];
+                Point pixelPoint = this.PointsList[i];
                 // Truncation rather than rounding is used here, so pixel positions may differ by
                 // one from those made in ChangeViewRatio.
-                pen.X = (int)(resultX * ViewRatio);
-                pen.Y = (int)(resultY * ViewRatio);
-                this.PointsList[i] = pen;
+                pixelPoint.X = (int)(resultX * ViewRatio);
+                pixelPoint.Y = (int)(resultY * ViewRatio);
+                this.PointsList[i] = pixelPoint;
             }
 
             //外接RECT変更(頂点座標から無駄は発生してしまうが…2点の最大、最小が取れれば良い為)
@@ -281,10 +281,10 @@ namespace TalmeRia
                 double resultX = Common.mm2pixcel((double)(this.RealPointsList[i].X), 72);
                 double resultY = Common.mm2pixcel((double)(this.RealPointsList[i].Y), 72);
 
-                Point pen = this.PointsList[i];
-                pen.X = (int)(resultX * ViewRatio);
-                pen.Y = (int)(resultY * ViewRatio);
-                this.PointsList[i] = pen;
+                Point pixelPoint = this.PointsList[i];
+                pixelPoint.X = (int)(resultX * ViewRatio);
+                pixelPoint.Y = (int)(resultY * ViewRatio);
+                this.PointsList[i] = pixelPoint;
             }
 
             //外接RECT変更(頂点座標から無駄は発生してしまうが…2点の最大、最小が取れれば良い為)
@@ -306,15 +306,15 @@ namespace TalmeRia
             int tranY = Bounds.Y;
 
             //拡大を適応
-            Point[] pen = new Point[this.PointsList.Count];
+            Point[] scaledPoints = new Point[this.PointsList.Count];
             for (int i = 0; i < this.PointsList.Count; i++) {
-                pen[i] = this.PointsList[i];
+                scaledPoints[i] = this.PointsList[i];
                 // Each point is scaled about the old top-left corner of Bounds, so the left and
                 // top edges stay put before the anchor-specific shift below.
-                pen[i].X = (int)(((float)pen[i].X - (float)tranX) * scale.Width + tranX);
-                pen[i].Y = (int)(((float)pen[i].Y - (float)tranY) * scale.Height + tranY);
+                scaledPoints[i].X = (int)(((float)scaledPoints[i].X - (float)tranX) * scale.Width + tranX);
+                scaledPoints[i].Y = (int)(((float)scaledPoints[i].Y - (float)tranY) * scale.Height + tranY);
             }
-            Point[] w_testRange = Common.GetRange(pen);
+            Point[] w_testRange = Common.GetRange(scaledPoints);
 
             //次に、基準点、図形の大きさにそったオフセット値を取ってきて
             //それを、Scale値を調整して、見栄えだけ変更
@@ -330,8 +330,8 @@ namespace TalmeRia
 
                     //全頂点に対して調整値計算
                     for (int i = 0; i < this.PointsList.Count; i++) {
-                        pen[i].X -= tranX;
-                        pen[i].Y -= tranY;
+                        scaledPoints[i].X -= tranX;
+                        scaledPoints[i].Y -= tranY;
                     }
                     break;
 
@@ -341,7 +341,7 @@ namespace TalmeRia
 
                     //全頂点に対して調整値計算
                     for (int i = 0; i < this.PointsList.Count; i++) {
-                        pen[i].X -= tranX;
+                        scaledPoints[i].X -= tranX;
                     }
                     break;
 
@@ -352,8 +352,8 @@ namespace TalmeRia
 
                     //全頂点に対して調整値計算
                     for (int i = 0; i < this.PointsList.Count; i++) {
-                        pen[i].X -= tranX;
-                        pen[i].Y -= tranY;
+                        scaledPoints[i].X -= tranX;
+                        scaledPoints[i].Y -= tranY;
                     }
                     break;
 
@@ -363,7 +363,7 @@ namespace TalmeRia
 
                     //全頂点に対して調整値計算
                     for (int i = 0; i < this.PointsList.Count; i++) {
-                        pen[i].Y -= tranY;
+                        scaledPoints[i].Y -= tranY;
                     }
                     break;
 
@@ -373,7 +373,7 @@ namespace TalmeRia
 
                     //全頂点に対して調整値計算
                     for (int i = 0; i < this.PointsList.Count; i++) {
-                        pen[i].Y -= tranY;
+                        scaledPoints[i].Y -= tranY;
                     }
                     break;
 
@@ -383,8 +383,8 @@ namespace TalmeRia
                     tranY = (w_testRange[1].Y - this.Bounds.Bottom) / 2;
                     //全頂点に対して調整値計算
                     for (int i = 0; i < this.PointsList.Count; i++) {
-                        pen[i].X -= tranX;
-                        pen[i].Y -= tranY;
+                        scaledPoints[i].X -= tranX;
+                        scaledPoints[i].Y -= tranY;
                     }
                     break;
 
@@ -392,7 +392,7 @@ namespace TalmeRia
                     break;
             }
 
-            this.SetPoints(pen);
+            this.SetPoints(scaledPoints);
         }
 
         #endregion
@@ -926,7 +926,7 @@ namespace TalmeRia
 
                 // ベジェ曲線の近似順列を求める
                 PointF[] realPoints = new PointF[this.ConvertCurveToPolygon().Count];
-                PointF pen;
+                PointF realPoint;
                 int pointCount = 0;
                 foreach (Point p in this.ConvertCurveToPolygon()) {
                     double resultX = ((double)p.X / ViewRatio);
@@ -936,11 +936,11 @@ namespace TalmeRia
                     pointCount++;
                 }
                 for(int idx = 0; idx < realPoints.Length; idx++) {
-                    pen = realPoints[idx];
+                    realPoint = realPoints[idx];
                     // Coordinates are written as hundredths of a millimetre, e.g. 12.345 mm
                     // becomes 1235 after rounding.
-                    int xPos = (int)Common.RoundEx((double)pen.X * 100, 0);// mmの少数第２位までをmm×100の整数でリアル座標とする。
-                    int yPos = (int)Common.RoundEx((double)pen.Y * 100, 0);// mmの少数第２位までをmm×100の整数でリアル座標とする。
+                    int xPos = (int)Common.RoundEx((double)realPoint.X * 100, 0);// mmの少数第２位までをmm×100の整数でリアル座標とする。
+                    int yPos = (int)Common.RoundEx((double)realPoint.Y * 100, 0);// mmの少数第２位までをmm×100の整数でリアル座標とする。
                     retStr += "," + xPos.ToString() + "," + yPos.ToString();
                 }
             } catch {
@@ -962,7 +962,7 @@ namespace TalmeRia
             string[] retStrWy = null;
             try {
                 int i;
-                PointF pen;
+                PointF point;
                 retStrWy = new string[4];
                 for (i = 0; i < 4; i++) {
                     retStrWy[i] = "";
@@ -995,14 +995,14 @@ namespace TalmeRia
                 retStrWy[3] = "Region Info=";
 
                 for (i = 0; i < this.RealPointsList.Count; i++) {
-                    pen = this.RealPointsList[i];
+                    point = this.RealPointsList[i];
                     // Region points use the stored control points converted at the given dpi, not
                     // the approximated polygon used in the CSV.
-                    pen.X = (float)Common.mm2pixcel((double)pen.X, dpi);
-                    pen.Y = (float)Common.mm2pixcel((double)pen.Y, dpi);
+                    point.X = (float)Common.mm2pixcel((double)point.X, dpi);
+                    point.Y = (float)Common.mm2pixcel((double)point.Y, dpi);
 
-                    double xPos = Common.ToRoundDown(pen.X, 0);// doubleの少数以下切り捨て（リアル座標はmmから算出したpixcel座標だから切り捨て。変更の必要は無い。）
-                    double yPos = Common.ToRoundDown(pen.Y, 0);// doubleの少数以下切り捨て（リアル座標はmmから算出したpixcel座標だから切り捨て。変更の必要は無い。）
+                    double xPos = Common.ToRoundDown(point.X, 0);// doubleの少数以下切り捨て（リアル座標はmmから算出したpixcel座標だから切り捨て。変更の必要は無い。）
+                    double yPos = Common.ToRoundDown(point.Y, 0);// doubleの少数以下切り捨て（リアル座標はmmから算出したpixcel座標だから切り捨て。変更の必要は無い。）
                     retStrWy[3] = retStrWy[3] + "(" + xPos.ToString() + "," + yPos.ToString() + ")";
                 }
             } catch {

@@ -430,7 +430,7 @@ namespace TalmeRia
         /// <param name="g">Graphics物件</param>
         public override void DrawMask(Graphics g)
         {
-            Pen brushResult = new Pen(ForeColor);
+            Pen pen = new Pen(ForeColor);
 
             // 畫面選取時，畫選取色
             if (this.Status != BaseMask.StatusDef.SELECT && this.Status != BaseMask.StatusDef.DIRECT_SELECT)
@@ -453,7 +453,7 @@ namespace TalmeRia
            
 
             g.FillEllipse(this.Brush, Bounds);
-            g.DrawEllipse(brushResult, Bounds);
+            g.DrawEllipse(pen, Bounds);
 
             SizeF strSize = g.MeasureString(this.DrawStr(), this.Fnt);
 
@@ -476,10 +476,10 @@ namespace TalmeRia
         /// <param name="color">Color型態之繪圖要求色</param>
         public override void DrawMask(Graphics g, Color color)
         {
-            Pen brushResult = new Pen(color);
+            Pen pen = new Pen(color);
 
             g.FillEllipse(this.Brush, Bounds);
-            g.DrawEllipse(brushResult, Bounds);
+            g.DrawEllipse(pen, Bounds);
         }
 
         /// <summary>

@@ -2575,8 +2575,8 @@ namespace TalmeRia
             if (m_Operation != OperationType.SELECT)
                 return;
 
-            int oopBef = 0;
-            int zoopBef = 0;
+            int zMin = 0;
+            int zMax = 0;
             int[] MaskZOrders = null;
             // MessageBox Def
             DialogResult dlgRet = DialogResult.No;
@@ -2655,70 +2655,70 @@ namespace TalmeRia
                     m_Operation = OperationType.SELECT;
                     break;
                 case (MN_MASK_MOSTFRONT):
-                    PageMan.GetZMinMax_Select(ref oopBef, ref zoopBef);
+                    PageMan.GetZMinMax_Select(ref zMin, ref zMax);
                     // Most front puts the selected masks at the top Z orders, last one highest,
                     // filling downward.
-                    zoopBef = PageMan.MaskCount() - 1;
+                    zMax = PageMan.MaskCount() - 1;
                     PageMan.GetSelectZOrders(ref MaskZOrders);
-                    if (MaskZOrders == null || zoopBef >= PageMan.MaskCount())
+                    if (MaskZOrders == null || zMax >= PageMan.MaskCount())
                         break;
                     for (int i = MaskZOrders.Length - 1; i >= 0; i--)
                     {
-                        PageMan.MaskChange(MaskZOrders[i], zoopBef);
-                        zoopBef--;
+                        PageMan.MaskChange(MaskZOrders[i], zMax);
+                        zMax--;
                     }
                     PageMan.MaskZOrderToArray();
                     break;
                 case (MN_MASK_FRONT):
-                    PageMan.GetZMinMax_Select(ref oopBef, ref zoopBef);
-                    zoopBef++;
+                    PageMan.GetZMinMax_Select(ref zMin, ref zMax);
+                    zMax++;
                     MaskZOrders = null;
                     PageMan.GetSelectZOrders(ref MaskZOrders);
-                    if (MaskZOrders == null || zoopBef >= PageMan.MaskCount())
+                    if (MaskZOrders == null || zMax >= PageMan.MaskCount())
                         break;
                     for (int i = MaskZOrders.Length - 1; i >= 0; i--)
                     {
-                        PageMan.MaskChange(MaskZOrders[i], zoopBef);
-                        zoopBef--;
+                        PageMan.MaskChange(MaskZOrders[i], zMax);
+                        zMax--;
                     }
                     PageMan.MaskZOrderToArray();
                     break;
                 case (MN_MASK_MOSTBACK):
-                    PageMan.GetZMinMax_Select(ref oopBef, ref zoopBef);
+                    PageMan.GetZMinMax_Select(ref zMin, ref zMax);
                     // Most back places the selected masks from Z order 0 upward, keeping their
                     // relative order.
-                    oopBef = 0;
+                    zMin = 0;
                     // Code for Mask edit window
-                    if (oopBef < 0)
+                    if (zMin < 0)
                         return;
 
                     PageMan.GetSelectZOrders(ref MaskZOrders);
-                    if (MaskZOrders == null || zoopBef >= PageMan.MaskCount())
+                    if (MaskZOrders == null || zMax >= PageMan.MaskCount())
                         break;
                     for (int i = 0; i < MaskZOrders.Length; i++)
                     {
-                        PageMan.MaskChange(MaskZOrders[i], oopBef);
-                        oopBef++;
+                        PageMan.MaskChange(MaskZOrders[i], zMin);
+                        zMin++;
                     }
                     PageMan.MaskZOrderToArray();
                     break;
                 case (MN_MASK_BACK):
-                    PageMan.GetZMinMax_Select(ref oopBef, ref zoopBef);
+                    PageMan.GetZMinMax_Select(ref zMin, ref zMax);
                     // Back moves the block one step down; when the lowest selected mask is already
                     // at 0, nothing changes.
-                    oopBef--;
+                    zMin--;
                     // Code for Mask edit window
-                    if (oopBef < 0)
+                    if (zMin < 0)
                     {
                         return;
                     }
                     PageMan.GetSelectZOrders(ref MaskZOrders);
-                    if (MaskZOrders == null || zoopBef >= PageMan.MaskCount())
+                    if (MaskZOrders == null || zMax >= PageMan.MaskCount())
                         break;
                     for (int i = 0; i < MaskZOrders.Length; i++)
                     {
-                        PageMan.MaskChange(MaskZOrders[i], oopBef);
-                        oopBef++;
+                        PageMan.MaskChange(MaskZOrders[i], zMin);
+                        zMin++;
                     }
                     PageMan.MaskZOrderToArray();
                     break;
