@@ -535,8 +535,7 @@ namespace TalmeRia
                 int y = (int)(Common.RoundEx(this.m_realLocation.Y * 100d, 0));
                 int hAxis = (int)(Common.RoundEx(this.m_realHAxis * 100, 0));
                 int vAxis = (int)(Common.RoundEx(this.m_realVAxis * 100, 0));
-                string strDot = string.Empty;
-                strDot = FIGURE_ID;
+                string strDot = FIGURE_ID;
                 long lDot = 0;
                 switch (CodeType)
                 {

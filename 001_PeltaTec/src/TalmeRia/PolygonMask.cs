@@ -542,8 +542,7 @@ namespace TalmeRia
         {
             try
             {
-                string str = string.Empty;
-                str = FIGURE_ID;
+                string str = FIGURE_ID;
                 long dotCode = 0;
                 switch (CodeType)
                 {

@@ -2310,10 +2310,9 @@ namespace TalmeRia
 
                 IniData ini = new IniData();
                 ini.Init(m_menuPath);
-                ExCollection tmpCol = new ExCollection();
                 iniCol.Clear();
 
-                tmpCol = ini.GetSection(section);
+                ExCollection tmpCol = ini.GetSection(section);
                 for (int i = 0; i < tmpCol.Count; i++)
                 {
                     object oldObj = ((IniDataItem)tmpCol[i]).Data;
