@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime.InteropServices;
 using PeltaTec;
 
 namespace TalmeRia
@@ -175,8 +174,7 @@ namespace TalmeRia
 			{
 				folder = "";
 				file = "";
-				string orgFile = "";
-				orgFile = (string)m_data[mode.ToString()];
+				string orgFile = (string)m_data[mode.ToString()];
 				if (orgFile.Length <= 0)
 				{
 					return -1;
@@ -231,8 +229,7 @@ namespace TalmeRia
 			{
 				folder = "";
 				file = "";
-				string orgFile = "";
-				orgFile = (string)m_data[mode.ToString()];
+				string orgFile = (string)m_data[mode.ToString()];
 				if (orgFile.Length <= 0)
 				{
 					return -1;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Xml;
 using System.Collections.Generic;
-using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Runtime;
 using System.Threading;
@@ -543,8 +542,7 @@ namespace TalmeRia
         {
             try
             {
-                string str = string.Empty;
-                str = FIGURE_ID;
+                string str = FIGURE_ID;
                 long dotCode = 0;
                 switch (CodeType)
                 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Text;
 using System.IO;
 using System.Xml;
@@ -1458,7 +1457,7 @@ namespace TalmeRia
                 {
                     for (int j = 0; j < pm.MaskCount(); j++)
                     {
-                        BaseMask mask = (BaseMask)pm.GetMaskFromIndex(j);
+                        BaseMask mask = pm.GetMaskFromIndex(j);
                         if (dotcode.CodeType == mask.CodeType &&
                             dotcode.DotCode == mask.DotCode)
                         {
