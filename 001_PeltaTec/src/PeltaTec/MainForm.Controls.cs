@@ -9,8 +9,6 @@ using ImageMagick;
 using PeltaTec;
 using PeltaTec.Properties;
 using TalmeRia;
-using TalmeRia.Command;
-using TalmeRia.Drawing;
 using TalmeRia.Docking;
 
 namespace PeltaTec

@@ -7,8 +7,6 @@ using System.Collections.Generic;
 
 using System.IO;
 using TalmeRia;
-using TalmeRia.Drawing;
-using TalmeRia.Win32;
 
 using Microsoft.Win32;
 

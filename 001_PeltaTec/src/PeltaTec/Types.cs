@@ -136,7 +136,3 @@ namespace PeltaTec
 		}
 	}
 }
-
-namespace TalmeRia.Drawing { }
-namespace TalmeRia.Win32 { }
-namespace TalmeRia.Command { }
