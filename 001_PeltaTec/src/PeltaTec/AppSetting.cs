@@ -616,8 +616,7 @@ namespace PeltaTec
 
 			//用紙情報リストの作成
 			m_pageSizeCol.Clear();
-			ExCollection col = new ExCollection();
-			col = iniData.GetSection("PAPER_SIZE");
+			ExCollection col = iniData.GetSection("PAPER_SIZE");
 			for (int i0 = 0; i0 < col.Count; i0++)
 			{
 				object val = ((IniDataItem)col[i0]).Data;
@@ -789,8 +788,7 @@ namespace PeltaTec
 
 			//製品情報リストの作成
 			m_productCol.Clear();
-			ExCollection col = new ExCollection();
-			col = iniData.GetSection("PRODUCTS");
+			ExCollection col = iniData.GetSection("PRODUCTS");
 			for (int i0 = 0; i0 < col.Count; i0++)
 			{
 				object val = ((IniDataItem)col[i0]).Data;
@@ -851,9 +849,7 @@ namespace PeltaTec
 					//製品コンテンツ条件
 					{
 						// CONTENTSOUTセクションを繰り返し全て読む。IDで判別する
-						ExCollection col2 = new ExCollection();
-
-						col2 = iniData.GetSection("CONTENTSOUT");
+						ExCollection col2 = iniData.GetSection("CONTENTSOUT");
 						for (int j0 = 0; j0 < col2.Count; j0++)
 						{
 							val = ((IniDataItem)col2[j0]).Data;
@@ -927,7 +923,6 @@ namespace PeltaTec
 				iniData.SetData("GenerateTiff Setting", "NameFormat", m_tiffNameFormat);
 
 				//Tiffファイルの出力場所
-				dir = "";
 				// The TIFF location is resolved against the program folder and then stored
 				// relative to it. The field itself is overwritten with the relative form.
 				dir = m_common.GetRealPath(m_basePath, m_tiffLocationDef);

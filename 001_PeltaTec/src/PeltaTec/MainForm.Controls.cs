@@ -281,7 +281,6 @@ namespace PeltaTec
             SuCombBoxItem sItem = new SuCombBoxItem(data.DotCode, string.Empty, 0, data.DotCode, data.DotCode.ToString());
             this.CmbMaskInfoDotcode.Items.Add(sItem);
 
-            data = null;
             data = new DotCodeData();
             data.PrjName = projectMan.Name;
             data.PrjPath = projectMan.Path;

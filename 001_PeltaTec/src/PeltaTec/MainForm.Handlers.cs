@@ -921,8 +921,7 @@ namespace PeltaTec
                 TalmeRia.DotCodeData dotcode;
                 dotcode = projectMan.DotcodeMan.GetDotcode(keyValue);
 
-                string p = "";
-                p = (string)dotcode.Data[UpDownDotcodeMode.Value.ToString()];
+                string p = (string)dotcode.Data[UpDownDotcodeMode.Value.ToString()];
 
                 // Column 2 shows the value for the selected mode.
                 item.SubItems[2].Text = p;

@@ -696,7 +696,6 @@ namespace PeltaTec
                 // メンバー変数がある場合は作り直す
                 if( projectMan != null )
                 {
-                    projectMan = null;
                     projectMan = new TalmeRia.ProjectManager();
                 }
 
@@ -857,7 +856,6 @@ namespace PeltaTec
 					m_externalProcess.Kill();
 				}
 
-	            projectMan = null;
 		        projectMan = new TalmeRia.ProjectManager();
 				
 				this.dockMan.Hide( this.PanelMaskList );
