@@ -173,9 +173,9 @@ namespace PeltaTec
 					ext = ext.ToLower();
 					ext = ext.Replace(".", "");
 					bool isFind = false;
-					foreach (string etxens in exts)
+					foreach (string allowedExt in exts)
 					{
-						if (ext == etxens)
+						if (ext == allowedExt)
 						{
 							isFind = true;
 							break;

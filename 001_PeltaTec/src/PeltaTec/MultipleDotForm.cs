@@ -854,7 +854,7 @@ namespace PeltaTec
             if (CheckRightAndTableVariable())
             {
                 string table = m_Table;
-                int ndex = 0;
+                int posIndex = 0;
                 // 表面の描画
                 // インク
                 if (table.Substring(index, 1) == "0")
@@ -868,12 +868,12 @@ namespace PeltaTec
                 if (!bit)
                 {
                     g.FillEllipse(brush2, m_DotPosSize[2].p.X, m_DotPosSize[2].p.Y, m_DotPosSize[2].s.Width, m_DotPosSize[2].s.Height);
-                    ndex = 2;
+                    posIndex = 2;
                 }
                 else
                 {
                     g.FillEllipse(brush2, m_DotPosSize[3].p.X, m_DotPosSize[3].p.Y, m_DotPosSize[3].s.Width, m_DotPosSize[3].s.Height);
-                    ndex = 3;
+                    posIndex = 3;
                 }
 
                 // 右回り
@@ -889,8 +889,8 @@ namespace PeltaTec
                 // Each turn step adds two entries, a quarter turn. Starting at 2, turns 1/2/3 give
                 // 4/6/8 (top, right, bottom middle). Starting at 3 they give 5/7/9, the corners.
                 // Both stay within 2..9.
-                ndex = ndex + 2 * int.Parse(turnRight);
-                g.FillEllipse(brush2, m_DotPosSize[ndex].p.X, m_DotPosSize[ndex].p.Y, m_DotPosSize[ndex].s.Width, m_DotPosSize[ndex].s.Height);
+                posIndex = posIndex + 2 * int.Parse(turnRight);
+                g.FillEllipse(brush2, m_DotPosSize[posIndex].p.X, m_DotPosSize[posIndex].p.Y, m_DotPosSize[posIndex].s.Width, m_DotPosSize[posIndex].s.Height);
             }
 
             // 選択しているGrid
@@ -1209,8 +1209,8 @@ namespace PeltaTec
             m_IsUserOperation_rBtnMulti = false;
 
             //変更されたGridを探す
-            bool bTableDebug = false;
-            bool bTurnRightDebug = false;
+            bool bTableChanged = false;
+            bool bTurnRightChanged = false;
 
             //1インデックスでの判定
             for (int i = 0; i < m_PicGrid.Count; i++)
@@ -1218,21 +1218,21 @@ namespace PeltaTec
                 //採用インク、右回りのいずれかに差異があるか
                 if (mode != 2 && tableLeft[i] != tableRight[i])
                 {
-                    bTableDebug = true;
+                    bTableChanged = true;
                 }
                 if (mode != 1 && trLeft[i] != trRight[i])
                 {
-                    bTurnRightDebug = true;
+                    bTurnRightChanged = true;
                 }
 
                 //両方のTextBoxに操作があった場合
                 if (mode == 0)
                 {
                     //採用インクが操作されていたら、
-                    if (bTableDebug == true)
+                    if (bTableChanged == true)
                     {
                         //右回りも操作されていたら、
-                        if (bTurnRightDebug == true)
+                        if (bTurnRightChanged == true)
                         {
                             //該当するGridの画像を書き換え
                             DrawGrid(i);
@@ -1272,7 +1272,7 @@ namespace PeltaTec
                 else if (mode == 1)
                 {
                     //採用インクが操作されていたら、
-                    if (bTableDebug == true)
+                    if (bTableChanged == true)
                     {
                         //該当するGridの画像を書き換え
                         DrawGrid(i);
@@ -1296,7 +1296,7 @@ namespace PeltaTec
                 else if (mode == 2)
                 {
                     //右回りが操作されていたら、
-                    if (bTurnRightDebug == true)
+                    if (bTurnRightChanged == true)
                     {
                         //該当するGridの画像を書き換え
                         DrawGrid(i);
