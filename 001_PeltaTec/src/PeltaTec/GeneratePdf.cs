@@ -119,7 +119,7 @@ namespace PeltaTec
                     if (bgWorker.CancellationPending)
                     {
                         e.Cancel = true;
-                        return 6;
+                        return (int)TiffSetError.Cancel1;
                     }
                 }
             }
@@ -141,7 +141,7 @@ namespace PeltaTec
             if (deleteWorkingDir)
                 DeleteWorkingDir();
 
-            return 0;
+            return (int)TiffSetError.NoErr;
         }
         /// <summary>
         /// Writes one page per background and dot pair, with the background K channel removed,
@@ -295,7 +295,7 @@ namespace PeltaTec
                     if (bgWorker.CancellationPending)
                     {
                         e.Cancel = true;
-                        return 6;
+                        return (int)TiffSetError.Cancel1;
                     }
                 }
             }
@@ -313,7 +313,7 @@ namespace PeltaTec
             if (deleteWorkingDir)
                 DeleteWorkingDir();
 
-            return 0;
+            return (int)TiffSetError.NoErr;
         }
 
         /// <summary>
@@ -486,7 +486,7 @@ namespace PeltaTec
                             e.Cancel = true;
                             doc.Close();
             	            pdfWriter.Close();
-                            return 6;
+                            return (int)TiffSetError.Cancel1;
                         }
                     }
                     // Each background page is followed by its own two dot-only pages. With two
@@ -509,7 +509,7 @@ namespace PeltaTec
                         if (bgWorker.CancellationPending)
                         {
                             e.Cancel = true;
-                            return 6;
+                            return (int)TiffSetError.Cancel1;
                         }
 
                     }
@@ -530,7 +530,7 @@ namespace PeltaTec
             if (deleteWorkingDir)
                 DeleteWorkingDir();
 
-            return 0;
+            return (int)TiffSetError.NoErr;
         }
 
         /// <summary>
