@@ -68,7 +68,7 @@ namespace PeltaTec
                 return;
             SuCombBoxItem item = (SuCombBoxItem)CmbCodeType.SelectedItem;
             CodeType codeType = Program.G_appSetting.GetCodeType((int)item.ID);
-            if (codeType.Value == 0)
+            if (codeType.Value == PeltaTec.CodeType.NONE)
             {
                 return;
             }
@@ -100,7 +100,7 @@ namespace PeltaTec
                 return;
             SuCombBoxItem item = (SuCombBoxItem)CmbCodeType.SelectedItem;
             CodeType codeType = Program.G_appSetting.GetCodeType((int)item.ID);
-            if (codeType.Value == 0)
+            if (codeType.Value == PeltaTec.CodeType.NONE)
             {
                 return;
             }

@@ -112,9 +112,9 @@ namespace PeltaTec
             // Delays are in milliseconds. The tip waits one second before it appears and stays for
             // ten seconds.
             ToolTip tp = new ToolTip();
-            tp.InitialDelay = 1000;
-            tp.ReshowDelay = 1000;
-            tp.AutoPopDelay = 10000;
+            tp.InitialDelay = AppSetting.TOOLTIP_INITIAL_DELAY;
+            tp.ReshowDelay = AppSetting.TOOLTIP_RESHOW_DELAY;
+            tp.AutoPopDelay = AppSetting.TOOLTIP_AUTOPOP_DELAY;
             tp.ShowAlways = true;
             tp.SetToolTip(this.PictureInfo, Program.G_appSetting.GetResourceStr("MSG_USERPAGE"));
         }

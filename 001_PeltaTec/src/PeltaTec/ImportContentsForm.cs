@@ -87,7 +87,7 @@ namespace PeltaTec
 
             // Product 3 allows modes up to 99 and every other product up to 4. The maximum is set
             // before Value so that a stored mode within range is not rejected.
-            if (m_product == 3)
+            if (m_product == AppSetting.PRODUCT_GTALK3)
             {
                 UpDown_Mode.Maximum = 99;
             }

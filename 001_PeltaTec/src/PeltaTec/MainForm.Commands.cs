@@ -652,7 +652,7 @@ namespace PeltaTec
             if (maskpage == true)
             {
                 // Display Contents Link
-                if (projectMan.ProductNo == 4)
+                if (projectMan.ProductNo == AppSetting.PRODUCT_PAPERTOUCHPANEL)
                 {                    
                     DisplayContentsLink();
                 }

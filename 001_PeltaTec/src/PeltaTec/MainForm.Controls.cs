@@ -693,9 +693,9 @@ namespace PeltaTec
         {
             // The delays are in milliseconds: one second before showing or re-showing a tip, and
             // ten seconds before it hides.
-            m_toolTip.InitialDelay = 1000;
-            m_toolTip.ReshowDelay = 1000;
-            m_toolTip.AutoPopDelay = 10000;
+            m_toolTip.InitialDelay = AppSetting.TOOLTIP_INITIAL_DELAY;
+            m_toolTip.ReshowDelay = AppSetting.TOOLTIP_RESHOW_DELAY;
+            m_toolTip.AutoPopDelay = AppSetting.TOOLTIP_AUTOPOP_DELAY;
             m_toolTip.ShowAlways = true;
 
             m_toolTip.SetToolTip(this.BtnNewPrj, Program.G_appSetting.GetResourceStr("MENU_NEWPROJECT"));

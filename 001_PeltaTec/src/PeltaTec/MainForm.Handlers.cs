@@ -721,7 +721,7 @@ namespace PeltaTec
             SuPageCtrl_RenewPanelControl(this, EventArgs.Empty);
 
             //マスク設定の表示
-            if (projectMan.ProductNo == 4)
+            if (projectMan.ProductNo == AppSetting.PRODUCT_PAPERTOUCHPANEL)
             {
                 DisplayContentsLink();
             }
@@ -1544,7 +1544,7 @@ namespace PeltaTec
         {
             // Product 4 shows the contents link panel, and other products show the mask info
             // panel. Each panel is filled before it is shown.
-            if (projectMan.ProductNo == 4)
+            if (projectMan.ProductNo == AppSetting.PRODUCT_PAPERTOUCHPANEL)
             {
                 DisplayContentsLink();
                 dockMan.Show(PanelContentsLink);

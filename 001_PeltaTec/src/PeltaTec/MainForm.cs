@@ -508,7 +508,7 @@ namespace PeltaTec
 		private void SuPageCtrl_DisplayMaskInfo (object sender, EventArgs e)
 		{	/* フォームを表示する */
 			// Product number 4 uses the contents link panel instead of the mask info panel.
-			if (this.projectMan.ProductNo == 4)
+			if (this.projectMan.ProductNo == AppSetting.PRODUCT_PAPERTOUCHPANEL)
 			{
 				this.DisplayContentsLink ();
 				this.dockMan.Show (this.PanelContentsLink);
@@ -562,7 +562,7 @@ namespace PeltaTec
 
 		private void SuPageCtrl_ChangeSelectMask (object sender, TalmeRia.MaskEventArgs e)
 		{	/* マスク編集情報の表示 */
-			if (this.projectMan.ProductNo == 4)
+			if (this.projectMan.ProductNo == AppSetting.PRODUCT_PAPERTOUCHPANEL)
 			{
 				this.DisplayContentsLink ();
 			}

@@ -37,7 +37,7 @@ namespace PeltaTec
             CmbLanguage.Items.Clear();
             CmbLanguage.Items.Add( Resources.MENU_ENGLISH );
             CmbLanguage.Items.Add( Resources.MENU_JAPANEASE );
-            CmbLanguage.SelectedIndex = ( app.Language == 1 ? 1 : 0 );
+            CmbLanguage.SelectedIndex = ( app.Language == (int)Lang.LangID.Ja ? 1 : 0 );
 
             ChkAutoIncrement.Checked = app.AutoIncrement;
             ChkAutoAssign.Checked = app.AutoAssign;
