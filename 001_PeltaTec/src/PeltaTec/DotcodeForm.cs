@@ -165,9 +165,8 @@ public class DotcodeForm : SuToolExForm
 		// that an unchanged code does not match itself.
 		if (!m_selectMode)
 		{
-			num.ToString();
 			bool flag = false;
-			DotCodeData dotCodeData = new DotCodeData();
+			DotCodeData dotCodeData;
 			for (int i = 0; i < m_dotcodeKeyCol.Count; i++)
 			{
 				string text = (string)m_dotcodeKeyCol[i];
