@@ -87,7 +87,7 @@ namespace PeltaTec
 
             // Product 3 allows modes up to 99 and every other product up to 4. The maximum is set
             // before Value so that a stored mode within range is not rejected.
-            if (m_product == 3)
+            if (m_product == AppSetting.PRODUCT_GTALK3)
             {
                 UpDown_Mode.Maximum = 99;
             }
@@ -173,9 +173,9 @@ namespace PeltaTec
 					ext = ext.ToLower();
 					ext = ext.Replace(".", "");
 					bool isFind = false;
-					foreach (string etxens in exts)
+					foreach (string allowedExt in exts)
 					{
-						if (ext == etxens)
+						if (ext == allowedExt)
 						{
 							isFind = true;
 							break;

@@ -7,8 +7,6 @@ using System.Collections.Generic;
 
 using System.IO;
 using TalmeRia;
-using TalmeRia.Drawing;
-using TalmeRia.Win32;
 
 using Microsoft.Win32;
 
@@ -723,7 +721,7 @@ namespace PeltaTec
             SuPageCtrl_RenewPanelControl(this, EventArgs.Empty);
 
             //マスク設定の表示
-            if (projectMan.ProductNo == 4)
+            if (projectMan.ProductNo == AppSetting.PRODUCT_PAPERTOUCHPANEL)
             {
                 DisplayContentsLink();
             }
@@ -923,8 +921,7 @@ namespace PeltaTec
                 TalmeRia.DotCodeData dotcode;
                 dotcode = projectMan.DotcodeMan.GetDotcode(keyValue);
 
-                string p = "";
-                p = (string)dotcode.Data[UpDownDotcodeMode.Value.ToString()];
+                string p = (string)dotcode.Data[UpDownDotcodeMode.Value.ToString()];
 
                 // Column 2 shows the value for the selected mode.
                 item.SubItems[2].Text = p;
@@ -1547,7 +1544,7 @@ namespace PeltaTec
         {
             // Product 4 shows the contents link panel, and other products show the mask info
             // panel. Each panel is filled before it is shown.
-            if (projectMan.ProductNo == 4)
+            if (projectMan.ProductNo == AppSetting.PRODUCT_PAPERTOUCHPANEL)
             {
                 DisplayContentsLink();
                 dockMan.Show(PanelContentsLink);
