@@ -1,5 +1,5 @@
 /* Stand-in for the maker's native dot-code generators GridBlockGeneratorAndGridTiffMaker.dll and
- * GridBlockGeneratorAndGridTiffMaker3x3.dll, which can't be had. 001's build compiles this file
+ * GridBlockGeneratorAndGridTiffMaker3x3.dll, which can't be had. PeltaTec's build compiles this file
  * with gcc into Linux shared libraries under both names (Mono's DllImport loads them beside the
  * exe). It reads the control CSV that MainForm.Generate.cs writes and, for each page it lists, writes an
  * uncompressed 1-bit TIFF at the page's size and DPI in which every mask's region is filled with

@@ -8,7 +8,7 @@ namespace PeltaTec.Tests
 {
     /// <summary>
     /// Magick.NET's native library after System.Drawing in one Mono process, as in the program:
-    /// the test host must run with LD_PRELOAD set to libMagickLoad.so (see 001_PeltaTec/MagickLoad.c),
+    /// the test host must run with LD_PRELOAD set to libMagickLoad.so (see PeltaTec/MagickLoad.c),
     /// with Ghostscript and a display (xvfb-run).
     /// </summary>
     public class ImportPdfTests
