@@ -57,12 +57,12 @@ namespace PeltaTec
             if (enable == true)
             {
                 //편집모드로 강제 변경
-                SetMode(1);
+                SetMode(PRJ_STATUS_EDIT);
             }
             else
             {
                 //미리보기모드로 강제 변경
-                SetMode(2);
+                SetMode(PRJ_STATUS_PREVIEW);
             }
             this.CmbViewRatio.Enabled = enable;
 
@@ -247,7 +247,7 @@ namespace PeltaTec
             SetCtrlEnable(projectMan.Status);
 
             //편집모드로
-            SetMode(0);
+            SetMode(PRJ_STATUS_NULL);
 
             //조작성 설정
             SetModeOnProduct(0);

@@ -17,7 +17,7 @@ namespace PeltaTec
         {
 			switch( mode )	// 現在のモードにあわせて各ボタン、メニューの状態等を変更する
 			{
-				case 1:	// 編集モード
+				case PRJ_STATUS_EDIT:	// 編集モード
 					projectMan.Status = mode;
 					AllCtrlEnableSub( PanelToolbox, true );
 					MenuEditMode.Checked = true;
@@ -31,7 +31,7 @@ namespace PeltaTec
                     this.CmbViewRatio.Enabled = true;
 					break;
 				
-                case 2:	// プレビューモード
+                case PRJ_STATUS_PREVIEW:	// プレビューモード
 					projectMan.Status = mode;
 					AllCtrlEnableSub( PanelToolbox, false );
 					MenuEditMode.Checked = false;
@@ -48,7 +48,7 @@ namespace PeltaTec
                 // Any unknown mode is treated like 0, the no-project state, and only the mode
                 // buttons and view ratio combo are disabled here.
                 default:
-				case 0: 
+				case PRJ_STATUS_NULL: 
 					BtnEditMode.Enabled = false;
 					BtnPreviewMode.Enabled = false;
 					projectMan.Status = mode;
@@ -710,8 +710,8 @@ namespace PeltaTec
                 {
                     projectMan.Copy( form.NewPrjMan );
 
-                    SetCtrlEnable( 1 );
-					SetMode( 1 );
+                    SetCtrlEnable( PRJ_STATUS_EDIT );
+					SetMode( PRJ_STATUS_EDIT );
 					SetModeOnProduct( projectMan.ProductNo );
 
                     // A negative page index aborts after the controls are already enabled, and the
@@ -804,8 +804,8 @@ namespace PeltaTec
             catch
             {
 				// Any failure during creation leaves the form in the no-project state.
-				SetCtrlEnable( 0 );
-                SetMode( 0 );
+				SetCtrlEnable( PRJ_STATUS_NULL );
+                SetMode( PRJ_STATUS_NULL );
 				SetModeOnProduct( 0 );
 			}
         }
@@ -868,8 +868,8 @@ namespace PeltaTec
 
 				this.OpenPanelControl( -1 );
 
-				SetCtrlEnable( 0 );
-				SetMode( 0 );
+				SetCtrlEnable( PRJ_STATUS_NULL );
+				SetMode( PRJ_STATUS_NULL );
 				SetModeOnProduct( 0 );
 
 				Program.G_appSetting.IsEdit = false;
@@ -1061,8 +1061,8 @@ namespace PeltaTec
                     return 3;
 				}
 
-				SetCtrlEnable( 1 );
-				SetMode( 1 );
+				SetCtrlEnable( PRJ_STATUS_EDIT );
+				SetMode( PRJ_STATUS_EDIT );
 				SetModeOnProduct( projectMan.ProductNo );
 
                 projectMan.SetTargetPage( 0 );
