@@ -540,7 +540,7 @@ namespace PeltaTec
 			switch (m_language)
 			{
 				default:	Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US"); break;
-				case 1:	Thread.CurrentThread.CurrentUICulture = new CultureInfo("ja-JP"); break;
+				case (int)Lang.LangID.Ja:	Thread.CurrentThread.CurrentUICulture = new CultureInfo("ja-JP"); break;
 			}
 			//開始ドットコードの自動インクリメント
 			int i = iniData.GetInteger("General Setting", "AutoIncrement", 0);

@@ -446,7 +446,7 @@ namespace PeltaTec
             switch (cultureNo)
             {
                 //日本語
-                case 1:
+                case (int)Lang.LangID.Ja:
                     System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("ja-JP");
                     break;
 

@@ -231,13 +231,13 @@ namespace PeltaTec
             {
                 switch(genTiff.PageSele)
                 {
-                    case 0:// "Overall within the PDF file",
+                    case AppSetting.GENERATE_PAGE_ALL:// "Overall within the PDF file",
                         genFileNameS.Add(Program.G_appSetting.CreateFileName(1, genTiff.NameFmt, 1));
                         break;
-                    case 1: // "Currently selected page of the PDF file",
+                    case AppSetting.GENERATE_PAGE_NOW: // "Currently selected page of the PDF file",
                         genFileNameS.Add(Program.G_appSetting.CreateFileName(projectMan.TargetPage + 1, genTiff.NameFmt, 1));
                         break;
-                    case 2: // "Selected pages of the PDF file",
+                    case AppSetting.GENERATE_PAGE_USER: // "Selected pages of the PDF file",
                         genFileNameS.Add(Program.G_appSetting.CreateFileName((int)genTiff.Pages[0] + 1, genTiff.NameFmt, 1));
                         break;
                     default:
@@ -252,16 +252,16 @@ namespace PeltaTec
                 // PageManager get no name.
                 switch (genTiff.PageSele)
                 {
-                    case 0:// "Overall TIFF files that already exist in the output directory",
+                    case AppSetting.GENERATE_PAGE_ALL:// "Overall TIFF files that already exist in the output directory",
                         for (int i = 0; i < projectMan.GetPageNum(); i++)
                         {
                             genFileNameS.Add(Program.G_appSetting.CreateFileName(i + 1, genTiff.NameFmt, 0));
                         }
                         break;
-                    case 1: // "Currently selected page",
+                    case AppSetting.GENERATE_PAGE_NOW: // "Currently selected page",
                         genFileNameS.Add(Program.G_appSetting.CreateFileName(projectMan.TargetPage + 1, genTiff.NameFmt, 0));
                         break;
-                    case 2: // "Page from which TIFF file are outputted",
+                    case AppSetting.GENERATE_PAGE_USER: // "Page from which TIFF file are outputted",
                         for (int i = 0; i < genTiff.Pages.Count; i++)
                         {
                             int number = (int)genTiff.Pages[i];
@@ -408,7 +408,7 @@ namespace PeltaTec
                 #region Setting attribute data
                 switch (genTiff.PageSele)
                 {
-                    case 0:// "Overall", 
+                    case AppSetting.GENERATE_PAGE_ALL:// "Overall", 
                         for (int i = 0; i < projectMan.GetPageNum(); i++)
                         {
                             pg = projectMan.GetPageMan(i);
@@ -433,7 +433,7 @@ namespace PeltaTec
                         }
                         break;
 
-                    case 1: // "Currently selected page"
+                    case AppSetting.GENERATE_PAGE_NOW: // "Currently selected page"
                         pg = projectMan.GetPageMan();
                         if (pg != null)
                         {
@@ -449,7 +449,7 @@ namespace PeltaTec
                         }
                         break;
 
-                    case 2: // "Page of output TIFF file"
+                    case AppSetting.GENERATE_PAGE_USER: // "Page of output TIFF file"
                         for (int i = 0; i < genTiff.Pages.Count; i++)
                         {
                             var pageIdx = (int)genTiff.Pages[i];

@@ -79,7 +79,7 @@ namespace PeltaTec
 
 				// Product ID 4 turns on the background dot menu, disables ellipse drawing and
 				// swaps the contents link panel in for the mask info panel in the Window menu.
-				if( productObj.ID == 4 )
+				if( productObj.ID == AppSetting.PRODUCT_PAPERTOUCHPANEL )
 				{
 					MenuBackgroundDot.Enabled = true;
 					BtnEllipse.Enabled = false;
@@ -100,7 +100,7 @@ namespace PeltaTec
 							TalmeRia.Docking.FloatBox panel = ( TalmeRia.Docking.FloatBox )menuItem.Tag;
 							if( panel.Text == PeltaTec.Properties.Resources.TITLE_CONTENTSLINK )
 							{
-								if( productObj.ID == 4 )
+								if( productObj.ID == AppSetting.PRODUCT_PAPERTOUCHPANEL )
 								{
 									menuItem.Visible = menuItem.Enabled = true;
 								}
@@ -111,7 +111,7 @@ namespace PeltaTec
 							}
 							else if( panel.Text == PeltaTec.Properties.Resources.TITLE_MASKINFOFORM )
 							{
-								if( productObj.ID == 4 )
+								if( productObj.ID == AppSetting.PRODUCT_PAPERTOUCHPANEL )
 								{
 									menuItem.Visible = menuItem.Enabled = false;
 								}
@@ -126,7 +126,7 @@ namespace PeltaTec
 
 				// Product 3 allows dotcode mode values up to 99, while every other product is
 				// capped at 4. That value is also used as the Data key in DisplayDotcodeInfo.
-				if( productObj.ID == 3 )
+				if( productObj.ID == AppSetting.PRODUCT_GTALK3 )
 				{
 					UpDownDotcodeMode.Maximum = 99;
 				}
