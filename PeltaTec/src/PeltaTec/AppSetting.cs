@@ -380,7 +380,7 @@ namespace PeltaTec
 			m_localIni = "";
 
 			m_nextMaskID = 0;
-			m_nextCodeType = 1;
+			m_nextCodeType = CodeType.ACTIVE_CODE;
 			m_nextDotcode = 0;
 			m_language = 0;
 			m_autoIncrement = true;
@@ -566,7 +566,7 @@ namespace PeltaTec
 			m_startMaskId = iniData.GetInteger("General Setting", "StartMaskID", 0);
 
 			//個別の設定
-			NextCodeType = 1;
+			NextCodeType = CodeType.ACTIVE_CODE;
 			// Each load restarts the next mask ID and dot code from the configured start values.
 			// The code type always restarts at 1.
 			NextDotcode = m_startDotcode;

@@ -738,7 +738,7 @@ namespace PeltaTec
 					// The ID and dotcode counters are reset before GetNextMaskID and
 					// GetNextDotcode run, so the first values start from the configured starts.
 					Program.G_appSetting.NextMaskID = Program.G_appSetting.StartMaskID;
-					Program.G_appSetting.NextCodeType = 1;
+					Program.G_appSetting.NextCodeType = CodeType.ACTIVE_CODE;
 					Program.G_appSetting.NextDotcode = Program.G_appSetting.StartDotcode;
 
 					// A true return from these calls is treated as an error, which is reported and
@@ -874,7 +874,7 @@ namespace PeltaTec
 
 				Program.G_appSetting.IsEdit = false;
 				Program.G_appSetting.NextMaskID = Program.G_appSetting.StartMaskID;
-				Program.G_appSetting.NextCodeType = 1;
+				Program.G_appSetting.NextCodeType = CodeType.ACTIVE_CODE;
 				Program.G_appSetting.NextDotcode = Program.G_appSetting.StartDotcode;
 
 				if( Program.G_appSetting.UserLicense.Version == 2 )
