@@ -1676,9 +1676,7 @@ namespace PeltaTec
 		}
 		public DialogResult Msg_YesNoCancel(string title, string msg)
 		{
-			DialogResult btn = DialogResult.Cancel;
-
-			btn = MessageBox.Show(msg, title, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+			DialogResult btn = MessageBox.Show(msg, title, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 
 			return btn;
 		}

@@ -289,7 +289,6 @@ namespace PeltaTec
             data.DotCode = -2;
             sItem = new SuCombBoxItem(data.DotCode, string.Empty, 0, data.DotCode, data.DotCode.ToString());
             this.CmbMaskInfoDotcode.Items.Add(sItem);
-            data = null;
 
             int i;
             for (i = 0; i < projectMan.DotcodeMan.GetDotcodeNum(); i++)

@@ -16,7 +16,7 @@ namespace PeltaTec
         /// </summary>
         private void MoveMaskByUserInput(bool isX)
         {
-            float[] floatPrm = new float[2];
+            float[] floatPrm;
             if (isX)
             {
                 floatPrm = CalculateInputText(TextX.Text);
@@ -189,7 +189,7 @@ namespace PeltaTec
         /// </summary>
         private void ResizeMaskByUserInput(bool isW)
         {
-            float[] floatPrm = new float[2];
+            float[] floatPrm;
             if (isW)
             {
                 floatPrm = CalculateInputText(TextW.Text);

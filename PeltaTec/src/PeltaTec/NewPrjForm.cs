@@ -642,7 +642,6 @@ namespace PeltaTec
                 {
                     result = i;
                     m_mmIdx = i;
-                    string disp = unit.DispStr;
                 }
             }
             this.CmbPageUnit.SelectedIndex = result;
@@ -665,7 +664,6 @@ namespace PeltaTec
                 {
                     result = i;
                     m_mmIdx = i;
-                    string disp = unit.DispStr;
                 }
             }
             // A stored index other than the default overrides the selection, but m_mmIdx still

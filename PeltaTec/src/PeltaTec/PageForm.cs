@@ -596,7 +596,6 @@ namespace PeltaTec
                 {
                     idx = i;
                     m_mmIdx = i;
-                    String title = unit.DispStr;
                 }
             }
             CmbPageUnit.SelectedIndex = idx;
