@@ -204,7 +204,7 @@ namespace PeltaTec
             e.Result = string.Empty;
             var arg = e.Argument as List<object>;
             var genTiff = (GenerateTiffForm)arg[0];
-            double scmmdpi = (double)arg[1];
+            double viewRatio = (double)arg[1];
             if (genTiff.Setting() == false)
             {
                 m_log.LogWrite(4, "GenerateTiff()", "genTiff.Setting() returns false.");

@@ -294,10 +294,10 @@ namespace PeltaTec
             ListViewItem listViewItem;
 
             //現在のテキストボックスの値を取得
-            string currentPageValue = LabelEventFlg.Text;
+            string eventFlag = LabelEventFlg.Text;
             // This uses the same rule as LabelEventFlg_TextChanged. "1" keeps the list; anything
             // else reloads it from the settings when the two lists have the same length.
-            switch (currentPageValue)
+            switch (eventFlag)
             {
                 case "1":
                     break;
@@ -415,14 +415,14 @@ namespace PeltaTec
             ListViewItem item = LstPage.SelectedItems[0];
             string pageFile = item.SubItems[1].Text;
             // An unparsable page number stays -1, and the cached rough image is then kept.
-            int pageOld = -1;
+            int pageNew = -1;
             try
             {
-                pageOld = int.Parse(item.SubItems[0].Text);
+                pageNew = int.Parse(item.SubItems[0].Text);
             }
             catch
             {
-                pageOld = -1;
+                pageNew = -1;
             }
 
             SelectionClear();
@@ -435,11 +435,11 @@ namespace PeltaTec
                 {
                     if (pageMan.PageNo >= 0)
                     {
-                        if (pageOld >= 0)
+                        if (pageNew >= 0)
                         {
                             // The rough image is disposed only when the user moves to a different
                             // page. Reopening the current page reuses it.
-                            if (pageMan.PageNo != pageOld)
+                            if (pageMan.PageNo != pageNew)
                             {
                                 //古いラフデータは削除
                                 pageMan.RoughImage.Dispose();
