@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
@@ -8,7 +7,6 @@ using System.IO;
 using System.Linq;
 using TalmeRia;
 using PeltaTec.Properties;
-using iTextSharp.text.xml;
 
 namespace PeltaTec
 {

@@ -1,8 +1,6 @@
 using System;
-using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Drawing.Printing;
 using System.Drawing.Imaging;
 using System.Text;
 using ImageMagick;

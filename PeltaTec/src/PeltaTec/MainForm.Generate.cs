@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Diagnostics;
 using System.Globalization;
 using System.Drawing;
 using System.Collections.Generic;
@@ -8,7 +7,6 @@ using System.ComponentModel;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using ImageMagick;
 using EncryptionLib;
 using PeltaTec.Properties;
 using TalmeRia;

@@ -1,14 +1,10 @@
 using System;
 using System.Drawing;
-using System.Resources;
 using System.Windows.Forms;
-using System.Windows;
 using System.Collections.Generic;
 
 using System.IO;
 using TalmeRia;
-
-using Microsoft.Win32;
 
 using EncryptionLib;
 

@@ -2,9 +2,7 @@ using System;
 using System.IO;
 using System.Collections;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.Windows.Forms;
-using System.Security.Cryptography;
 using System.Threading;
 using TalmeRia;
 

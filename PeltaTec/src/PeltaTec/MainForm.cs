@@ -1,12 +1,9 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
-using System.IO;
 using System.Media;
 using System.Windows.Forms;
 using TalmeRia;
 using TalmeRia.Docking;
-using PeltaTec.Properties;
 
 namespace PeltaTec
 {
