@@ -380,7 +380,7 @@ namespace PeltaTec
 			m_localIni = "";
 
 			m_nextMaskID = 0;
-			m_nextCodeType = 1;
+			m_nextCodeType = CodeType.ACTIVE_CODE;
 			m_nextDotcode = 0;
 			m_language = 0;
 			m_autoIncrement = true;
@@ -540,7 +540,7 @@ namespace PeltaTec
 			switch (m_language)
 			{
 				default:	Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US"); break;
-				case 1:	Thread.CurrentThread.CurrentUICulture = new CultureInfo("ja-JP"); break;
+				case (int)Lang.LangID.Ja:	Thread.CurrentThread.CurrentUICulture = new CultureInfo("ja-JP"); break;
 			}
 			//開始ドットコードの自動インクリメント
 			int i = iniData.GetInteger("General Setting", "AutoIncrement", 0);
@@ -566,7 +566,7 @@ namespace PeltaTec
 			m_startMaskId = iniData.GetInteger("General Setting", "StartMaskID", 0);
 
 			//個別の設定
-			NextCodeType = 1;
+			NextCodeType = CodeType.ACTIVE_CODE;
 			// Each load restarts the next mask ID and dot code from the configured start values.
 			// The code type always restarts at 1.
 			NextDotcode = m_startDotcode;
@@ -1676,9 +1676,7 @@ namespace PeltaTec
 		}
 		public DialogResult Msg_YesNoCancel(string title, string msg)
 		{
-			DialogResult btn = DialogResult.Cancel;
-
-			btn = MessageBox.Show(msg, title, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+			DialogResult btn = MessageBox.Show(msg, title, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 
 			return btn;
 		}

@@ -1,8 +1,6 @@
 using System;
-using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Drawing.Printing;
 using System.Drawing.Imaging;
 using System.Text;
 using ImageMagick;
@@ -57,12 +55,12 @@ namespace PeltaTec
             if (enable == true)
             {
                 //편집모드로 강제 변경
-                SetMode(1);
+                SetMode(PRJ_STATUS_EDIT);
             }
             else
             {
                 //미리보기모드로 강제 변경
-                SetMode(2);
+                SetMode(PRJ_STATUS_PREVIEW);
             }
             this.CmbViewRatio.Enabled = enable;
 
@@ -247,7 +245,7 @@ namespace PeltaTec
             SetCtrlEnable(projectMan.Status);
 
             //편집모드로
-            SetMode(0);
+            SetMode(PRJ_STATUS_NULL);
 
             //조작성 설정
             SetModeOnProduct(0);
@@ -289,7 +287,6 @@ namespace PeltaTec
             data.DotCode = -2;
             sItem = new SuCombBoxItem(data.DotCode, string.Empty, 0, data.DotCode, data.DotCode.ToString());
             this.CmbMaskInfoDotcode.Items.Add(sItem);
-            data = null;
 
             int i;
             for (i = 0; i < projectMan.DotcodeMan.GetDotcodeNum(); i++)
@@ -446,7 +443,7 @@ namespace PeltaTec
             switch (cultureNo)
             {
                 //日本語
-                case 1:
+                case (int)Lang.LangID.Ja:
                     System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("ja-JP");
                     break;
 

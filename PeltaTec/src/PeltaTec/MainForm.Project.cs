@@ -2,9 +2,7 @@ using System;
 using System.IO;
 using System.Collections;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.Windows.Forms;
-using System.Security.Cryptography;
 using System.Threading;
 using TalmeRia;
 
@@ -17,7 +15,7 @@ namespace PeltaTec
         {
 			switch( mode )	// 現在のモードにあわせて各ボタン、メニューの状態等を変更する
 			{
-				case 1:	// 編集モード
+				case PRJ_STATUS_EDIT:	// 編集モード
 					projectMan.Status = mode;
 					AllCtrlEnableSub( PanelToolbox, true );
 					MenuEditMode.Checked = true;
@@ -31,7 +29,7 @@ namespace PeltaTec
                     this.CmbViewRatio.Enabled = true;
 					break;
 				
-                case 2:	// プレビューモード
+                case PRJ_STATUS_PREVIEW:	// プレビューモード
 					projectMan.Status = mode;
 					AllCtrlEnableSub( PanelToolbox, false );
 					MenuEditMode.Checked = false;
@@ -48,7 +46,7 @@ namespace PeltaTec
                 // Any unknown mode is treated like 0, the no-project state, and only the mode
                 // buttons and view ratio combo are disabled here.
                 default:
-				case 0: 
+				case PRJ_STATUS_NULL: 
 					BtnEditMode.Enabled = false;
 					BtnPreviewMode.Enabled = false;
 					projectMan.Status = mode;
@@ -79,7 +77,7 @@ namespace PeltaTec
 
 				// Product ID 4 turns on the background dot menu, disables ellipse drawing and
 				// swaps the contents link panel in for the mask info panel in the Window menu.
-				if( productObj.ID == 4 )
+				if( productObj.ID == AppSetting.PRODUCT_PAPERTOUCHPANEL )
 				{
 					MenuBackgroundDot.Enabled = true;
 					BtnEllipse.Enabled = false;
@@ -100,7 +98,7 @@ namespace PeltaTec
 							TalmeRia.Docking.FloatBox panel = ( TalmeRia.Docking.FloatBox )menuItem.Tag;
 							if( panel.Text == PeltaTec.Properties.Resources.TITLE_CONTENTSLINK )
 							{
-								if( productObj.ID == 4 )
+								if( productObj.ID == AppSetting.PRODUCT_PAPERTOUCHPANEL )
 								{
 									menuItem.Visible = menuItem.Enabled = true;
 								}
@@ -111,7 +109,7 @@ namespace PeltaTec
 							}
 							else if( panel.Text == PeltaTec.Properties.Resources.TITLE_MASKINFOFORM )
 							{
-								if( productObj.ID == 4 )
+								if( productObj.ID == AppSetting.PRODUCT_PAPERTOUCHPANEL )
 								{
 									menuItem.Visible = menuItem.Enabled = false;
 								}
@@ -126,7 +124,7 @@ namespace PeltaTec
 
 				// Product 3 allows dotcode mode values up to 99, while every other product is
 				// capped at 4. That value is also used as the Data key in DisplayDotcodeInfo.
-				if( productObj.ID == 3 )
+				if( productObj.ID == AppSetting.PRODUCT_GTALK3 )
 				{
 					UpDownDotcodeMode.Maximum = 99;
 				}
@@ -710,8 +708,8 @@ namespace PeltaTec
                 {
                     projectMan.Copy( form.NewPrjMan );
 
-                    SetCtrlEnable( 1 );
-					SetMode( 1 );
+                    SetCtrlEnable( PRJ_STATUS_EDIT );
+					SetMode( PRJ_STATUS_EDIT );
 					SetModeOnProduct( projectMan.ProductNo );
 
                     // A negative page index aborts after the controls are already enabled, and the
@@ -738,7 +736,7 @@ namespace PeltaTec
 					// The ID and dotcode counters are reset before GetNextMaskID and
 					// GetNextDotcode run, so the first values start from the configured starts.
 					Program.G_appSetting.NextMaskID = Program.G_appSetting.StartMaskID;
-					Program.G_appSetting.NextCodeType = 1;
+					Program.G_appSetting.NextCodeType = CodeType.ACTIVE_CODE;
 					Program.G_appSetting.NextDotcode = Program.G_appSetting.StartDotcode;
 
 					// A true return from these calls is treated as an error, which is reported and
@@ -804,8 +802,8 @@ namespace PeltaTec
             catch
             {
 				// Any failure during creation leaves the form in the no-project state.
-				SetCtrlEnable( 0 );
-                SetMode( 0 );
+				SetCtrlEnable( PRJ_STATUS_NULL );
+                SetMode( PRJ_STATUS_NULL );
 				SetModeOnProduct( 0 );
 			}
         }
@@ -868,13 +866,13 @@ namespace PeltaTec
 
 				this.OpenPanelControl( -1 );
 
-				SetCtrlEnable( 0 );
-				SetMode( 0 );
+				SetCtrlEnable( PRJ_STATUS_NULL );
+				SetMode( PRJ_STATUS_NULL );
 				SetModeOnProduct( 0 );
 
 				Program.G_appSetting.IsEdit = false;
 				Program.G_appSetting.NextMaskID = Program.G_appSetting.StartMaskID;
-				Program.G_appSetting.NextCodeType = 1;
+				Program.G_appSetting.NextCodeType = CodeType.ACTIVE_CODE;
 				Program.G_appSetting.NextDotcode = Program.G_appSetting.StartDotcode;
 
 				if( Program.G_appSetting.UserLicense.Version == 2 )
@@ -1061,8 +1059,8 @@ namespace PeltaTec
                     return 3;
 				}
 
-				SetCtrlEnable( 1 );
-				SetMode( 1 );
+				SetCtrlEnable( PRJ_STATUS_EDIT );
+				SetMode( PRJ_STATUS_EDIT );
 				SetModeOnProduct( projectMan.ProductNo );
 
                 projectMan.SetTargetPage( 0 );

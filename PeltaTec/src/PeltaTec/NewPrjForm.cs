@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Windows.Forms;
 using TalmeRia;
 using PeltaTec.Properties;
@@ -642,7 +641,6 @@ namespace PeltaTec
                 {
                     result = i;
                     m_mmIdx = i;
-                    string disp = unit.DispStr;
                 }
             }
             this.CmbPageUnit.SelectedIndex = result;
@@ -665,7 +663,6 @@ namespace PeltaTec
                 {
                     result = i;
                     m_mmIdx = i;
-                    string disp = unit.DispStr;
                 }
             }
             // A stored index other than the default overrides the selection, but m_mmIdx still
