@@ -443,7 +443,7 @@ namespace PeltaTec
         /// <summary>
         /// Detaches the same three handlers that EventOn attaches.
         /// </summary>
-        public void EventON()
+        public void EventOff()
         {
             CmbPageSize.SelectedIndexChanged -= new EventHandler(CmbPageSize_SelectedIndexChanged);
             CmbPageUnit.SelectedIndexChanged -= new EventHandler(CmbPageUnit_SelectedIndexChanged);
