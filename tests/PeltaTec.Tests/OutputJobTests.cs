@@ -73,11 +73,11 @@ namespace PeltaTec.Tests
             }
         }
 
-        // A page image (bg.jpg, 200 x 100 px at 100 dpi) put on each page, as the page property dialog does.
-        private static void PutPageImage( MainForm main, string root )
+        // A page image (bg.jpg, 200 x 100 px unless given, at 100 dpi) put on each page, as the page property dialog does.
+        private static void PutPageImage( MainForm main, string root, int width = 200, int height = 100 )
         {
             Directory.CreateDirectory( Path.Combine( root, "book", ProjectManager.PRJ_IMAGE_DIR ) );
-            using ( Bitmap bmp = new Bitmap( 200, 100 ) )
+            using ( Bitmap bmp = new Bitmap( width, height ) )
             {
                 bmp.SetResolution( 100, 100 );
                 using ( Graphics g = Graphics.FromImage( bmp ) ) g.Clear( Color.SkyBlue );
@@ -146,6 +146,22 @@ namespace PeltaTec.Tests
                 string content = System.Text.Encoding.ASCII.GetString( pdf.GetPageContent( 1 ) );
                 Assert.Contains( System.Text.RegularExpressions.Regex.Matches( content, @"([\d.]+) 0 0 ([\d.]+) [\d.]+ [\d.]+ cm /\w+ Do" ).Cast<System.Text.RegularExpressions.Match>(),
                     m => Math.Abs( double.Parse( m.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture ) - page.Width ) < 1 && Math.Abs( double.Parse( m.Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture ) - page.Height ) < 1 );
+            } );
+        }
+
+        [Fact]
+        public void GenerateWritesAPdfOfTwoDotPagesAfterEachPageImageForSeveralDotCodes()
+        {
+            WithProject( 2, ( main, root ) =>
+            {
+                Program.G_appSetting.UserLicense.MultipleDotcode = true;
+                main.ProjectMan.PageMultipleDotcode = true;
+                main.ProjectMan.PageMultiTurnRight = "1111111111111111";
+                main.ProjectMan.PageMultiTable = "0100000000000000";
+                PutPageImage( main, root, 1, 1 ); // a page image under half a millimetre: its size goes as 0 x 0 mm
+                string outDir = Path.Combine( root, "out" );
+                Assert.Equal( PeltaTec.Properties.Resources.MSG_GENERATE_COMPLATE, Generate( main, outDir, 1, ".pdf" ) );
+                Assert.Equal( 6, new iTextSharp.text.pdf.PdfReader( Path.Combine( outDir, "Page001.pdf" ) ).NumberOfPages );
             } );
         }
 

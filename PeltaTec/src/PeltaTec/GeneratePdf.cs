@@ -648,9 +648,10 @@ namespace PeltaTec
                 if (size.Width <= 0)
                 {
                     // A non-positive size means the background takes the physical size of the dot
-                    // image. For example, 4800 px at 600 dpi gives 4800/600*72 = 576 points. This
-                    // path reads dotImage, so it needs a dot image whenever size is not given.
-                    width = Math.Round(dotImage.Width / dotImage.DpiX * 72);
+                    // image. For example, 4800 px at 600 dpi gives 4800/600*72 = 576 points. A
+                    // background page without a dot image takes the page's size, which the dot
+                    // image has.
+                    width = dotImage != null ? Math.Round(dotImage.Width / dotImage.DpiX * 72) : pdfWriter.PageSize.Width;
                 }
                 else
                 {
@@ -659,7 +660,7 @@ namespace PeltaTec
                 }
                 if (size.Height <= 0)
                 {
-                    height = Math.Round(dotImage.Height / dotImage.DpiY * 72);
+                    height = dotImage != null ? Math.Round(dotImage.Height / dotImage.DpiY * 72) : pdfWriter.PageSize.Height;
                 }
                 else
                 {
