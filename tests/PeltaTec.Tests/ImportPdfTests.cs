@@ -32,5 +32,25 @@ namespace PeltaTec.Tests
                 Assert.NotNull( ( (PictureBox)dlg.Controls.Find( "picBox_ImportPdf", true ).Single() ).Image );
             }
         }
+
+        [Fact]
+        public void APageNumberTypedAfterAFailedLoadLeavesThePreviewEmpty()
+        {
+            string dir = Path.Combine( Path.GetTempPath(), Path.GetRandomFileName() );
+            Directory.CreateDirectory( dir );
+            string pdf = Path.Combine( dir, "broken.pdf" );
+            File.WriteAllText( pdf, "no pdf" );
+            using ( ImportPdfForm dlg = new ImportPdfForm( pdf, dir, 0, true ) )
+            {
+                dlg.Show();
+                Assert.False( dlg.Controls.Find( "btn_ImportPdf_Ok", true ).Single().Enabled );
+                MaskedTextBox box = (MaskedTextBox)dlg.Controls.Find( "mTxtBox_ImportPdf", true ).Single();
+                box.Text = "2"; // and leaves the box
+                ProgramHarness.Call( dlg, "mTxtBox_ImportPdf_TypeValidationCompleted", box, new TypeValidationEventArgs( typeof( int ), true, 2, "" ) );
+                box.Text = "1"; // then Enter
+                ProgramHarness.Call( dlg, "mTxtBox_ImportPdf_KeyDown", box, new KeyEventArgs( Keys.Enter ) );
+                Assert.Null( ( (PictureBox)dlg.Controls.Find( "picBox_ImportPdf", true ).Single() ).Image );
+            }
+        }
     }
 }

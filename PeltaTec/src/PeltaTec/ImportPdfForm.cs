@@ -177,8 +177,11 @@ namespace PeltaTec
         {
             int pageNo = sBar_ImportPdf.Value;
             // Changing Value redraws the preview and keeps the text box and m_pageNo in step. The
-            // designer value of 1 fires this before the images load, so the handler must not run
-            // before the collection exists.
+            // handler shows nothing while no page is loaded, as after a failed load.
+            if (m_MagickImageCollection == null || pageNo >= m_MagickImageCollection.Count)
+            {
+                return;
+            }
             picBox_ImportPdf.Image = new Bitmap(new MemoryStream(m_MagickImageCollection[pageNo].ToByteArray(MagickFormat.Bmp3)));
             mTxtBox_ImportPdf.Text = (pageNo + 1).ToString();
             m_pageNo = pageNo;
@@ -279,7 +282,7 @@ namespace PeltaTec
         {
             int pageNo = int.Parse(mTxtBox_ImportPdf.Text);
 
-            if (pageNo < 1 || pageNo > m_MagickImageCollection.Count)
+            if (m_MagickImageCollection == null || pageNo < 1 || pageNo > m_MagickImageCollection.Count)
             {
                 mTxtBox_ImportPdf.Text = (m_pageNo + 1).ToString();
                 return;
