@@ -1064,6 +1064,7 @@ namespace TalmeRia
                 xml.WriteEndElement();
             }
             catch {
+                throw;
             }
         }
 

@@ -749,6 +749,7 @@ namespace TalmeRia
             }
             catch
             {
+                throw;
             }
         }
 

@@ -630,7 +630,7 @@ namespace TalmeRia
                 xml.WriteEndElement();
             }
             catch
-            { }
+            { throw; }
         }
 
         /// <summary>

@@ -676,6 +676,7 @@ namespace TalmeRia
             }
             catch
             {
+                throw;
             }
         }
 

@@ -456,7 +456,10 @@ namespace TalmeRia
                 for (int i = 0; i < m_pageMans.Count; i++)
                 {
                     PageManager pm = (PageManager)m_pageMans[i];
-                    pm.Save(x);
+                    if (!pm.Save(x))
+                    {
+                        ret = false;
+                    }
                 }
                 x.WriteEndElement();
 
