@@ -43,13 +43,13 @@ namespace PeltaTec.Tests
             using ( ImportPdfForm dlg = new ImportPdfForm( pdf, dir, 0, true ) )
             {
                 dlg.Show();
-                Assert.False( dlg.Controls.Find( "btn_ImportPdf_Ok", true ).Single().Enabled );
-                MaskedTextBox box = (MaskedTextBox)dlg.Controls.Find( "mTxtBox_ImportPdf", true ).Single();
+                Assert.False( ProgramHarness.Find<Button>( dlg, "btn_ImportPdf_Ok" ).Enabled );
+                MaskedTextBox box = ProgramHarness.Find<MaskedTextBox>( dlg, "mTxtBox_ImportPdf" );
                 box.Text = "2"; // and leaves the box
                 ProgramHarness.Call( dlg, "mTxtBox_ImportPdf_TypeValidationCompleted", box, new TypeValidationEventArgs( typeof( int ), true, 2, "" ) );
                 box.Text = "1"; // then Enter
                 ProgramHarness.Call( dlg, "mTxtBox_ImportPdf_KeyDown", box, new KeyEventArgs( Keys.Enter ) );
-                Assert.Null( ( (PictureBox)dlg.Controls.Find( "picBox_ImportPdf", true ).Single() ).Image );
+                Assert.Null( ProgramHarness.Find<PictureBox>( dlg, "picBox_ImportPdf" ).Image );
             }
         }
     }
